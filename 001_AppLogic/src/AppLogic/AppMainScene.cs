@@ -1,0 +1,257 @@
+using System.Collections.Generic;
+using UnityEngine;
+using CppMsg;
+
+namespace AppLogic
+{
+    /// <summary>
+    /// The start component: sets the app up, pumps its network and keeps its windows, one instance
+    /// per window member, created from the window's prefab on first show.
+    /// </summary>
+    public class AppMainScene : MonoBehaviour
+    {
+        public enum EnumSubDlg
+        {
+            InfoDlg = 0,
+            LoginDlg,
+            PassportListDlg,
+            PassportUnbindDlg,
+            ConnectionLogDlg,
+            AppLoginDlg2,
+            NovelReaderDlg,
+            GameChooseServerVersion,
+            GameChooseServerSection,
+            GameMainDlg,
+            GameMarketDlg,
+            GameChatDlg,
+            MaxIndex,
+        }
+
+        public enum EnumSubDlgAppCommon
+        {
+            MyScore = 0,
+            ScoreMall,
+            NoticeInfoDlg,
+            SafetyNoticeDlg,
+            SettingsDlg,
+            MaxIndex,
+        }
+
+        // Splits the key from the value in the "key<split>value" entries of CppMsgStrInfo.infos.
+        public const string KEYVALUE_SPLICT_STR = "=";
+
+        // The common window shown over the current window; MaxIndex when none is.
+        public static EnumSubDlgAppCommon CurrShowDlgAppCommon = EnumSubDlgAppCommon.MaxIndex;
+
+        const string strCommonDlgPrefab = "Prefab/GUI/CommonDlg/GuiCommonDlg.prefab";
+
+        // The prefab of each window. A member with no prefab here names a window that is not part
+        // of this build.
+        static readonly Dictionary<EnumSubDlg, string> m_DlgPrefabs = new Dictionary<EnumSubDlg, string>
+        {
+            { EnumSubDlg.InfoDlg, "Prefab/GUI/AppMainScene/Info/InfoDlg.prefab" },
+            { EnumSubDlg.AppLoginDlg2, "Prefab/GUI/AppMainScene/Login/AppLoginDlg2.prefab" },
+        };
+
+        static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
+        {
+        };
+
+        static AppMainScene m_Instance;
+
+        Transform m_DlgRoot;
+        Transform m_AppCommonDlgRoot;
+        GUIBaseWindow[] m_Dlgs = new GUIBaseWindow[(int)EnumSubDlg.MaxIndex];
+        EnumSubDlg[] m_DlgReturns = new EnumSubDlg[(int)EnumSubDlg.MaxIndex];
+        GUIBaseWindow[] m_AppCommonDlgs = new GUIBaseWindow[(int)EnumSubDlgAppCommon.MaxIndex];
+        EnumSubDlgAppCommon[] m_AppCommonDlgReturns = new EnumSubDlgAppCommon[(int)EnumSubDlgAppCommon.MaxIndex];
+        EnumSubDlg m_CurrShowDlg = EnumSubDlg.MaxIndex;
+
+        void Awake()
+        {
+            m_Instance = this;
+            CurrShowDlgAppCommon = EnumSubDlgAppCommon.MaxIndex;
+
+            // Windows first, the common windows over them, the common dialogs over all.
+            m_DlgRoot = AddNode("Dlgs");
+            m_AppCommonDlgRoot = AddNode("AppCommonDlgs");
+            GameObject commonDlgPrefab = ResManager.LoadAsset<GameObject>(strCommonDlgPrefab);
+            if (commonDlgPrefab != null)
+            {
+                GameObject commonDlg = GameObject.Instantiate(commonDlgPrefab) as GameObject;
+                commonDlg.transform.SetParent(transform);
+            }
+
+            Singleton<AppManager>.Instance.Init();
+
+            ShowDlg(EnumSubDlg.InfoDlg);
+        }
+
+        void Update()
+        {
+            Singleton<AppManager>.Instance.appNetwork.Update();
+        }
+
+        Transform AddNode(string strName)
+        {
+            GameObject node = new GameObject(strName);
+            node.transform.SetParent(transform);
+            return node.transform;
+        }
+
+        /// <summary>
+        /// Shows a window in place of the current one: Leave on the window left, then Init and
+        /// Flush on the one shown. returnDlg is remembered as its return target unless bIsReturn.
+        /// </summary>
+        public static void ShowDlg(EnumSubDlg dlg, CppMsgStrInfo info = null, EnumSubDlg returnDlg = EnumSubDlg.InfoDlg, bool bIsReturn = false)
+        {
+            GUIBaseWindow wnd = GetOrCreate(dlg);
+            if (wnd == null)
+            {
+                return;
+            }
+
+            AppMainScene scene = m_Instance;
+            if (scene.m_CurrShowDlg != dlg && scene.m_CurrShowDlg != EnumSubDlg.MaxIndex)
+            {
+                LeaveWindow(scene.m_Dlgs[(int)scene.m_CurrShowDlg]);
+            }
+            scene.m_CurrShowDlg = dlg;
+            if (!bIsReturn)
+            {
+                scene.m_DlgReturns[(int)dlg] = returnDlg;
+            }
+            ShowWindow(wnd, info, bIsReturn);
+        }
+
+        /// <summary>
+        /// Shows a common window over the current window, in place of the common window shown.
+        /// </summary>
+        public static void ShowAppCommonDlg(EnumSubDlgAppCommon dlg, CppMsgStrInfo info, EnumSubDlgAppCommon returnDlg, bool bIsReturn)
+        {
+            GUIBaseWindow wnd = GetOrCreate(dlg);
+            if (wnd == null)
+            {
+                return;
+            }
+
+            AppMainScene scene = m_Instance;
+            if (CurrShowDlgAppCommon != dlg && CurrShowDlgAppCommon != EnumSubDlgAppCommon.MaxIndex)
+            {
+                LeaveWindow(scene.m_AppCommonDlgs[(int)CurrShowDlgAppCommon]);
+            }
+            CurrShowDlgAppCommon = dlg;
+            if (!bIsReturn)
+            {
+                scene.m_AppCommonDlgReturns[(int)dlg] = returnDlg;
+            }
+            ShowWindow(wnd, info, bIsReturn);
+        }
+
+        /// <summary>
+        /// The window of a member, or null while it has not been shown.
+        /// </summary>
+        public static GUIBaseWindow GetDlg(EnumSubDlg dlg)
+        {
+            if (m_Instance == null || dlg == EnumSubDlg.MaxIndex)
+            {
+                return null;
+            }
+            return m_Instance.m_Dlgs[(int)dlg];
+        }
+
+        public static GUIBaseWindow GetAppCommonDlg(EnumSubDlgAppCommon dlg)
+        {
+            if (m_Instance == null || dlg == EnumSubDlgAppCommon.MaxIndex)
+            {
+                return null;
+            }
+            return m_Instance.m_AppCommonDlgs[(int)dlg];
+        }
+
+        /// <summary>
+        /// Goes back from a window to its return target. A common window with no target closes;
+        /// a window with no target (MaxIndex) stays.
+        /// </summary>
+        public static void ReturnFrom(GUIBaseWindow wnd)
+        {
+            AppMainScene scene = m_Instance;
+            int nIndex = System.Array.IndexOf(scene.m_AppCommonDlgs, wnd);
+            if (nIndex >= 0)
+            {
+                EnumSubDlgAppCommon returnDlg = scene.m_AppCommonDlgReturns[nIndex];
+                if (returnDlg == EnumSubDlgAppCommon.MaxIndex)
+                {
+                    LeaveWindow(wnd);
+                    CurrShowDlgAppCommon = EnumSubDlgAppCommon.MaxIndex;
+                }
+                else
+                {
+                    ShowAppCommonDlg(returnDlg, null, EnumSubDlgAppCommon.MaxIndex, true);
+                }
+                return;
+            }
+
+            nIndex = System.Array.IndexOf(scene.m_Dlgs, wnd);
+            if (nIndex >= 0 && scene.m_DlgReturns[nIndex] != EnumSubDlg.MaxIndex)
+            {
+                ShowDlg(scene.m_DlgReturns[nIndex], null, EnumSubDlg.InfoDlg, true);
+            }
+        }
+
+        static void LeaveWindow(GUIBaseWindow wnd)
+        {
+            wnd.Leave();
+            wnd.gameObject.SetActive(false);
+        }
+
+        static void ShowWindow(GUIBaseWindow wnd, CppMsgStrInfo info, bool bIsReturn)
+        {
+            wnd.gameObject.SetActive(true);
+            wnd.Init(info, bIsReturn);
+            wnd.Flush();
+        }
+
+        static GUIBaseWindow GetOrCreate(EnumSubDlg dlg)
+        {
+            AppMainScene scene = m_Instance;
+            if (scene.m_Dlgs[(int)dlg] == null)
+            {
+                string strPath;
+                m_DlgPrefabs.TryGetValue(dlg, out strPath);
+                scene.m_Dlgs[(int)dlg] = scene.CreateWindow(dlg.ToString(), strPath, scene.m_DlgRoot);
+            }
+            return scene.m_Dlgs[(int)dlg];
+        }
+
+        static GUIBaseWindow GetOrCreate(EnumSubDlgAppCommon dlg)
+        {
+            AppMainScene scene = m_Instance;
+            if (scene.m_AppCommonDlgs[(int)dlg] == null)
+            {
+                string strPath;
+                m_AppCommonDlgPrefabs.TryGetValue(dlg, out strPath);
+                scene.m_AppCommonDlgs[(int)dlg] = scene.CreateWindow(dlg.ToString(), strPath, scene.m_AppCommonDlgRoot);
+            }
+            return scene.m_AppCommonDlgs[(int)dlg];
+        }
+
+        // Creates a window, hidden, from its prefab; null with a log line when its window is not
+        // part of this build.
+        GUIBaseWindow CreateWindow(string strDlg, string strPath, Transform parent)
+        {
+            GameObject prefab = strPath == null ? null : ResManager.LoadAsset<GameObject>(strPath);
+            GUIBaseWindow wnd = prefab == null ? null : prefab.GetComponent<GUIBaseWindow>();
+            if (wnd == null)
+            {
+                LogModule.Warn("Window {0} is not part of this build", strDlg);
+                return null;
+            }
+
+            GameObject go = GameObject.Instantiate(prefab) as GameObject;
+            go.SetActive(false);
+            go.transform.SetParent(parent);
+            return go.GetComponent<GUIBaseWindow>();
+        }
+    }
+}

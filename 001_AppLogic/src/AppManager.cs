@@ -1,0 +1,33 @@
+using Network;
+using AppLogic.MainScene.Passport;
+
+/// <summary>
+/// The app's own top: its settings, its data and its network to the app server.
+/// </summary>
+public class AppManager : Singleton<AppManager>
+{
+    public NetWorkLogic appNetwork;
+
+    // Selects the *_Debug addresses of the common config (key IsDebug).
+    public bool IsDebug;
+
+    /// <summary>
+    /// Reads the settings, creates the app network, registers the app's message handlers and
+    /// connects to the app server whose address and port are in the common config.
+    /// </summary>
+    public void Init()
+    {
+        GameContents contents = Singleton<GameContents>.Instance;
+        IsDebug = contents.commonConfig.GetNValue("IsDebug") != 0;
+
+        if (appNetwork != null)
+        {
+            appNetwork.DisconnectServer();
+        }
+        appNetwork = new NetWorkLogic(true, true, false);
+
+        Singleton<PassportInfoMgr>.Instance.Init();
+
+        appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
+    }
+}

@@ -1,0 +1,24 @@
+namespace CppInterface
+{
+    /// <summary>
+    /// Ids of the messages exchanged with the native core (CppMsgReceiver / CppMsgSender).
+    /// </summary>
+    public enum CppMsgId
+    {
+        // The bound passports (CppMsgPassportInfoList), from the core.
+        _CppMsg_PASSPORTINFOLIST = 101,
+
+        _CppMsg_GameServer_CONNECT = 1001,
+        _CppMsg_GameServer_ACTION = 1002,
+        _CppMsg_GameServer_TALK = 1003,
+        _CppMsg_GameServer_SYNDICATE = 1004,
+        _CppMsg_GameServer_SYNMEMBERINFO = 1005,
+        _CppMsg_SYNDICATE = 1006,
+        _CppMsg_MESSAGELIST = 1007,
+        _CppMsg_SYNATTRIBUTEINFO = 1008,
+        _CppMsg_SYNPROFFERATTRIB = 1009,
+        _CppMsg_USERATTRIB = 1010,
+        _CppMsg_GameServer_EUDPACKAGE = 1117,
+        _CppMsg_GameServer_SEPT = 2051,
+    }
+}
