@@ -532,7 +532,13 @@ namespace CppMsg
     [global::ProtoBuf.ProtoContract(Name=@"CppMsgPassportInfoList")]
     public class CppMsgPassportInfoList : global::ProtoBuf.IExtensible
     {
+        private readonly global::System.Collections.Generic.List<CppMsgPassportInfo> _infos = new global::System.Collections.Generic.List<CppMsgPassportInfo>();
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, Name=@"infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<CppMsgPassportInfo> infos
+        {
+            get { return _infos; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

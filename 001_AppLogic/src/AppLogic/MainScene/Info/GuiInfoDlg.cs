@@ -167,7 +167,7 @@ namespace AppLogic.MainScene.Info
                             webviews[i].CleanAllCookie();
                             webviews[i].Reload();
                         }
-                        else if (info.state != CppMsgPassportInfo.PassportState.Normal)
+                        else if (info.state != CppMsgPassportInfo.PassportState.PassportState_Enable)
                         {
                             webviews[i].CleanAllCookie();
                             webviews[i].Reload();
@@ -456,7 +456,7 @@ namespace AppLogic.MainScene.Info
             }
 
             CppMsgPassportInfo passportNow = Singleton<PassportInfoMgr>.Instance.GetCurrPassport();
-            if (passportNow != null && passportNow.state == CppMsgPassportInfo.PassportState.Normal)
+            if (passportNow != null && passportNow.state == CppMsgPassportInfo.PassportState.PassportState_Enable)
             {
                 // 当前为正常通行证
 
