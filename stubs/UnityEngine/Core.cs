@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -603,6 +604,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> Roots = new List<GameObject>();
         internal static readonly List<Object> PendingDestroy = new List<Object>();
         internal static readonly List<Coroutine> Coroutines = new List<Coroutine>();
+        private static readonly HashSet<string> s_Reported = new HashSet<string>();
         private static readonly Dictionary<(Type, string), MethodInfo> s_Messages = new Dictionary<(Type, string), MethodInfo>();
 
         // Calls a message method (public or private, on the type or a base) by name.
@@ -641,9 +643,15 @@ namespace UnityEngine
             return found;
         }
 
+        // Like Unity's console, the exception is logged and the frame goes on; a repeat is logged once.
         internal static void Report(Exception e, Object context, string where)
         {
-            Console.WriteLine("Exception in " + context.GetType().Name + "." + where + ": " + e);
+            string text = "Exception in " + context.GetType().Name + "." + where + ": " + string.Join("\n",
+                e.ToString().Split('\n').Where(l => !l.TrimStart().StartsWith("at System.Reflection")));
+            if (s_Reported.Add(text))
+            {
+                Console.WriteLine(text);
+            }
         }
 
         // Awake on first activation, then OnEnable when enabled.
@@ -715,7 +723,7 @@ namespace UnityEngine
                 return null;
             }
             Component own = go.GetComponent(type);
-            if (own != null && (!(own is Behaviour b) || b.enabled))
+            if (own != null)
             {
                 return own;
             }

@@ -31,7 +31,7 @@ namespace UnityEngine
 
         public static string ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
 
         public static int FrameCount { get; private set; }
 
