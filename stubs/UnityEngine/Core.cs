@@ -647,7 +647,7 @@ namespace UnityEngine
         internal static void Report(Exception e, Object context, string where)
         {
             string text = "Exception in " + context.GetType().Name + "." + where + ": " + string.Join("\n",
-                e.ToString().Split('\n').Where(l => !l.TrimStart().StartsWith("at System.Reflection")));
+                e.ToString().Split('\n').Where(l => !l.Contains("at System.Reflection") && !l.Contains("at InvokeStub_")));
             if (s_Reported.Add(text))
             {
                 Console.WriteLine(text);
