@@ -602,7 +602,7 @@ public class WndBrooder : GUIBaseWindow
     /// </summary>
     private void OnCheckOut(GuiCommonDlg.EnumCommonDlgResult enumResult)
     {
-        if (enumResult != GuiCommonDlg.EnumCommonDlgResult.OK)
+        if (enumResult != GuiCommonDlg.EnumCommonDlgResult.Ok)
             return;
 
         HeroData hd = Singleton<GameManager>.Instance.heroDataPool;

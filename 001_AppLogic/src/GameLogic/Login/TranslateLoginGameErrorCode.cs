@@ -23,33 +23,33 @@ namespace GameLogic.Login
             {
                 case (int)GameLoginErrorCode.NOT_BIND:
                 case 10976:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10175);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10175);
                 case (int)GameLoginErrorCode.INVALID:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10176);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10176);
                 case (int)GameLoginErrorCode.BOX_ACCOUNT_GONE:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10177);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10177);
                 case (int)GameLoginErrorCode.CHECKING_SECTOKEN:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10178);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10178);
                 case (int)GameLoginErrorCode.NO_SUCH_GAME_SERVER:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10250);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10250);
                 case (int)GameLoginErrorCode.LOGINING_REQUEST_LATER:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10251);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10251);
                 case (int)GameLoginErrorCode.FUNCTION_CLOSED:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10274);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10274);
                 case (int)GameLoginErrorCode.GAMELOCK_OPEN:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10275);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10275);
                 case (int)GameLoginErrorCode.NOTCURRPASSPORT:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10276);//请求的帐号不存在
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10276);//请求的帐号不存在
                 case (int)GameLoginErrorCode.GAMESERVER_BUSY:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10277);//游戏服务器处于繁忙状态
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10277);//游戏服务器处于繁忙状态
 
                 case 10010:
                 case 10020:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10171) + "(" + strErrorCode + ")";
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10171) + "(" + strErrorCode + ")";
                 case 10021:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10169);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10169);
                 case 10011:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10172);
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10172);
                 case 10012:
                 case 10022:
                 case 10024:
@@ -57,14 +57,14 @@ namespace GameLogic.Login
                 case 10026:
                 case 10027:
                 case 10028:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10173) + "(" + strErrorCode + ")";
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10173) + "(" + strErrorCode + ")";
                 case 10030:
                 case 10031:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10174) + "(" + strErrorCode + ")";
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10174) + "(" + strErrorCode + ")";
                 case 10991:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10314);//服务器IP被锁定
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10314);//服务器IP被锁定
                 default:
-                    return Singleton<GameLogic.GameContents>.Instance.strDefConfig.GetStrById(10013) + strErrorCode;
+                    return Singleton<GameContents>.Instance.strDefConfig.GetStrById(10013) + strErrorCode;
             }
         }
     }

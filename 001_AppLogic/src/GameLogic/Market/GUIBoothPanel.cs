@@ -369,7 +369,7 @@ namespace GameLogic.Market
 
         private void ClearAllFavoritesCallback(MyGUI.CommonDlg.GuiCommonDlg.EnumCommonDlgResult enumresult)
         {
-            if(enumresult==MyGUI.CommonDlg.GuiCommonDlg.EnumCommonDlgResult.OnOK)
+            if(enumresult==MyGUI.CommonDlg.GuiCommonDlg.EnumCommonDlgResult.Ok)
             {
             	Singleton<GameManager>.Get().heroDataPool.boothData.ClearAllFavorites();
             	FlushFavoritePanel();

@@ -187,7 +187,7 @@ namespace Network.StructMsg
         /// </summary>
         private static void OnVertifyDepotPass(GuiCommonDlg.EnumCommonDlgResult enumResult, string strText)
         {
-            if (enumResult == GuiCommonDlg.EnumCommonDlgResult.Enum_OK)
+            if (enumResult == GuiCommonDlg.EnumCommonDlgResult.Ok)
             {
                 if (string.IsNullOrEmpty(strText))
                 {

@@ -1,0 +1,17 @@
+namespace CppInterface
+{
+    /// <summary>
+    /// Facts about the device's account that the native core holds; here they come from the common
+    /// config.
+    /// </summary>
+    public class CppInfoGetter
+    {
+        /// <summary>
+        /// The box account, the name of the device's own folder under the persistent data.
+        /// </summary>
+        public static string GetCurrBoxAccount()
+        {
+            return Singleton<GameContents>.Instance.commonConfig.GetStrValue("BoxAccount");
+        }
+    }
+}

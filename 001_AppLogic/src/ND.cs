@@ -1,0 +1,104 @@
+using MyGUI.CommonDlg;
+using MyGUI.GUICtrl;
+
+/// <summary>
+/// Shortcuts to the string table and the common dialogs.
+/// </summary>
+public class ND
+{
+    public enum STRING_ID
+    {
+        CStr_20052 = 20052,
+        CStr_20053 = 20053,
+        CStr_20055 = 20055,
+    }
+
+    public enum ERROR_STR_ID
+    {
+        EI_REQ_INPUT_PASSWORD = 10400,
+        EI_REQ_INPUT_CHECK_CODE,
+        EI_REQ_CHECK_CODE_FROM_SERVER,
+        EI_FORMAT_PLEASE_INPUT_UNIT_PASSWORD,
+    }
+
+    public enum GAME_STR
+    {
+        STR_NONE = 31000,
+        STR_ROLEINFO,
+        STR_VIEW_INSTANCE,
+        STR_DEFENSE_LIFE,
+        STR_MAGIC_HP,
+        STR_PHYSICS_OBJ,
+        STR_PHYS_ATTACK,
+        STR_PHYS_DEFENSE,
+        STR_MAGIC_ATTACK,
+        STR_MAGIC_DEFENSE,
+        STR_POWER,
+        STR_EARTH,
+        STR_WOOD,
+        STR_WATER,
+        STR_NO_ELEMENT,
+        STR_BATTLE_LEVEL,
+    }
+
+    public static string GET_STR(uint id)
+    {
+        return Singleton<GameContents>.Instance.strDefConfig.GetStrById(id);
+    }
+
+    public static string GET_STR(STRING_ID id)
+    {
+        return GET_STR((uint)id);
+    }
+
+    public static string GET_STR(ERROR_STR_ID id)
+    {
+        return GET_STR((uint)id);
+    }
+
+    public static string GET_STR(GAME_STR id)
+    {
+        return GET_STR((uint)id);
+    }
+
+    public static string GET_STR(ECommonStringType id)
+    {
+        return GET_STR((uint)id);
+    }
+
+    public static void ShowOk(string msg)
+    {
+        GuiCommonDlg.Instance.dlgOk.ShowMsg(msg);
+    }
+
+    /// <summary>
+    /// The string of the id, formatted with the arguments.
+    /// </summary>
+    public static void ShowOk(uint id, params object[] args)
+    {
+        ShowOk(string.Format(GET_STR(id), args));
+    }
+
+    public static void ShowOkCancel(string msg, GuiCommonDlg.CommonDlgCallBack callBack)
+    {
+        GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(msg, callBack, "", "", "");
+    }
+
+    public static void ShowTip(string msg)
+    {
+        GuiCommonDlg.Instance.dlgTip.ShowMsg(msg);
+    }
+
+    /// <summary>
+    /// A passing message, shown as a tip.
+    /// </summary>
+    public static void ADD_MSG(string msg)
+    {
+        ShowTip(msg);
+    }
+
+    public static void ADD_MSG(uint id, params object[] args)
+    {
+        ADD_MSG(string.Format(GET_STR(id), args));
+    }
+}
