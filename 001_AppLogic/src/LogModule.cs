@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's log: a format string with optional arguments, written through Debug.
+/// The game's log: a format string with optional arguments, written through Debug.Log with its
+/// level in front.
 /// </summary>
 public class LogModule
 {
@@ -12,12 +13,12 @@ public class LogModule
 
     public static void Warn(string format, params object[] args)
     {
-        Debug.LogWarning(Format(format, args));
+        Debug.Log("Warn: " + Format(format, args));
     }
 
     public static void Error(string format, params object[] args)
     {
-        Debug.LogError(Format(format, args));
+        Debug.Log("Error: " + Format(format, args));
     }
 
     private static string Format(string format, object[] args)
