@@ -43,7 +43,7 @@ namespace AppLogic
         // The common window shown over the current window; MaxIndex when none is.
         public static EnumSubDlgAppCommon CurrShowDlgAppCommon = EnumSubDlgAppCommon.MaxIndex;
 
-        const string strCommonDlgPrefab = "Prefab/GUI/CommonDlg/GuiCommonDlg.prefab";
+        const string strCommonDlgPrefab = "Prefab/GUI/AppMainScene/Common/CommonDlg.prefab";
 
         // The prefab of each window. A member with no prefab here names a window that is not part
         // of this build.
