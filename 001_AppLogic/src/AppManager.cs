@@ -28,6 +28,8 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<PassportInfoMgr>.Instance.Init();
 
+        // The app's message handlers register here as each comes into the build.
+
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
 }
