@@ -5,7 +5,6 @@
 // the method named "onupdate" of the target's scripts (by name, private ones too, as a Unity message).
 using System;
 using System.Collections;
-using System.Reflection;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -78,31 +77,11 @@ public class iTween : MonoBehaviour
         }
         else if (m_Args["onupdate"] is string method)
         {
-            Send(method, value);
+            PluginMessages.Send(gameObject, method, value);
         }
         if (k >= 1f)
         {
             Destroy(this);
-        }
-    }
-
-    private void Send(string method, float value)
-    {
-        foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>())
-        {
-            if (b.gameObject != gameObject)
-            {
-                continue;
-            }
-            for (Type type = b.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (m != null && m.GetParameters().Length == 1)
-                {
-                    m.Invoke(b, new object[] { value });
-                    break;
-                }
-            }
         }
     }
 }
