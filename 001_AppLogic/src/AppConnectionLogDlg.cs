@@ -162,7 +162,8 @@ public class AppConnectionLogDlg : GUIBaseWindow
         ClearAll();
         DateTime currDate = DateTime.Now.Date;
         
-        var loginRecordList = AppManager.Instance.loginRecordData.LoginRecordDic[m_CurrOperPassportInfo.passportName];
+        List<LoginRecordLog> loginRecordList = null;
+        AppManager.Instance.loginRecordData.LoginRecordDic.TryGetValue(m_CurrOperPassportInfo.passportName, out loginRecordList);
         if (loginRecordList != null && loginRecordList.Count>0)
         {
             noRecord.SetActive(false);

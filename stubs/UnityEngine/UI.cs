@@ -408,7 +408,9 @@ namespace UnityEngine.UI
         }
     }
 
-    public class ScrollRect : UIBehaviour
+    // Dragging moves the content with the pointer (vertically, when vertical); on release content pulled
+    // below its top goes back to it.
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         [SerializeField]
         private RectTransform m_Content;
@@ -433,6 +435,26 @@ namespace UnityEngine.UI
         {
             get { return m_VerticalNormalizedPosition; }
             set { m_VerticalNormalizedPosition = value; }
+        }
+
+        public void OnBeginDrag(PointerEventData eventData)
+        {
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            if (m_Vertical && m_Content != null)
+            {
+                m_Content.anchoredPosition = new Vector2(m_Content.anchoredPosition.x, m_Content.anchoredPosition.y + eventData.delta.y);
+            }
+        }
+
+        public void OnEndDrag(PointerEventData eventData)
+        {
+            if (m_Content != null && m_Content.anchoredPosition.y < 0)
+            {
+                m_Content.anchoredPosition = new Vector2(m_Content.anchoredPosition.x, 0);
+            }
         }
     }
 
