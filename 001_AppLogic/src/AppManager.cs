@@ -1,4 +1,5 @@
 using Network;
+using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Passport;
 
 /// <summary>
@@ -7,6 +8,8 @@ using AppLogic.MainScene.Passport;
 public class AppManager : Singleton<AppManager>
 {
     public NetWorkLogic appNetwork;
+
+    public LoginRecordData loginRecordData;
 
     // Selects the *_Debug addresses of the common config (key IsDebug).
     public bool IsDebug;
@@ -25,10 +28,12 @@ public class AppManager : Singleton<AppManager>
             appNetwork.DisconnectServer();
         }
         appNetwork = new NetWorkLogic(true, true, false);
+        loginRecordData = new LoginRecordData();
 
         Singleton<PassportInfoMgr>.Instance.Init();
 
         // The app's message handlers register here as each comes into the build.
+        MsgLoginRecord.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
