@@ -8,5 +8,7 @@ namespace MyGUI.GUICtrl
         NovelNew = 20100,
         NovelReadChapterNameFormat,
         NovelReadInChapterNameFormat,
+        NovelNetSettingTitle,
+        NovelNetSettingMsg,
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Runtime.InteropServices;
 using System;
+using static BrightnessPlugin;
 
 namespace MyGUI.GUICtrl
 {
@@ -16,11 +17,6 @@ namespace MyGUI.GUICtrl
 
         private float originalBrightness = 0;
         private float brightness = 0;
-
-        [DllImport("__Internal")]
-        private static extern void setBrightness(float brightness);
-        [DllImport("__Internal")]
-        private static extern float getBrightness();
 
         public static UnityBrightnessController GetInstance()
         {

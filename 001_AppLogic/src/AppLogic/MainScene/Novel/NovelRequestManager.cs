@@ -110,13 +110,13 @@ namespace AppLogic.MainScene.Novel
             keyset.Add("time",
             data.LastTitleUpdateTimestamp);
 
-            // The command string "1-1-1" selects the titles list; the error-code type tells the
+            // The command string "1-1-1" selects the titles list; the post type tells the
             // shared post routine which handler the response belongs to.
             StartCoroutine(Singleton<AppManager>.Get().novelData.PostRequest(
                     string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                     "1-1-1",
                     keyset,
-                    (uint)NovelData.EPostErrorCodeType.EPosType_Titles,
+                    (uint)NovelPostType.UpdateNovelTitle,
                     null)
                 );
         }
@@ -162,7 +162,7 @@ namespace AppLogic.MainScene.Novel
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                 "1-1-2-" + info.uNID,
                 keyset,
-                (uint)NovelData.EPostErrorCodeType.EPosType_Episode,
+                (uint)NovelPostType.UpdateNovelContent,
                 backup)
                 );
         }
@@ -190,7 +190,7 @@ namespace AppLogic.MainScene.Novel
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                 "1-1-3-" + info.uNID,
                 keyset,
-                (uint)NovelData.EPostErrorCodeType.EPosType_ApplyChanges,
+                (uint)NovelPostType.CheckUpdatesInTitles,
                 backup)
                 );
         }
@@ -220,7 +220,7 @@ namespace AppLogic.MainScene.Novel
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                 "1-1-4-" + info.uNID,
                 keyset,
-                (uint)NovelData.EPostErrorCodeType.EPosType_Section_Text,
+                (uint)NovelPostType.UpdateNovelContext,
                 backup)
                 );
         }
