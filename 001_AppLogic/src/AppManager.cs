@@ -1,5 +1,6 @@
 using Network;
 using AppLogic.MainScene.Passport;
+using AppLogic.MainScene.Novel;
 
 /// <summary>
 /// The app's own top: its settings, its data and its network to the app server.
@@ -10,6 +11,9 @@ public class AppManager : Singleton<AppManager>
 
     // Selects the *_Debug addresses of the common config (key IsDebug).
     public bool IsDebug;
+
+    // The novel catalogue and contents of this device.
+    public NovelData novelData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -27,6 +31,7 @@ public class AppManager : Singleton<AppManager>
         appNetwork = new NetWorkLogic(true, true, false);
 
         Singleton<PassportInfoMgr>.Instance.Init();
+        novelData = new NovelData();
 
         // The app's message handlers register here as each comes into the build.
 
