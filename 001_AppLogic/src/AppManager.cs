@@ -1,4 +1,5 @@
 using Network;
+using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
 
@@ -8,6 +9,8 @@ using AppLogic.MainScene.Novel;
 public class AppManager : Singleton<AppManager>
 {
     public NetWorkLogic appNetwork;
+
+    public LoginRecordData loginRecordData;
 
     // Selects the *_Debug addresses of the common config (key IsDebug).
     public bool IsDebug;
@@ -29,11 +32,13 @@ public class AppManager : Singleton<AppManager>
             appNetwork.DisconnectServer();
         }
         appNetwork = new NetWorkLogic(true, true, false);
+        loginRecordData = new LoginRecordData();
 
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
 
         // The app's message handlers register here as each comes into the build.
+        MsgLoginRecord.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
