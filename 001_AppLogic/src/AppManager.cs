@@ -1,5 +1,7 @@
 using Network;
+using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Passport;
+using AppLogic.MainScene.Novel;
 
 /// <summary>
 /// The app's own top: its settings, its data and its network to the app server.
@@ -8,8 +10,13 @@ public class AppManager : Singleton<AppManager>
 {
     public NetWorkLogic appNetwork;
 
+    public LoginRecordData loginRecordData;
+
     // Selects the *_Debug addresses of the common config (key IsDebug).
     public bool IsDebug;
+
+    // The novel catalogue and contents of this device.
+    public NovelData novelData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -25,10 +32,13 @@ public class AppManager : Singleton<AppManager>
             appNetwork.DisconnectServer();
         }
         appNetwork = new NetWorkLogic(true, true, false);
+        loginRecordData = new LoginRecordData();
 
         Singleton<PassportInfoMgr>.Instance.Init();
+        novelData = new NovelData();
 
         // The app's message handlers register here as each comes into the build.
+        MsgLoginRecord.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
