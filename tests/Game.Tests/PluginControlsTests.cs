@@ -7,12 +7,12 @@ using Xunit;
 [Collection("Engine")]
 public class PluginControlsTests : IDisposable
 {
-    private static readonly string s_DefaultResources = EngineHost.ResourcesRoot;
+    private readonly string m_DefaultResources = EngineHost.ResourcesRoot;
 
     public void Dispose()
     {
         EngineHost.Reset();
-        EngineHost.ResourcesRoot = s_DefaultResources;
+        EngineHost.ResourcesRoot = m_DefaultResources;
     }
 
     private static void Frames(int count)
