@@ -1,7 +1,7 @@
 // Stand-in for the game's native core library: its passport part. The passports bound on this
 // device are read from Passports.txt in the client's data folder (Application.persistentDataPath),
 // one a line: the passport name, then optionally its state (PassportState_Enable, the default, or
-// PassportState_UnValid).
+// PassportState_UnValid) and the phone bound to it (LogicCppInterface.Unbind.cs).
 using System;
 using System.IO;
 using CppMsg;

@@ -51,6 +51,7 @@ namespace AppLogic
         {
             { EnumSubDlg.InfoDlg, "Prefab/GUI/AppMainScene/Info/InfoDlg.prefab" },
             { EnumSubDlg.AppLoginDlg2, "Prefab/GUI/AppMainScene/Login/AppLoginDlg2.prefab" },
+            { EnumSubDlg.PassportUnbindDlg, "Prefab/GUI/AppMainScene/Passport/PassportUnbindDlg.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>

@@ -24,6 +24,7 @@ namespace MyGUI.CommonDlg
         public GuiCommonDlg_InputOkCancel dlgInputOkCancel;
         public GuiCommonDlg_Tip dlgTip;
         public GuiCommonDlg_Tip dlgTip2;
+        public GuiCommonDlg_Wait dlgWait;
 
         void Awake()
         {
@@ -40,6 +41,7 @@ namespace MyGUI.CommonDlg
             dlgInputOkCancel.gameObject.SetActive(false);
             dlgTip.Close();
             dlgTip2.Close();
+            dlgWait.Close();
         }
     }
 }
