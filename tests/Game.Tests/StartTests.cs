@@ -31,12 +31,12 @@ public class StartTestWindow : GUIBaseWindow
 [Collection("Engine")]
 public class StartTests : IDisposable
 {
-    private static readonly string s_DefaultResources = EngineHost.ResourcesRoot;
+    private readonly string m_DefaultResources = EngineHost.ResourcesRoot;
 
     public void Dispose()
     {
         EngineHost.Reset();
-        EngineHost.ResourcesRoot = s_DefaultResources;
+        EngineHost.ResourcesRoot = m_DefaultResources;
     }
 
     // Starts the program as the player does, with the shipped resources except two windows, and
