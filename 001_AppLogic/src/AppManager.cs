@@ -18,6 +18,9 @@ public class AppManager : Singleton<AppManager>
     // The novel catalogue and contents of this device.
     public NovelData novelData;
 
+    // The security and general notices of the bound passports.
+    public SafetyNoticeData safetyNoticeData;
+
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
     /// connects to the app server whose address and port are in the common config.
@@ -36,9 +39,11 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
+        safetyNoticeData = new SafetyNoticeData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        SafetyNoticeData.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }

@@ -2,7 +2,7 @@ using System.IO;
 using MyGUI.CommonDlg;
 
 /// <summary>
-/// Calls into the device: toasts and the battery.
+/// Calls into the device: toasts, the package installer and the battery.
 /// </summary>
 public class PlatFormFunc
 {
@@ -12,6 +12,15 @@ public class PlatFormFunc
     public static void ShowToast(string msg, int duration)
     {
         GuiCommonDlg.Instance.dlgTip.ShowMsg(msg, duration == 0 ? 2f : 3.5f);
+    }
+
+    /// <summary>
+    /// Hands a package (a file or its address) to the device's installer. This machine has none:
+    /// it logs what it was given.
+    /// </summary>
+    public static void installApk(string path)
+    {
+        LogModule.LogDebug("installApk {0}", path);
     }
 
     /// <summary>

@@ -594,7 +594,15 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"MsgNewNotifyS2C")]
     public class MsgNewNotifyS2C : global::ProtoBuf.IExtensible
     {
+        private NotifyInfo _notify = null;
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"notify", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public NotifyInfo notify
+        {
+            get { return _notify; }
+            set { _notify = value; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
@@ -605,7 +613,13 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"MsgNotifysInfoC2S")]
     public class MsgNotifysInfoC2S : global::ProtoBuf.IExtensible
     {
+        private readonly global::System.Collections.Generic.List<string> _passports = new global::System.Collections.Generic.List<string>();
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, Name=@"passports", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<string> passports
+        {
+            get { return _passports; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
@@ -616,7 +630,19 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"MsgNotifysInfoS2C")]
     public class MsgNotifysInfoS2C : global::ProtoBuf.IExtensible
     {
+        private readonly global::System.Collections.Generic.List<NotifyInfo> _notifys = new global::System.Collections.Generic.List<NotifyInfo>();
+        private readonly global::System.Collections.Generic.List<SecureNotifyInfo> _secureNotifys = new global::System.Collections.Generic.List<SecureNotifyInfo>();
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, Name=@"notifys", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<NotifyInfo> notifys
+        {
+            get { return _notifys; }
+        }
+        [global::ProtoBuf.ProtoMember(2, Name=@"secureNotifys", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<SecureNotifyInfo> secureNotifys
+        {
+            get { return _secureNotifys; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
@@ -944,7 +970,15 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"MsgSecureNotifyS2C")]
     public class MsgSecureNotifyS2C : global::ProtoBuf.IExtensible
     {
+        private SecureNotifyInfo _notify = null;
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"notify", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public SecureNotifyInfo notify
+        {
+            get { return _notify; }
+            set { _notify = value; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
@@ -1080,7 +1114,31 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"NotifyInfo")]
     public class NotifyInfo : global::ProtoBuf.IExtensible
     {
+        private uint _time;
+        private string _title = "";
+        private string _content = "";
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(uint))]
+        public uint time
+        {
+            get { return _time; }
+            set { _time = value; }
+        }
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string title
+        {
+            get { return _title; }
+            set { _title = value; }
+        }
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string content
+        {
+            get { return _content; }
+            set { _content = value; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
@@ -1099,7 +1157,39 @@ namespace NetMsg
     [global::ProtoBuf.ProtoContract(Name=@"SecureNotifyInfo")]
     public class SecureNotifyInfo : global::ProtoBuf.IExtensible
     {
+        private uint _time;
+        private string _passport = "";
+        private int _notifyType;
+        private string _param = "";
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(uint))]
+        public uint time
+        {
+            get { return _time; }
+            set { _time = value; }
+        }
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"passport", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string passport
+        {
+            get { return _passport; }
+            set { _passport = value; }
+        }
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"notifyType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int notifyType
+        {
+            get { return _notifyType; }
+            set { _notifyType = value; }
+        }
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"param", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string param
+        {
+            get { return _param; }
+            set { _param = value; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -34,6 +34,7 @@ namespace AppLogic
             NoticeInfoDlg,
             SafetyNoticeDlg,
             SettingsDlg,
+            AutoUpdateProcessDlg,
             MaxIndex,
         }
 
@@ -44,6 +45,7 @@ namespace AppLogic
         public static EnumSubDlgAppCommon CurrShowDlgAppCommon = EnumSubDlgAppCommon.MaxIndex;
 
         const string strCommonDlgPrefab = "Prefab/GUI/AppMainScene/Common/CommonDlg.prefab";
+        const string strTopPanelPrefab = "Prefab/GUI/AppMainScene/Common/MainTopPanel.prefab";
 
         // The prefab of each window. A member with no prefab here names a window that is not part
         // of this build.
@@ -56,6 +58,8 @@ namespace AppLogic
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
         {
+            { EnumSubDlgAppCommon.SafetyNoticeDlg, "Prefab/GUI/AppMainScene/SafetyNotice/SafetyNoticeDlg.prefab" },
+            { EnumSubDlgAppCommon.AutoUpdateProcessDlg, "Prefab/GUI/AppMainScene/Common/AutoUpdateProcessWnd.prefab" },
         };
 
         static AppMainScene m_Instance;
@@ -76,6 +80,12 @@ namespace AppLogic
             // Windows first, the common windows over them, the common dialogs over all.
             m_DlgRoot = AddNode("Dlgs");
             m_AppCommonDlgRoot = AddNode("AppCommonDlgs");
+            GameObject topPanelPrefab = ResManager.LoadAsset<GameObject>(strTopPanelPrefab);
+            if (topPanelPrefab != null)
+            {
+                GameObject topPanel = GameObject.Instantiate(topPanelPrefab) as GameObject;
+                topPanel.transform.SetParent(transform);
+            }
             GameObject commonDlgPrefab = ResManager.LoadAsset<GameObject>(strCommonDlgPrefab);
             if (commonDlgPrefab != null)
             {
@@ -84,6 +94,8 @@ namespace AppLogic
             }
 
             Singleton<AppManager>.Instance.Init();
+            // The app checks for a newer version of itself at start.
+            StartCoroutine(Singleton<PackageManager>.Instance.CheckVersion());
 
             ShowDlg(EnumSubDlg.InfoDlg);
         }

@@ -25,6 +25,7 @@ namespace MyGUI.CommonDlg
         public GuiCommonDlg_Tip dlgTip;
         public GuiCommonDlg_Tip dlgTip2;
         public GuiCommonDlg_Wait dlgWait;
+        public AutoUpdateWnd dlgAudoUpdate;
 
         void Awake()
         {
