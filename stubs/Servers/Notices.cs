@@ -3,7 +3,7 @@
 // a notice added to it is pushed to each client that has asked: 132 MsgNewNotifyS2C (general) or
 // 133 MsgSecureNotifyS2C (one of its passports). Notices.txt, tab-separated, '#' starts a comment line:
 // `notice <time> <title> <content>` or `secure <time> <passport> <type> <param>` (time: unix seconds; type: a
-// SafetyNoticeType name).
+// SafetyNoticeType name). No file: no notices.
 using NetMsg;
 using System;
 using System.Collections.Generic;
@@ -85,6 +85,10 @@ public static class Notices
     private static List<string[]> Read(ServerHost host)
     {
         string strFile = Path.Combine(host.DataDir, "Notices.txt");
+        if (!File.Exists(strFile))
+        {
+            return new List<string[]>();
+        }
         return File.ReadAllLines(strFile).Where(line => !line.StartsWith("#")).Select(line => line.Split('\t')).Where(f => f.Length >= 4).ToList();
     }
 
