@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using AppLogic;
+using AppLogic.MainScene.Novel;
+using AppLogic.Novel;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class NovelTests : IDisposable
+{
+    private readonly string m_ServerData = Directory.CreateTempSubdirectory("novelsrv").FullName;
+    private readonly string m_ClientData = Directory.CreateTempSubdirectory("novel").FullName;
+    private readonly ServerHost m_Host;
+    private readonly GameObject m_Panel;
+
+    // The servers stand-in on free ports over a copy of its novels; the program started as the player
+    // does, its novel web addresses pointed at that server; the novel panel opened.
+    public NovelTests()
+    {
+        string shipped = Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/Servers/data");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(m_ServerData, Path.GetRelativePath(shipped, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        m_Host = ServerHost.Start(m_ServerData, 0, 0);
+        string url = "http://127.0.0.1:" + m_Host.Web.Port;
+        Singleton<GameContents>.Instance.commonConfig.Load("URL_NOVEL=" + url + "/novel?account={0}&time={1}&sign={2}\nURL_NovelImg=" + url + "/novelimg/");
+        EngineHost.SetDataFolder(m_ClientData);
+        EngineHost.CreateStart(typeof(AppMainScene));
+        m_Panel = UnityEngine.Object.Instantiate(ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelPanel.prefab"));
+        m_Panel.SetActive(true);
+        m_Panel.GetComponent<GUINovelPanel>().Initalize();
+        Pump(() => Titles().Length == 2 && EngineHost.Dump().Contains("茶馆闲谈"));
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+        m_Host.Stop();
+        Singleton<GameContents>.Instance.commonConfig.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources/Config/CommonConfig.txt")));
+    }
+
+    private static NovelTitle[] Titles()
+    {
+        return (Singleton<AppManager>.Instance.novelData.novelTitles ?? new System.Collections.Generic.List<NovelTitle>()).ToArray();
+    }
+
+    private static void Pump(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            EngineHost.Frame(1f / 30);
+            Thread.Sleep(5);
+        }
+    }
+
+    private NovelTitle Downloaded()
+    {
+        GUINovelItemCellView tile = m_Panel.GetComponentsInChildren<GUINovelItemCellView>().First(t => t.itemInfo != null && t.itemInfo.uNID == 101);
+        bool bFinished = false;
+        MessageHelper.AddListener<uint, ushort>(MessageName.NovelDownloadFinish, (nid, type) => bFinished = true);
+        tile.BtnDownClick();
+        Pump(() => bFinished);
+        return tile.itemInfo;
+    }
+
+    [Fact]
+    public void PanelShowsTheServersNovels()
+    {
+        string screen = EngineHost.Dump();
+        Assert.Contains("山城旧事", screen);
+        Assert.Contains("林青", screen);
+        Assert.Contains("茶馆闲谈", screen);
+        Assert.Equal(new uint[] { 102, 101 }, Titles().Select(t => t.uNID));
+    }
+
+    [Fact]
+    public void DownloadWritesChaptersAndMarksTheNovel()
+    {
+        NovelTitle title = Downloaded();
+        string dir = Path.Combine(m_ClientData, "NovelData/101_1");
+        Assert.Equal("　　山城的客栈只有一盏灯，掌柜的正在拨算盘。\n　　他抬头看了一眼来客，又低头算他的账。\n", File.ReadAllText(Path.Combine(dir, "1_2.txt")));
+        Assert.True(File.Exists(Path.Combine(dir, "2_3.txt")));
+        Assert.True(title.bHadDownLoad);
+        Assert.False(title.bCanDownLoad);
+        Assert.Contains("<haddownload>True</haddownload>", File.ReadAllText(Path.Combine(m_ClientData, "NovelData/Novel_title.xml")));
+    }
+
+    [Fact]
+    public void ChangedChapterMakesADownloadedNovelDownloadable()
+    {
+        NovelTitle title = Downloaded();
+        int received = 0;
+        Action<bool, uint, ushort> counter = (ok, nid, type) => received++;
+        MessageHelper.AddListener(MessageName.NovelContentReceived, counter);
+        NovelRequestManager.GetInstance().CheckContentsUpdate(title);
+        Pump(() => received > 0);
+        Assert.False(title.bCanDownLoad);
+
+        File.SetLastWriteTimeUtc(Path.Combine(m_ServerData, "Novels/101_1/1_2.txt"), DateTime.UtcNow.AddMinutes(5));
+        NovelRequestManager.GetInstance().CheckContentsUpdate(title);
+        Pump(() => title.bCanDownLoad);
+        Assert.True(title.bCanDownLoad);
+    }
+}
