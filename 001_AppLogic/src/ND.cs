@@ -21,6 +21,12 @@ public class ND
         EI_FORMAT_PLEASE_INPUT_UNIT_PASSWORD,
     }
 
+    // Each instruction's text is the string of its id.
+    public enum EMU_INSTRUCTION_TYPES
+    {
+        EIT_RETRIEVE_PASSWORD = 10410,
+    }
+
     public enum GAME_STR
     {
         STR_NONE = 31000,
@@ -77,6 +83,14 @@ public class ND
     public static void ShowOk(uint id, params object[] args)
     {
         ShowOk(string.Format(GET_STR(id), args));
+    }
+
+    /// <summary>
+    /// Shows the instructions of that type (an EMU_INSTRUCTION_TYPES value).
+    /// </summary>
+    public static void ShowInstructionDlg(int type)
+    {
+        ShowOk(GET_STR((uint)type));
     }
 
     public static void ShowOkCancel(string msg, GuiCommonDlg.CommonDlgCallBack callBack)

@@ -13,5 +13,13 @@ namespace CppInterface
         {
             return Singleton<GameContents>.Instance.commonConfig.GetStrValue("BoxAccount");
         }
+
+        /// <summary>
+        /// Opens the system's network settings; this machine has none to open, so it is logged.
+        /// </summary>
+        public static void OpenSystemSetDlg()
+        {
+            LogModule.LogDebug("Open the system network settings");
+        }
     }
 }

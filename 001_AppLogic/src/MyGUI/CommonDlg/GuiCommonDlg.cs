@@ -24,6 +24,8 @@ namespace MyGUI.CommonDlg
         public GuiCommonDlg_InputOkCancel dlgInputOkCancel;
         public GuiCommonDlg_Tip dlgTip;
         public GuiCommonDlg_Tip dlgTip2;
+        public GuiCommonDlg_Integral dlgIntegral;
+        public GuiNotNetwork guiNotNetwork;
 
         void Awake()
         {

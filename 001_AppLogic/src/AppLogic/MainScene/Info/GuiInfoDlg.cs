@@ -558,7 +558,7 @@ namespace AppLogic.MainScene.Info
 
         private void PassportLoginCallback(GuiCommonDlg.EnumCommonDlgResult enumResult, string strToken)
         {
-            if (enumResult == GuiCommonDlg.EnumCommonDlgResult.ResultForRight)
+            if (enumResult == GuiCommonDlg.EnumCommonDlgResult.Ok)
             {
                 // 发送密码消息，服务器会刷新信息，向客户端推送刷新消息，以继续获取token
                 MsgAutoLoginUrlHandler.SendSetTokenMsg(Singleton<PassportInfoMgr>.Instance.GetCurrPassportName(), strToken);
