@@ -1,6 +1,7 @@
 using Network;
 using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Passport;
+using AppLogic.MainScene.Novel;
 
 /// <summary>
 /// The app's own top: its settings, its data and its network to the app server.
@@ -13,6 +14,9 @@ public class AppManager : Singleton<AppManager>
 
     // Selects the *_Debug addresses of the common config (key IsDebug).
     public bool IsDebug;
+
+    // The novel catalogue and contents of this device.
+    public NovelData novelData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -31,6 +35,7 @@ public class AppManager : Singleton<AppManager>
         loginRecordData = new LoginRecordData();
 
         Singleton<PassportInfoMgr>.Instance.Init();
+        novelData = new NovelData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
