@@ -26,6 +26,7 @@ namespace MyGUI.CommonDlg
         public GuiCommonDlg_Tip dlgTip2;
         public GuiCommonDlg_Integral dlgIntegral;
         public GuiNotNetwork guiNotNetwork;
+        public GuiCommonDlg_Wait dlgWait;
 
         void Awake()
         {
@@ -42,6 +43,7 @@ namespace MyGUI.CommonDlg
             dlgInputOkCancel.gameObject.SetActive(false);
             dlgTip.Close();
             dlgTip2.Close();
+            dlgWait.Close();
         }
     }
 }
