@@ -1,9 +1,10 @@
 // Stand-in for the sign-in service of the "99" passports: HTTP under /passport99/ (the client's URL_Passport99).
 // Passports and passwords come from <data>/signin/Passports.txt ("passport password" lines, '#' comments).
-// POST init opens a session; POST login checks the password (and, once the session has had a wrong try, the
-// session's check code) and answers a token valid for the days asked; POST checkcode draws a new code;
-// GET image?session= is the session's code drawn as a PNG (the code is logged too: the console is where a
-// person reads it here). Replies are JSON {"result","msg","session","checkcode"}: msg is the token on
+// POST init opens a session; POST login checks the password and answers a token valid for the days asked;
+// after a wrong try the session asks for a check code: the next login without the right one is answered
+// "11010" with a new code drawn. POST checkcode draws a new code; GET image?session= is the session's code as
+// a PNG (the code is logged too: the console is where a person reads it here). Replies are JSON
+// {"result","msg","session","checkcode"} (checkcode: a code was drawn to fetch): msg is the token on
 // success, "11010" when a check code is needed, "20005" for an unknown session, else an error text.
 using System;
 using System.Collections.Concurrent;
@@ -65,11 +66,11 @@ public static class SignIn
         {
             strSession = Guid.NewGuid().ToString("N");
             s_Sessions[strSession] = null;
-            Answer(context, true, "", strSession);
+            Answer(context, true, "", strSession, false);
         }
         else if (!s_Sessions.TryGetValue(strSession, out strCode))
         {
-            Answer(context, false, "20005", strSession);
+            Answer(context, false, "20005", strSession, false);
         }
         else if (strCommand == "image" && strCode != null)
         {
@@ -77,7 +78,7 @@ public static class SignIn
         }
         else if (strCommand == "checkcode")
         {
-            Answer(context, true, "", NewCode(strSession));
+            Answer(context, true, "", NewCode(strSession), true);
         }
         else if (strCommand == "login")
         {
@@ -85,11 +86,13 @@ public static class SignIn
             string strPassword;
             if (strCode != null && form["checkcode"] != strCode)
             {
-                Answer(context, false, "11010", NewCode(strSession));
+                Answer(context, false, "11010", NewCode(strSession), true);
             }
             else if (!Passports(host).TryGetValue(strPassport, out strPassword) || strPassword != form["password"])
             {
-                Answer(context, false, strPassword == null ? "通行证不存在" : "密码错误", NewCode(strSession));
+                // A code is asked from now on; none is drawn until the next try.
+                s_Sessions[strSession] = Guid.NewGuid().ToString("N");
+                Answer(context, false, strPassword == null ? "通行证不存在" : "密码错误", strSession, false);
             }
             else
             {
@@ -97,7 +100,7 @@ public static class SignIn
                 string strToken = Guid.NewGuid().ToString("N");
                 s_Tokens[strToken] = Tuple.Create(strPassport, DateTime.Now.AddDays(int.Parse(form["days"] ?? "1")));
                 ServerHost.Log("sign-in: {0} signed in, token {1}", strPassport, strToken);
-                Answer(context, true, strToken, strSession);
+                Answer(context, true, strToken, strSession, false);
             }
         }
         else
@@ -119,9 +122,9 @@ public static class SignIn
         return strSession;
     }
 
-    private static void Answer(HttpListenerContext context, bool bResult, string strMsg, string strSession)
+    private static void Answer(HttpListenerContext context, bool bResult, string strMsg, string strSession, bool bCheckCode)
     {
-        string strJson = JsonSerializer.Serialize(new { result = bResult, msg = strMsg, session = strSession, checkcode = s_Sessions.TryGetValue(strSession, out string strCode) && strCode != null });
+        string strJson = JsonSerializer.Serialize(new { result = bResult, msg = strMsg, session = strSession, checkcode = bCheckCode });
         WebServer.Reply(context, 200, Encoding.UTF8.GetBytes(strJson));
     }
 

@@ -207,7 +207,11 @@ public class UniWebView : MonoBehaviour
         try
         {
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri);
-            request.Headers.Add("Cookie", m_Cookies.GetCookieHeader(uri));
+            string cookies = m_Cookies.GetCookieHeader(uri);
+            if (cookies.Length > 0)
+            {
+                request.Headers.Add("Cookie", cookies);
+            }
             using (HttpResponseMessage response = s_Http.Send(request))
             {
                 IEnumerable<string> setCookies;
