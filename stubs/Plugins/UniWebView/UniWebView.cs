@@ -1,7 +1,7 @@
 // Stand-in for the UniWebView plug-in (a 2.x build whose callbacks are plain delegate fields assigned with
 // `=`, see gaps.md d.3). The view loads its url over HTTP with its own cookies and keeps a history for back
 // and forward. In place of drawing the page it shows the url, the page's title and its text in a Text child
-// named "Page" while shown, so the screen dump prints them; links appear as "text <url>" and are followed
+// named "Page" while shown, so the screen dump prints them; links appear as "text (url)" and are followed
 // with Load(url), as a touch on the link would.
 using System;
 using System.Collections.Generic;
@@ -233,13 +233,13 @@ public class UniWebView : MonoBehaviour
         }
     }
 
-    // The page's title and text: links as "text <absolute url>", blocks on their own lines.
+    // The page's title and text: links as "text (absolute url)", blocks on their own lines.
     private static string Render(string html, Uri baseUri)
     {
         Match title = Regex.Match(html, "<title>(.*?)</title>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         string body = Regex.Replace(html, "<(head|script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         body = Regex.Replace(body, "<a\\s[^>]*href=\"([^\"]*)\"[^>]*>(.*?)</a>",
-            m => m.Groups[2].Value + " <" + new Uri(baseUri, WebUtility.HtmlDecode(m.Groups[1].Value)) + ">",
+            m => m.Groups[2].Value + " (" + new Uri(baseUri, WebUtility.HtmlDecode(m.Groups[1].Value)) + ")",
             RegexOptions.Singleline | RegexOptions.IgnoreCase);
         body = Regex.Replace(body, "<(br|/p|/div|/h\\d|/li|/tr)[^>]*>", "\n", RegexOptions.IgnoreCase);
         body = WebUtility.HtmlDecode(Regex.Replace(body, "<[^>]*>", ""));
