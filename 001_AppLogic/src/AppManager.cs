@@ -1,5 +1,6 @@
 using Network;
 using AppLogic.MainScene.ConnectionLog;
+using AppLogic.MainScene.Info;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
 
@@ -39,6 +40,7 @@ public class AppManager : Singleton<AppManager>
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        MsgAutoLoginUrlHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
