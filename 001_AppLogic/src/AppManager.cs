@@ -39,6 +39,7 @@ public class AppManager : Singleton<AppManager>
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        AppLogic.MainScene.Login.MsgSynDeviceInfoHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }

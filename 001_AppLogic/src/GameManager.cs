@@ -9,4 +9,7 @@ public class GameManager
 
     // True while logging in to the game: the game network traces the messages it receives.
     public bool IsDoingLoginGame;
+
+    // The versions (regions) of the game that the player chooses from.
+    public ServerConfigXML serverConfigXML = new ServerConfigXML();
 }

@@ -52,6 +52,7 @@ namespace AppLogic
             { EnumSubDlg.InfoDlg, "Prefab/GUI/AppMainScene/Info/InfoDlg.prefab" },
             { EnumSubDlg.AppLoginDlg2, "Prefab/GUI/AppMainScene/Login/AppLoginDlg2.prefab" },
             { EnumSubDlg.ConnectionLogDlg, "Prefab/GUI/AppMainScene/AppConnectionLog/AppConnectionLogDlg.prefab" },
+            { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
