@@ -2,6 +2,7 @@ using Network;
 using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
+using AppLogic.MainScene.Integral;
 
 /// <summary>
 /// The app's own top: its settings, its data and its network to the app server.
@@ -17,6 +18,9 @@ public class AppManager : Singleton<AppManager>
 
     // The novel catalogue and contents of this device.
     public NovelData novelData;
+
+    // The points balance, the points shop items and the consignees.
+    public IntegralData integralData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -36,9 +40,11 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
+        integralData = new IntegralData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        MsgIntegral.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }

@@ -169,6 +169,7 @@ public class AppClient
     public static byte[] Pack(short sMsgId, object msg)
     {
         MemoryStream stream = new MemoryStream();
+        stream.SetLength(4);
         stream.Position = 4;
         new AOTDataConfig().Serialize(stream, msg);
         byte[] packet = stream.ToArray();

@@ -56,6 +56,8 @@ namespace AppLogic
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
         {
+            { EnumSubDlgAppCommon.MyScore, "Prefab/GUI/ScoreMall/MyScore.prefab" },
+            { EnumSubDlgAppCommon.ScoreMall, "Prefab/GUI/ScoreMall/ScoreMall.prefab" },
         };
 
         static AppMainScene m_Instance;
