@@ -81,7 +81,7 @@ public class Integral
                     state.m_Real[info.id] = info;
                     reply.consigneddInfo = info;
                 }
-                client.Send(115, reply);
+                Send(client, 115, reply);
             }
         });
         host.App.On<MsgModifyIntegralConsigneeRealC2S>(116, (client, msg) =>
@@ -99,7 +99,7 @@ public class Integral
                     state.m_Real[info.id] = info;
                     reply.consigneddInfo = info;
                 }
-                client.Send(117, reply);
+                Send(client, 117, reply);
             }
         });
         host.App.On<MsgAddIntegralConsigneeVirtualC2S>(118, (client, msg) =>
@@ -118,7 +118,7 @@ public class Integral
                     state.m_Virtual[info.id] = info;
                     reply.consigneddInfo = info;
                 }
-                client.Send(119, reply);
+                Send(client, 119, reply);
             }
         });
         host.App.On<MsgModifyIntegralConsigneeVirtualC2S>(120, (client, msg) =>
@@ -135,7 +135,7 @@ public class Integral
                     state.m_Virtual[info.id] = info;
                     reply.consigneddInfo = info;
                 }
-                client.Send(121, reply);
+                Send(client, 121, reply);
             }
         });
         host.App.On<MsgQueryIntegralConsigneeVirtual>(124, (client, msg) =>
@@ -163,13 +163,20 @@ public class Integral
                     item.remainCount--;
                     state.m_lTotal -= item.integral;
                 }
-                client.Send(123, reply);
+                Send(client, 123, reply);
                 if (reply.rtCode == MsgExchangeIntegralItemS2C.returnCode.Success)
                 {
                     client.Send(111, new MsgIntegralChange { actionType = 1, integral = -item.integral, totalIntegral = state.m_lTotal });
                 }
             }
         });
+    }
+
+    // Sends a reply and logs its return code.
+    private static void Send(AppClient client, short sMsgId, object reply)
+    {
+        client.Send(sMsgId, reply);
+        ServerHost.Log("app client {0}: {1} {2}", client.Name, sMsgId, reply.GetType().GetProperty("rtCode").GetValue(reply));
     }
 
     private static int Len(string str)

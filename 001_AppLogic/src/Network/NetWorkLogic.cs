@@ -456,7 +456,7 @@ namespace Network
             // The serialized length is cast to short. It must fit in m_SendbyteData (1020 bytes),
             // so 1020 + 4 header bytes stays within kMaxOnePacketByteSize.
             short num = (short)this.msSerializer.Position;
-            if (num > 0)
+            if (num >= 0)
             {
                 if ((int)num > this.m_SendbyteData.Length)
                 {
