@@ -1,5 +1,6 @@
 using Network;
 using AppLogic.MainScene.ConnectionLog;
+using AppLogic.MainScene.Info;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
 using AppLogic.MainScene.Integral;
@@ -18,6 +19,9 @@ public class AppManager : Singleton<AppManager>
 
     // The novel catalogue and contents of this device.
     public NovelData novelData;
+
+    // The security and general notices of the bound passports.
+    public SafetyNoticeData safetyNoticeData;
 
     // The points balance, the points shop items and the consignees.
     public IntegralData integralData;
@@ -40,11 +44,14 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
+        safetyNoticeData = new SafetyNoticeData();
         integralData = new IntegralData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        SafetyNoticeData.RegisterHandler();
         MsgIntegral.RegisterHandler();
+        MsgAutoLoginUrlHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
