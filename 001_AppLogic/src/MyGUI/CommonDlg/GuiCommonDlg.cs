@@ -27,6 +27,7 @@ namespace MyGUI.CommonDlg
         public GuiCommonDlg_Integral dlgIntegral;
         public GuiNotNetwork guiNotNetwork;
         public GuiCommonDlg_Wait dlgWait;
+        public AutoUpdateWnd dlgAudoUpdate;
 
         void Awake()
         {
