@@ -3,6 +3,7 @@ using AppLogic.MainScene.ConnectionLog;
 using AppLogic.MainScene.Info;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
+using AppLogic.MainScene.Integral;
 
 /// <summary>
 /// The app's own top: its settings, its data and its network to the app server.
@@ -21,6 +22,9 @@ public class AppManager : Singleton<AppManager>
 
     // The security and general notices of the bound passports.
     public SafetyNoticeData safetyNoticeData;
+
+    // The points balance, the points shop items and the consignees.
+    public IntegralData integralData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -41,11 +45,14 @@ public class AppManager : Singleton<AppManager>
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
         safetyNoticeData = new SafetyNoticeData();
+        integralData = new IntegralData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
         SafetyNoticeData.RegisterHandler();
+        MsgIntegral.RegisterHandler();
         MsgAutoLoginUrlHandler.RegisterHandler();
+        AppLogic.MainScene.Login.MsgSynDeviceInfoHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }

@@ -55,12 +55,15 @@ namespace AppLogic
             { EnumSubDlg.AppLoginDlg2, "Prefab/GUI/AppMainScene/Login/AppLoginDlg2.prefab" },
             { EnumSubDlg.PassportUnbindDlg, "Prefab/GUI/AppMainScene/Passport/PassportUnbindDlg.prefab" },
             { EnumSubDlg.ConnectionLogDlg, "Prefab/GUI/AppMainScene/AppConnectionLog/AppConnectionLogDlg.prefab" },
+            { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
         {
             { EnumSubDlgAppCommon.SafetyNoticeDlg, "Prefab/GUI/AppMainScene/SafetyNotice/SafetyNoticeDlg.prefab" },
             { EnumSubDlgAppCommon.AutoUpdateProcessDlg, "Prefab/GUI/AppMainScene/Common/AutoUpdateProcessWnd.prefab" },
+            { EnumSubDlgAppCommon.MyScore, "Prefab/GUI/ScoreMall/MyScore.prefab" },
+            { EnumSubDlgAppCommon.ScoreMall, "Prefab/GUI/ScoreMall/ScoreMall.prefab" },
         };
 
         static AppMainScene m_Instance;
