@@ -1,5 +1,6 @@
 using Network;
 using AppLogic.MainScene.ConnectionLog;
+using AppLogic.MainScene.Info;
 using AppLogic.MainScene.Passport;
 using AppLogic.MainScene.Novel;
 
@@ -17,6 +18,9 @@ public class AppManager : Singleton<AppManager>
 
     // The novel catalogue and contents of this device.
     public NovelData novelData;
+
+    // The security and general notices of the bound passports.
+    public SafetyNoticeData safetyNoticeData;
 
     /// <summary>
     /// Reads the settings, creates the app network, registers the app's message handlers and
@@ -36,9 +40,12 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<PassportInfoMgr>.Instance.Init();
         novelData = new NovelData();
+        safetyNoticeData = new SafetyNoticeData();
 
         // The app's message handlers register here as each comes into the build.
         MsgLoginRecord.RegisterHandler();
+        SafetyNoticeData.RegisterHandler();
+        MsgAutoLoginUrlHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
