@@ -17,7 +17,7 @@ public class NovelTests : IDisposable
     private readonly GameObject m_Panel;
 
     // The servers stand-in on free ports over a copy of its novels; the program started as the player
-    // does, its novel web addresses pointed at that server; the novel panel opened.
+    // does, its novel web addresses pointed at that server; the novel panel opened from the Info window.
     public NovelTests()
     {
         string shipped = Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/Servers/data");
@@ -32,9 +32,9 @@ public class NovelTests : IDisposable
         Singleton<GameContents>.Instance.commonConfig.Load("URL_NOVEL=" + url + "/novel?account={0}&time={1}&sign={2}\nURL_NovelImg=" + url + "/novelimg/");
         EngineHost.SetDataFolder(m_ClientData);
         EngineHost.CreateStart(typeof(AppMainScene));
-        m_Panel = UnityEngine.Object.Instantiate(ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelPanel.prefab"));
-        m_Panel.SetActive(true);
-        m_Panel.GetComponent<GUINovelPanel>().Initalize();
+        Type infoDlg = typeof(AppMainScene).Assembly.GetType("AppLogic.MainScene.Info.GuiInfoDlg");
+        infoDlg.GetMethod("BtnXsClick").Invoke(UnityEngine.Object.FindObjectOfType(infoDlg), null);
+        m_Panel = UnityEngine.Object.FindObjectOfType<GUINovelPanel>().gameObject;
         Pump(() => Titles().Length == 2 && EngineHost.Dump().Contains("茶馆闲谈"));
     }
 
