@@ -61,6 +61,8 @@ namespace AppLogic
         {
             { EnumSubDlgAppCommon.SafetyNoticeDlg, "Prefab/GUI/AppMainScene/SafetyNotice/SafetyNoticeDlg.prefab" },
             { EnumSubDlgAppCommon.AutoUpdateProcessDlg, "Prefab/GUI/AppMainScene/Common/AutoUpdateProcessWnd.prefab" },
+            { EnumSubDlgAppCommon.MyScore, "Prefab/GUI/ScoreMall/MyScore.prefab" },
+            { EnumSubDlgAppCommon.ScoreMall, "Prefab/GUI/ScoreMall/ScoreMall.prefab" },
         };
 
         static AppMainScene m_Instance;
