@@ -52,6 +52,7 @@ public class AppManager : Singleton<AppManager>
         SafetyNoticeData.RegisterHandler();
         MsgIntegral.RegisterHandler();
         MsgAutoLoginUrlHandler.RegisterHandler();
+        AppLogic.MainScene.Login.MsgSynDeviceInfoHandler.RegisterHandler();
 
         appNetwork.ConnectToServer(contents.commonConfig.GetStrValue("AppServerIP"), contents.commonConfig.GetNValue("AppServerPort"), 0, 10);
     }
