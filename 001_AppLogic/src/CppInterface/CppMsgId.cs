@@ -18,6 +18,12 @@ namespace CppInterface
         _CppMsg_SYNATTRIBUTEINFO = 1008,
         _CppMsg_SYNPROFFERATTRIB = 1009,
         _CppMsg_USERATTRIB = 1010,
+        // The hero's user info (CppMsgUserInfo), from the game server at login.
+        _CppMsg_USERINFO = 1011,
+        // A player's info (CppMsgPlayer): the hero at login, or the player queried.
+        _CppMsg_PLAYER = 1014,
+        // Names sent to the game server (CppMsgName; dwData says what the name is for).
+        _CppMsg_GameServer_NAME = 1015,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
     }
