@@ -1,9 +1,10 @@
 using Network;
+using GameLogic.LogicObj;
 
 /// <summary>
-/// The embedded game client's top: its network to the game server and the login state.
+/// The embedded game client's top: its network to the game server, the login state and the hero's data.
 /// </summary>
-public class GameManager
+public class GameManager : Singleton<GameManager>
 {
     public NetWorkLogic gameNetwork;
 
@@ -12,4 +13,62 @@ public class GameManager
 
     // The versions (regions) of the game that the player chooses from.
     public ServerConfigXML serverConfigXML = new ServerConfigXML();
+
+    // The hero and what the game server has sent of it.
+    public HeroData heroDataPool = new HeroData();
+
+    public PetMgr petMgr = new PetMgr();
+
+    public MyGameData myGameData = new MyGameData();
+
+    public FriendData friendData = new FriendData();
+
+    public EnemyData enemyData = new EnemyData();
+
+    public SyndicateData syndicateData = new SyndicateData();
+
+    public SynMemberData synMemberData = new SynMemberData();
+
+    public HeroAttribute heroAttribute = new HeroAttribute();
+
+    /// <summary>
+    /// Creates the game network and registers the game's message handlers; called once at the start.
+    /// </summary>
+    public void Init()
+    {
+        gameNetwork = new NetWorkLogic(true, false, true);
+
+        // The game server's message handlers register here as each comes into the build.
+        Network.StructMsg.MsgAction.RegisterHandler();
+        Network.StructMsg.MsgEudPackage.RegisterHandler();
+        Network.StructMsg.MsgEudemonAttrib.RegisterHandler();
+        Network.StructMsg.MsgFamily.RegisterHandler();
+        Network.StructMsg.MsgFamilyAttrInfo.RegisterHandler();
+        Network.StructMsg.MsgFriend.RegisterHandler();
+        Network.StructMsg.MsgFriendInfo.RegisterHandler();
+        Network.StructMsg.MsgMessageList.RegisterHandler();
+        Network.StructMsg.MsgPlayer.RegisterHandler();
+        Network.StructMsg.MsgSynMemberInfo.RegisterHandler();
+        Network.StructMsg.MsgSynProfferAttrib.RegisterHandler();
+        Network.StructMsg.MsgSyndicate.RegisterHandler();
+        Network.StructMsg.MsgSyndicateAttributeInfo.RegisterHandler();
+        Network.StructMsg.MsgTalk.RegisterHandler();
+        Network.StructMsg.MsgUserInfo.RegisterHandler();
+        Network.StructMsg.MsgUserAttrib.RegisterHandler();
+        MsgSyndicateInfo.RegisterHandler();
+    }
+
+    /// <summary>A line of the system channel, shown as a tip.</summary>
+    public void SysTalkShowTip(string strText)
+    {
+        ND.ShowTip(strText);
+    }
+
+    /// <summary>
+    /// Counts an item's deadline down to now; bNeedUpdate tells that its remaining time has changed.
+    /// </summary>
+    public static void UpdateDeadLineTime(Item item, out bool bNeedUpdate)
+    {
+        bNeedUpdate = item != null && item.UpdateDeadLine();
+    }
 }

@@ -97,6 +97,7 @@ public static class MessageName
     public static string BGPACKAGEEx = "BGPACKAGEEx";
     public static string IntegralChange = "IntegralChange";
     public static string LoginGameServerFail = "LoginGameServerFail";
+    public static string LoginGameServerSucc = "LoginGameServerSucc";
     public static string LoginRecordReceived = "LoginRecordReceived";
     public static string MarketBoothChange = "MarketBoothChange";
     public static string MarketBoothEudAttrReceived = "MarketBoothEudAttrReceived";

@@ -115,4 +115,26 @@ public class ND
     {
         ADD_MSG(string.Format(GET_STR(id), args));
     }
+
+    /// <summary>The id of a string given as its number.</summary>
+    public static uint TID(string strId)
+    {
+        return uint.Parse(strId);
+    }
+
+    public static void AddMsg3(int id)
+    {
+        ADD_MSG((uint)id);
+    }
+
+    /// <summary>Shows the item's tip: its name.</summary>
+    public static void OpenTip(Item item)
+    {
+        ShowTip(item.GetMonsterName());
+    }
+
+    public static void CloseTips()
+    {
+        GuiCommonDlg.Instance.dlgTip.gameObject.SetActive(false);
+    }
 }
