@@ -31,21 +31,36 @@ public class GameManager : Singleton<GameManager>
 
     public HeroAttribute heroAttribute = new HeroAttribute();
 
+    // The handlers on CppMsgReceiver, which outlives a start, are registered once.
+    private bool m_bHandlersRegistered;
+
     /// <summary>
-    /// Creates the game network and registers the game's message handlers; called once at the start.
+    /// Creates the game network and a hero not yet logged in, and registers the game's message handlers;
+    /// called at the start.
     /// </summary>
     public void Init()
     {
+        if (gameNetwork != null)
+        {
+            gameNetwork.DisconnectServer();
+        }
         gameNetwork = new NetWorkLogic(true, false, true);
+        heroDataPool = new HeroData();
+        IsDoingLoginGame = false;
+        Network.StructMsg.MsgFriendInfo.RegisterHandler();
+        if (m_bHandlersRegistered)
+        {
+            return;
+        }
+        m_bHandlersRegistered = true;
 
-        // The game server's message handlers register here as each comes into the build.
+        // The game server's message handlers register here, once.
         Network.StructMsg.MsgAction.RegisterHandler();
         Network.StructMsg.MsgEudPackage.RegisterHandler();
         Network.StructMsg.MsgEudemonAttrib.RegisterHandler();
         Network.StructMsg.MsgFamily.RegisterHandler();
         Network.StructMsg.MsgFamilyAttrInfo.RegisterHandler();
         Network.StructMsg.MsgFriend.RegisterHandler();
-        Network.StructMsg.MsgFriendInfo.RegisterHandler();
         Network.StructMsg.MsgMessageList.RegisterHandler();
         Network.StructMsg.MsgPlayer.RegisterHandler();
         Network.StructMsg.MsgSynMemberInfo.RegisterHandler();

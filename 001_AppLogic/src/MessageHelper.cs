@@ -16,6 +16,7 @@ public static class MessageHelper
 
     public static void RemoveListener(string eventType, Action handler) { Remove(eventType, handler); }
     public static void RemoveListener<T>(string eventType, Action<T> handler) { Remove(eventType, handler); }
+    public static void RemoveListener<T, U>(string eventType, Action<T, U> handler) { Remove(eventType, handler); }
     public static void RemoveListener<T, U, V>(string eventType, Action<T, U, V> handler) { Remove(eventType, handler); }
 
     public static void Broadcast(string eventType)

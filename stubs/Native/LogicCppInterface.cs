@@ -23,12 +23,18 @@ namespace CppInterface
 
         private static readonly List<NetWork> s_NetWorks = new List<NetWork>();
         private static readonly List<uint> s_Encryptors = new List<uint>();
+        // The game network: the one made without md5; -1 before it is made.
+        private static int s_nGameNetWork = -1;
 
         public static int CreateNetWork(bool bIsEncrypt, bool bNeedMd5, bool bBackupWhenUnConnect)
         {
             lock (s_NetWorks)
             {
                 s_NetWorks.Add(new NetWork { bNeedMd5 = bNeedMd5 });
+                if (!bNeedMd5)
+                {
+                    s_nGameNetWork = s_NetWorks.Count - 1;
+                }
                 return s_NetWorks.Count - 1;
             }
         }
@@ -128,14 +134,27 @@ namespace CppInterface
             }
         }
 
+        /// <summary>
+        /// True for a message the native side handles: its own, or on the game network one that the C# side
+        /// has a delegate for on CppMsgReceiver (handed on there).
+        /// </summary>
         public static bool HadRegNetMsgHandler(int nNetIndex, short sMsgId)
         {
-            return GetNetWork(nNetIndex).handlers.ContainsKey(sMsgId);
+            NetWork net = GetNetWork(nNetIndex);
+            return net.handlers.ContainsKey(sMsgId) || (!net.bNeedMd5 && MySingleton<CppMsgReceiver>.Instance.msgHandlerMgr.GetMessageType(sMsgId) != null);
         }
 
         public static void HandleNetMsg(int nNetIndex, short sMsgId, byte[] arrBuf, short sBufLen, short sDataLen)
         {
-            GetNetWork(nNetIndex).handlers[sMsgId](arrBuf, sDataLen);
+            Action<byte[], int> handler;
+            if (GetNetWork(nNetIndex).handlers.TryGetValue(sMsgId, out handler))
+            {
+                handler(arrBuf, sDataLen);
+            }
+            else if (s_CppMsgCallBack != null)
+            {
+                s_CppMsgCallBack(sMsgId, arrBuf, sDataLen);
+            }
         }
 
         public static int GetEncryptorIndex()

@@ -56,6 +56,7 @@ namespace AppLogic
             { EnumSubDlg.PassportUnbindDlg, "Prefab/GUI/AppMainScene/Passport/PassportUnbindDlg.prefab" },
             { EnumSubDlg.ConnectionLogDlg, "Prefab/GUI/AppMainScene/AppConnectionLog/AppConnectionLogDlg.prefab" },
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
+            { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
@@ -98,6 +99,8 @@ namespace AppLogic
             }
 
             Singleton<AppManager>.Instance.Init();
+            Singleton<GameManager>.Instance.Init();
+            gameObject.AddComponent<GUIConnectServer>();
             // The app checks for a newer version of itself at start.
             StartCoroutine(Singleton<PackageManager>.Instance.CheckVersion());
 
@@ -107,6 +110,7 @@ namespace AppLogic
         void Update()
         {
             Singleton<AppManager>.Instance.appNetwork.Update();
+            Singleton<GameManager>.Instance.gameNetwork.Update();
         }
 
         Transform AddNode(string strName)
