@@ -945,9 +945,11 @@ namespace UnityEngine
             {
                 return map.TryGetValue(o, out Object m) ? m : o;
             }
-            if (value is Events.UnityEventBase)
+            if (value is Events.UnityEventBase e)
             {
-                return Activator.CreateInstance(value.GetType(), true);
+                Events.UnityEventBase copy = (Events.UnityEventBase)Activator.CreateInstance(value.GetType(), true);
+                copy.m_Persistent.AddRange(e.m_Persistent.Select(c => new KeyValuePair<Object, MethodInfo>((Object)Map(c.Key, map), c.Value)));
+                return copy;
             }
             if (value is Array array)
             {

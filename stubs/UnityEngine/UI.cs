@@ -3,6 +3,7 @@
 // dump (EngineHost.Dump) prints; there is no drawing and no layout pass.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -15,10 +16,21 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         internal readonly List<Delegate> m_Calls = new List<Delegate>();
+        // The calls the editor's event list names (prefab lines), run first; Instantiate keeps them and
+        // RemoveAllListeners leaves them.
+        internal readonly List<KeyValuePair<Object, MethodInfo>> m_Persistent = new List<KeyValuePair<Object, MethodInfo>>();
 
         public void RemoveAllListeners()
         {
             m_Calls.Clear();
+        }
+
+        internal void InvokePersistent(object[] args)
+        {
+            foreach (KeyValuePair<Object, MethodInfo> call in m_Persistent.ToArray())
+            {
+                call.Value.Invoke(call.Key, call.Value.GetParameters().Length == 0 ? null : args);
+            }
         }
     }
 
@@ -36,6 +48,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent(null);
             foreach (UnityAction call in m_Calls.ToArray())
             {
                 call();
@@ -57,6 +70,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent(new object[] { arg0 });
             foreach (UnityAction<T0> call in m_Calls.ToArray())
             {
                 call(arg0);
@@ -292,13 +306,33 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
+        public class SliderEvent : UnityEvent<float>
+        {
+        }
+
         [SerializeField]
         private float m_Value;
+        [SerializeField]
+        private SliderEvent m_OnValueChanged = new SliderEvent();
 
         public float value
         {
             get { return m_Value; }
-            set { m_Value = Math.Clamp(value, 0f, 1f); }
+            set
+            {
+                float v = Math.Clamp(value, 0f, 1f);
+                if (v != m_Value)
+                {
+                    m_Value = v;
+                    m_OnValueChanged.Invoke(v);
+                }
+            }
+        }
+
+        public SliderEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
         }
     }
 

@@ -85,8 +85,12 @@ public class InfoTests : IDisposable
         EngineHost.Frame(1f / 30);
         Component dlg = (Component)UnityEngine.Object.FindObjectOfType(EngineHost.FindType("GuiPassportLoginDlg"));
         InputField password = Field<InputField>(dlg, "edtPassWord");
+        Button next = Field<Button>(dlg, "btnNext");
+        Assert.False(next.interactable);
 
+        // Typing runs the field's change method, as the editor wires it: Next becomes interactable.
         EngineHost.Type(password, "wrong");
+        Assert.True(next.interactable);
         Click(dlg, "BtnNextClick");
         Pump(() => EngineHost.Dump().Contains("登录失败：密码错误"));
 
@@ -96,7 +100,9 @@ public class InfoTests : IDisposable
         Pump(() => Field<RectTransform>(dlg, "rtfCheckCodePanel").gameObject.activeSelf);
         string strSession = (string)typeof(PassPort99Login).GetField("m_StrSession", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
         ConcurrentDictionary<string, string> codes = (ConcurrentDictionary<string, string>)typeof(SignIn).GetField("s_Sessions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.False(next.interactable);
         EngineHost.Type(Field<InputField>(dlg, "edtCheckCode"), codes[strSession]);
+        Assert.True(next.interactable);
         Click(dlg, "BtnNextClick");
         Pump(() => EngineHost.Dump().Contains("当前用户：player01"));
         Assert.False(dlg.gameObject.activeSelf);
