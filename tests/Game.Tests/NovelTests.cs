@@ -5,6 +5,7 @@ using System.Threading;
 using AppLogic;
 using AppLogic.MainScene.Novel;
 using AppLogic.Novel;
+using MyGUI.GUICtrl;
 using UnityEngine;
 using Xunit;
 
@@ -106,5 +107,54 @@ public class NovelTests : IDisposable
         NovelRequestManager.GetInstance().CheckContentsUpdate(title);
         Pump(() => title.bCanDownLoad);
         Assert.True(title.bCanDownLoad);
+    }
+
+    // The downloaded novel 101 opened from its tile.
+    private GUINovelReaderDlg OpenReader()
+    {
+        NovelTitle title = Downloaded();
+        m_Panel.GetComponentsInChildren<GUINovelItemCellView>().First(t => t.itemInfo == title).OnClickHandler();
+        return UnityEngine.Object.FindObjectOfType<GUINovelReaderDlg>();
+    }
+
+    [Fact]
+    public void ReaderShowsTheFirstChapterAndTheChapterList()
+    {
+        GUINovelReaderDlg reader = OpenReader();
+        Assert.StartsWith("　　清晨的雾从江面上漫过来", reader.txtContent.text);
+        string screen = EngineHost.Dump();
+        Assert.Contains("<color=#FF8C00FF>第一章 渡口</color>", screen);
+        Assert.Contains("第二章 客栈", screen);
+        Assert.Contains("第二卷 雨夜", screen);
+    }
+
+    [Fact]
+    public void TappedChapterIsAskedForAndSavedAndReturnRestoresBrightness()
+    {
+        GUINovelReaderDlg reader = OpenReader();
+        float stored = BrightnessPlugin.getBrightness();
+        reader.BtnSettingClick();
+        UnityEngine.Object.FindObjectOfType<BrightnessSlider>().DoValueChange(0.9f);
+        File.Delete(Path.Combine(m_ClientData, "NovelData/101_1/1_2.txt"));
+        reader.GetComponentsInChildren<GUINovelReadContentItemCellView>()[1].OnClickedHandler();
+        Pump(() => reader.txtContent.text.Length > 0);
+        Assert.StartsWith("　　山城的客栈", reader.txtContent.text);
+        NovelProgressData progress = AppManager.Get().novelData.LoadProgressData(101, 1);
+        Assert.Equal((1u, 2u), (progress.uEpisode, progress.uChapter));
+
+        reader.BtnReturnClick();
+        Assert.Equal(stored, BrightnessPlugin.getBrightness());
+        Assert.DoesNotContain("NovelReaderDlg", EngineHost.Dump());
+        Assert.Contains("InfoDlg", EngineHost.Dump());
+    }
+
+    [Fact]
+    public void FontSizeChangeAppliesToTheText()
+    {
+        GUINovelReaderDlg reader = OpenReader();
+        reader.BtnSettingClick();
+        UnityEngine.Object.FindObjectOfType<AppLogic.MainScene.Novel.GuiNovelSettingDlg>().BtnFontSizeClick(3);
+        Assert.Equal(40, reader.txtContent.fontSize);
+        Assert.Contains("<fontsize>40</fontsize>", File.ReadAllText(Path.Combine(m_ClientData, "default/Novel/Setting.xml")));
     }
 }

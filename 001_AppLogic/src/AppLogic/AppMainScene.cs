@@ -55,6 +55,7 @@ namespace AppLogic
             { EnumSubDlg.AppLoginDlg2, "Prefab/GUI/AppMainScene/Login/AppLoginDlg2.prefab" },
             { EnumSubDlg.PassportUnbindDlg, "Prefab/GUI/AppMainScene/Passport/PassportUnbindDlg.prefab" },
             { EnumSubDlg.ConnectionLogDlg, "Prefab/GUI/AppMainScene/AppConnectionLog/AppConnectionLogDlg.prefab" },
+            { EnumSubDlg.NovelReaderDlg, "Prefab/GUI/Novel/NovelReaderDlg.prefab" },
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
         };
 
