@@ -58,6 +58,7 @@ public static class GameLogin
             player.szBuf.Add(GameServer.Gb2312.GetBytes(hero.Name));
             client.Send(1014, player);
             SendAttribs(client, hero.Attribs.Keys.ToList());
+            host.Game.RaiseLoggedIn(client);
         });
 
         host.Game.OnAction(ActionLogout, (client, msg) =>

@@ -37,6 +37,21 @@ public class GameServer : PacketServer<GameClient>
         m_Tick = new Timer(_ => SendTick(), null, nTickSeconds * 1000, nTickSeconds * 1000);
     }
 
+    /// <summary>The rows of a tab-separated data file, blank and # lines left out; none for a missing file.</summary>
+    public static IEnumerable<string[]> ReadTable(string strPath)
+    {
+        return (File.Exists(strPath) ? File.ReadAllLines(strPath) : new string[0])
+            .Where(strLine => strLine.Trim().Length > 0 && !strLine.StartsWith("#")).Select(strLine => strLine.Split('\t'));
+    }
+
+    // After a hero has logged in and been sent: the areas send what the hero has of theirs.
+    public event Action<GameClient> LoggedIn;
+
+    public void RaiseLoggedIn(GameClient client)
+    {
+        LoggedIn?.Invoke(client);
+    }
+
     /// <summary>Handles the action messages (1002) with this usAction.</summary>
     public void OnAction(uint usAction, Action<GameClient, CppMsgMsgAction> handler)
     {

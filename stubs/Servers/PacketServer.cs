@@ -50,8 +50,11 @@ public abstract class PacketServer<TClient> where TClient : PacketClient
     /// <summary>Handles message id, its body read as T.</summary>
     public void On<T>(short sMsgId, Action<TClient, T> handler)
     {
+        // Several areas may handle one id, each taking what is its own.
+        Action<TClient, object> others;
+        m_Handlers.TryGetValue(sMsgId, out others);
         m_Types[sMsgId] = typeof(T);
-        m_Handlers[sMsgId] = (client, msg) => handler(client, (T)msg);
+        m_Handlers[sMsgId] = others + ((client, msg) => handler(client, (T)msg));
     }
 
     public void Start(int nPort)

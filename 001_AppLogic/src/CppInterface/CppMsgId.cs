@@ -24,6 +24,8 @@ namespace CppInterface
         _CppMsg_PLAYER = 1014,
         // Names sent to the game server (CppMsgName; dwData says what the name is for).
         _CppMsg_GameServer_NAME = 1015,
+        // An item of the hero or of the player asked for (CppMsgItemInfo), from the game server.
+        _CppMsg_ITEMINFO = 1024,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
     }
