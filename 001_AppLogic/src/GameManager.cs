@@ -47,6 +47,7 @@ public class GameManager : Singleton<GameManager>
         gameNetwork = new NetWorkLogic(true, false, true);
         heroDataPool = new HeroData();
         IsDoingLoginGame = false;
+        GameLogic.GameAppConst.bGameNetworkMonitor = Singleton<GameContents>.Instance.commonConfig.GetNValue("GameNetworkMonitor") != 0;
         Network.StructMsg.MsgFriendInfo.RegisterHandler();
         if (m_bHandlersRegistered)
         {
