@@ -81,10 +81,22 @@ public class ChatHistoryItem
     public uint LookFace;
     public uint TimeTick;
     public ulong SenderGuid;
+    // The link a pigeon carries, written "$[type data colour sign]$" in its text; null for none.
+    public SIGN_INFO Link;
 
+    /// <summary>Keeps the text, a link shown as its sign in the link's colour.</summary>
     public void ParseText(string strText)
     {
         ContentText = strText;
+        int nStart = strText.IndexOf("$[");
+        int nEnd = nStart < 0 ? -1 : strText.IndexOf("]$", nStart);
+        string[] fields = nEnd < 0 ? new string[0] : strText.Substring(nStart + 2, nEnd - nStart - 2).Split(new[] { ' ' }, 4);
+        int nType, dwData, dwColor;
+        if (fields.Length == 4 && int.TryParse(fields[0], out nType) && int.TryParse(fields[1], out dwData) && int.TryParse(fields[2], out dwColor))
+        {
+            Link = new SIGN_INFO { nType = nType, dwData = dwData, dwColor = dwColor, strSign = fields[3] };
+            ContentText = strText.Substring(0, nStart) + string.Format("<color=#{0:X6}FF>{1}</color>", dwColor, fields[3]) + strText.Substring(nEnd + 2);
+        }
     }
 }
 

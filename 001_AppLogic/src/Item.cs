@@ -140,6 +140,7 @@ public class Item
         m_id = id;
         m_idItemType = idItemType;
         m_ItemInfo = Singleton<GameContents>.Instance.GetItemInfo(idItemType);
+        MonsterName = m_ItemInfo != null ? m_ItemInfo.szName : "";
         return m_ItemInfo != null;
     }
 

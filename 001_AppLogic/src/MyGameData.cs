@@ -9,9 +9,10 @@ public class MyGameData
         public int nIndex;
     }
 
+    // The market's booths are numbered 1 to 98.
     public BoothNavigateInfo GetBoothNavigateInfoByIndex(int nIndex)
     {
-        return null;
+        return nIndex >= 1 && nIndex <= 98 ? new BoothNavigateInfo { nIndex = nIndex } : null;
     }
 
     public string GetChawName(uint nChawRank)

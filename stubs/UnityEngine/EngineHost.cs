@@ -8,6 +8,7 @@
 //   EngineHost.SetReachability(r)         what Application.internetReachability reports
 //   EngineHost.SetInput(pos, down, up)    pointer state for the next frame (button down/up last one frame)
 //   EngineHost.Type(field, text)          types text into an InputField (validation, limit, change event)
+//   EngineHost.Tap()                      a touch on a control: the focused InputField loses its focus
 //   EngineHost.FindType(name)             a type by full or short name in the loaded assemblies
 //   EngineHost.QuitRequested              set by Application.Quit
 //   EngineHost.Reset()                    destroys the whole scene and forgets loaded assets (for tests)
@@ -64,6 +65,12 @@ namespace UnityEngine
         public static void Type(InputField field, string text)
         {
             field.Type(text);
+        }
+
+        // The event system deselects the focused field when a touch lands on another control.
+        public static void Tap()
+        {
+            InputField.s_Focused = null;
         }
 
         public static GameObject CreateStart(Type component)

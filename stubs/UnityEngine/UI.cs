@@ -360,7 +360,8 @@ namespace UnityEngine.UI
         private Text m_TextComponent;
         [SerializeField]
         private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
-        private bool m_Focused;
+        // The field that has the focus: the event system selects one object at a time.
+        internal static InputField s_Focused;
 
         public string text
         {
@@ -399,7 +400,7 @@ namespace UnityEngine.UI
 
         public bool isFocused
         {
-            get { return m_Focused; }
+            get { return s_Focused == this; }
         }
 
         public Text textComponent
@@ -418,12 +419,12 @@ namespace UnityEngine.UI
 
         public void ActivateInputField()
         {
-            m_Focused = true;
+            s_Focused = this;
         }
 
         public override void Select()
         {
-            m_Focused = true;
+            s_Focused = this;
         }
 
         // Typing: each character goes through onValidateInput and the character limit, as keys would.

@@ -35,6 +35,13 @@ public class FriendData
 /// <summary>The hero's enemies, as the game server sends them (MsgFriend).</summary>
 public class EnemyData
 {
+    private System.Collections.Generic.List<GameLogic.LogicObj.Enemy> m_Enemies = new System.Collections.Generic.List<GameLogic.LogicObj.Enemy>();
+
+    public System.Collections.Generic.List<GameLogic.LogicObj.Enemy> GetEnemies()
+    {
+        return m_Enemies;
+    }
+
     public void AddData(MsgFriend.MsgStruct msg)
     {
     }

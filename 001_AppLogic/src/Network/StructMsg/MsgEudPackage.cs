@@ -160,6 +160,17 @@ namespace Network.StructMsg
 		}
 
 		/// <summary>
+		/// Asks for the pet linked in a pigeon (action 13); the answer opens its tip.
+		/// </summary>
+		public static void QueryPigeonMonsterInfo(uint idItem)
+		{
+			CppMsg.CppMsgEudPackage cppMsgEudPackage = new CppMsg.CppMsgEudPackage();
+			cppMsgEudPackage.ucAction = 13u;
+			cppMsgEudPackage.idItem = idItem;
+			MySingleton<CppInterface.CppMsgSender>.Instance.Send(cppMsgEudPackage, CppInterface.CppMsgId._CppMsg_GameServer_EUDPACKAGE);
+		}
+
+		/// <summary>
 		/// The same action numbers mean different things for each ucType. Type 70 fills the
 		/// breeding package, while 50 and 110 fill the storage bound to msg.id.
 		/// </summary>

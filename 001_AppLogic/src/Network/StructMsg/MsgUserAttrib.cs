@@ -21,6 +21,8 @@ namespace Network.StructMsg
             _USERATTRIB_EUDKERNEL = 90,  //灵魂道具ItemID值
             _USERATTRIB_SOUL_VALUE = 44, //元神值
             _USERATTRIB_SOUL_VALUE_MAX = 45, //最大元神值
+            _USERATTRIB_PIGEON_VIP_FREE_TIMES = 1080, // 飞鸽VIP免费次数
+            _USERATTRIB_PIGEON_TOKEN_TIMES = 1081, // 飞鸽代币券次数
         }
 
         /// <summary>
@@ -127,6 +129,18 @@ namespace Network.StructMsg
                                 MonsterMergeDlg.NoticeInfo info = new MonsterMergeDlg.NoticeInfo();
                                 info.nType = MonsterMergeDlg.FlushType.Flush_PetPackage;
                                 MessageHelper.Broadcast<MonsterMergeDlg.NoticeInfo>(MessageName.MonsterMergeEx, info);
+                            }
+                            break;
+                        case eUSERATTRIB._USERATTRIB_PIGEON_VIP_FREE_TIMES:
+                            {
+                                Singleton<GameManager>.Instance.heroDataPool.pigeonSend.SetVipFreePigeonTimes((int)msg.aUserAttrib[i].dwData);
+                                MessageHelper.Broadcast<int>(MessageName.WndPigeonSend, 0);
+                            }
+                            break;
+                        case eUSERATTRIB._USERATTRIB_PIGEON_TOKEN_TIMES:
+                            {
+                                Singleton<GameManager>.Instance.heroDataPool.pigeonSend.SetPigeonTimesByToken((int)msg.aUserAttrib[i].dwData);
+                                MessageHelper.Broadcast<int>(MessageName.WndPigeonSend, 0);
                             }
                             break;
                     }
