@@ -46,6 +46,8 @@ public class GameManager : Singleton<GameManager>
         }
         gameNetwork = new NetWorkLogic(true, false, true);
         heroDataPool = new HeroData();
+        friendData = new FriendData();
+        enemyData = new EnemyData();
         IsDoingLoginGame = false;
         Network.StructMsg.MsgFriendInfo.RegisterHandler();
         if (m_bHandlersRegistered)

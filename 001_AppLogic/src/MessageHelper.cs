@@ -96,6 +96,8 @@ public static class MessageHelper
 public static class MessageName
 {
     public static string BGPACKAGEEx = "BGPACKAGEEx";
+    public static string EnemyDataChange = "EnemyDataChange";
+    public static string FriendDataChange = "FriendDataChange";
     public static string IntegralChange = "IntegralChange";
     public static string LoginGameServerFail = "LoginGameServerFail";
     public static string LoginGameServerSucc = "LoginGameServerSucc";
