@@ -46,6 +46,8 @@ public class GameManager : Singleton<GameManager>
         }
         gameNetwork = new NetWorkLogic(true, false, true);
         heroDataPool = new HeroData();
+        friendData = new FriendData();
+        enemyData = new EnemyData();
         IsDoingLoginGame = false;
         GameLogic.GameAppConst.bGameNetworkMonitor = Singleton<GameContents>.Instance.commonConfig.GetNValue("GameNetworkMonitor") != 0;
         Network.StructMsg.MsgFriendInfo.RegisterHandler();
