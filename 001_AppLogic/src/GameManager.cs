@@ -62,6 +62,7 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgFamilyAttrInfo.RegisterHandler();
         Network.StructMsg.MsgFriend.RegisterHandler();
         Network.StructMsg.MsgItemInfo.RegisterHandler();
+        Network.StructMsg.MsgItem.RegisterHandler();
         Network.StructMsg.MsgMessageList.RegisterHandler();
         Network.StructMsg.MsgPlayer.RegisterHandler();
         Network.StructMsg.MsgSynMemberInfo.RegisterHandler();

@@ -49,7 +49,12 @@ public class Item
     public uint MonsterAbleMask;
     public int MonsterLife;
     public int QualityLev;
-    public string MonsterName = "";
+    // The pet's own name; read, it falls back to the type's name (a booth shows every item by it).
+    public string MonsterName
+    {
+        get { return string.IsNullOrEmpty(m_MonsterName) && m_ItemInfo != null ? m_ItemInfo.szName : m_MonsterName; }
+        set { m_MonsterName = value; }
+    }
     public string m_strForgeName = "";
     public bool IsGodMonster;
     public bool IsSouldMainPet;
@@ -58,6 +63,7 @@ public class Item
     // The item's type as the game contents name it; null for a type they do not hold.
     public DataConfig.Item m_ItemInfo;
 
+    private string m_MonsterName = "";
     private uint m_BoothEPrice;
     private uint m_BoothSellPrice;
     private uint m_EggHatchTime;

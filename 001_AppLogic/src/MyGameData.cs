@@ -9,9 +9,16 @@ public class MyGameData
         public int nIndex;
     }
 
+    /// <summary>The booth of that number (1..98), or null for a number that names no booth.</summary>
     public BoothNavigateInfo GetBoothNavigateInfoByIndex(int nIndex)
     {
-        return null;
+        if (nIndex < 1 || nIndex > 98)
+        {
+            return null;
+        }
+        BoothNavigateInfo info = new BoothNavigateInfo();
+        info.nIndex = nIndex;
+        return info;
     }
 
     public string GetChawName(uint nChawRank)

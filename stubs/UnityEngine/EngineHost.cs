@@ -6,7 +6,8 @@
 //   EngineHost.Frame(deltaSeconds)        one frame: Start, Update, coroutines, LateUpdate, end of frame, Destroy
 //   EngineHost.Dump()                     the screen dump: active hierarchy with the visible state of UI components
 //   EngineHost.SetReachability(r)         what Application.internetReachability reports
-//   EngineHost.SetInput(pos, down, up)    pointer state for the next frame (button down/up last one frame)
+//   EngineHost.SetInput(pos, down, up)    pointer state for the next frame (button down/up last one frame);
+//                                         the player: call UnityEngine.EngineHost.SetInput x,y true|false true|false
 //   EngineHost.Type(field, text)          types text into an InputField (validation, limit, change event)
 //   EngineHost.FindType(name)             a type by full or short name in the loaded assemblies
 //   EngineHost.QuitRequested              set by Application.Quit
@@ -59,6 +60,12 @@ namespace UnityEngine
             Input.s_Down = buttonDown;
             Input.s_Up = buttonUp;
             Input.s_Touches = touches;
+        }
+
+        // The pointer alone, the form the player's call reaches (a Vector2 argument).
+        public static void SetInput(Vector2 mousePosition, bool buttonDown, bool buttonUp)
+        {
+            SetInput((Vector3)mousePosition, buttonDown, buttonUp);
         }
 
         public static void Type(InputField field, string text)

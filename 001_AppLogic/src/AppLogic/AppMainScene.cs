@@ -58,6 +58,7 @@ namespace AppLogic
             { EnumSubDlg.NovelReaderDlg, "Prefab/GUI/Novel/NovelReaderDlg.prefab" },
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
+            { EnumSubDlg.GameMarketDlg, "Prefab/GUI/Market/BoothDlg.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>

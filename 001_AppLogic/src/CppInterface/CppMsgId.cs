@@ -28,5 +28,11 @@ namespace CppInterface
         _CppMsg_ITEMINFO = 1024,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
+        // Item queries to the game server (CppMsgItem): the market's booths.
+        _CppMsg_GameServer_ITEM = 1060,
+        // A booth's header (CppMsgName: booth number, owner's name), from the game server.
+        _CppMsg_BOOTHNAME = 1061,
+        // An item of a booth (CppMsgItemInfoEx), from the game server.
+        _CppMsg_ITEMINFOEX = 1062,
     }
 }

@@ -548,6 +548,10 @@ namespace GameLogic.Market
 
         private void MarketBoothRemoveWaitHandler()
         {
+            // The booth shown has closed: the next one's reply fills the current slot, as at the start.
+            m_NQueryState = 1;
+            m_unTarget = 0;
+            Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth.Clear();
             NextBooth();
         }
 
