@@ -72,6 +72,8 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgUserInfo.RegisterHandler();
         Network.StructMsg.MsgUserAttrib.RegisterHandler();
         MsgSyndicateInfo.RegisterHandler();
+        Network.StructMsg.MsgAction2.RegisterHandler();
+        Network.StructMsg.MsgDataArray.RegisterHandler();
     }
 
     /// <summary>A line of the system channel, shown as a tip.</summary>

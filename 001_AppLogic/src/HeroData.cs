@@ -63,6 +63,8 @@ public class HeroData
     private int m_nSoulValue;
     private int m_nMaxSoulValue;
     private Item m_PigeonItem;
+    private Dictionary<MsgUserAttrib.eUSERATTRIB, int> m_UserAttribs = new Dictionary<MsgUserAttrib.eUSERATTRIB, int>();
+    private Dictionary<int, int> m_TalentAddAttrs = new Dictionary<int, int>();
 
     public HeroData()
     {
@@ -176,47 +178,82 @@ public class HeroData
         return m_nMaxSoulValue;
     }
 
+    /// <summary>A fighting attribute of the hero as the game server last sent it (MsgUserAttrib).</summary>
+    public void SetUserAttrib(MsgUserAttrib.eUSERATTRIB type, int nValue)
+    {
+        m_UserAttribs[type] = nValue;
+    }
+
+    private int GetUserAttrib(MsgUserAttrib.eUSERATTRIB type)
+    {
+        int nValue;
+        m_UserAttribs.TryGetValue(type, out nValue);
+        return nValue;
+    }
+
     public int GetLife()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_LIFE);
     }
 
     public int GetMaxLife()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_MAXLIFE);
     }
 
     public int GetMana()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_MANA);
     }
 
     public int GetMaxAtk()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_MAXATK);
     }
 
     public int GetMaxMagicAtk()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_MAXMAGICATK);
     }
 
     public int GetDef()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_DEF);
     }
 
     public int GetMagicDef()
     {
-        return 0;
+        return GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_MAGICDEF);
+    }
+
+    public void SetTalenAddattr(int nAttrId, int nValue)
+    {
+        m_TalentAddAttrs[nAttrId] = nValue;
     }
 
     public int GetTalenAddattr(int nAttrId)
     {
-        return 0;
+        int nValue;
+        m_TalentAddAttrs.TryGetValue(nAttrId, out nValue);
+        return nValue;
     }
 
+    /// <summary>
+    /// The hero's strongest element: its points and its type (0 power, 1 earth, 2 wood, 3 water); no points
+    /// when it has none.
+    /// </summary>
     public void GetMaxElement(ref uint elementPoint, ref int elementType)
     {
+        elementPoint = 0;
+        elementType = 0;
+        for (int i = 0; i < 4; i++)
+        {
+            int nPoint = GetUserAttrib(MsgUserAttrib.eUSERATTRIB._USERATTRIB_ELEMENT_POWER + i);
+            if (nPoint > elementPoint)
+            {
+                elementPoint = (uint)nPoint;
+                elementType = i;
+            }
+        }
     }
 }

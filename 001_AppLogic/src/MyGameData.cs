@@ -14,8 +14,26 @@ public class MyGameData
         return null;
     }
 
+    // The nobility ranks' names (Config/ChawName.txt: "rank TAB name" lines), read when first asked.
+    private System.Collections.Generic.Dictionary<uint, string> m_ChawNames;
+
+    /// <summary>The name of a nobility rank; empty for a rank the table lacks.</summary>
     public string GetChawName(uint nChawRank)
     {
-        return "";
+        if (m_ChawNames == null)
+        {
+            m_ChawNames = new System.Collections.Generic.Dictionary<uint, string>();
+            foreach (string strLine in ResManager.LoadAsset<UnityEngine.TextAsset>("Config/ChawName.txt").text.Split('\n'))
+            {
+                string[] fields = strLine.TrimEnd('\r').Split('\t');
+                uint nRank;
+                if (fields.Length >= 2 && uint.TryParse(fields[0], out nRank))
+                {
+                    m_ChawNames[nRank] = fields[1];
+                }
+            }
+        }
+        string strName;
+        return m_ChawNames.TryGetValue(nChawRank, out strName) ? strName : "";
     }
 }

@@ -98,8 +98,12 @@ public class ND
         GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(msg, callBack, "", "", "");
     }
 
+    // Whether the tip shows an item's tip (OpenTip), which CloseTips closes, rather than a message.
+    static bool s_bItemTip;
+
     public static void ShowTip(string msg)
     {
+        s_bItemTip = false;
         GuiCommonDlg.Instance.dlgTip.ShowMsg(msg);
     }
 
@@ -131,10 +135,15 @@ public class ND
     public static void OpenTip(Item item)
     {
         ShowTip(item.GetMonsterName());
+        s_bItemTip = true;
     }
 
+    /// <summary>Closes the item's tip; a message shown since stays.</summary>
     public static void CloseTips()
     {
-        GuiCommonDlg.Instance.dlgTip.gameObject.SetActive(false);
+        if (s_bItemTip)
+        {
+            GuiCommonDlg.Instance.dlgTip.gameObject.SetActive(false);
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Game server stand-in, the heroes' items (<data>/game/Items.txt: hero id, item id, item type, position, amount;
 // position 0 is a package, the others an equipment slot). At login each of the hero's items goes to it as a
 // 1024 CppMsgItemInfo; areas that change items keep them in ItemsOf(hero).
+// An optional sixth column: the minutes left before the item's deadline (unActiveTime).
 using CppMsg;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,7 @@ public static class GameItems
                 dwType = uint.Parse(row[2]),
                 ucPosition = uint.Parse(row[3]),
                 usAmount = uint.Parse(row[4]),
+                unActiveTime = row.Length > 5 ? uint.Parse(row[5]) : 0,
             }).ToList();
         }
         host.Game.LoggedIn += client =>

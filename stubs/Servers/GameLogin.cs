@@ -54,9 +54,7 @@ public static class GameLogin
             ServerHost.Log("game login: account {0}, hero {1} ({2}) logged in", msg.idAccount, hero.Name, hero.Id);
             SendTalk(client, ChannelLogin, "ANSWER_OK", 0);
             client.Send(1011, new CppMsgUserInfo { ucProfession = hero.Profession, ucLevel = hero.Level, dwVipLevel = hero.VipLevel, dwLookFace = hero.LookFace });
-            CppMsgPlayer player = new CppMsgPlayer { id = hero.Id, ucUserLevel = hero.Level, ucUserProfession = hero.Profession, dwLookFace = hero.LookFace };
-            player.szBuf.Add(GameServer.Gb2312.GetBytes(hero.Name));
-            client.Send(1014, player);
+            client.Send(1014, GameSheet.PlayerOf(hero));
             SendAttribs(client, hero.Attribs.Keys.ToList());
             host.Game.RaiseLoggedIn(client);
         });

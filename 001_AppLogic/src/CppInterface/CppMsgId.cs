@@ -26,6 +26,10 @@ namespace CppInterface
         _CppMsg_GameServer_NAME = 1015,
         // An item of the hero or of the player asked for (CppMsgItemInfo), from the game server.
         _CppMsg_ITEMINFO = 1024,
+        // The second action message (CppMsgAction2), both ways: the hero's best battle level asked and answered.
+        _CppMsg_GameServer_ACTION2 = 1070,
+        // Arrays of values (CppMsgDataArray), both ways: the hero's talent attribute bonuses asked and answered.
+        _CppMsg_GameServer_DATAARRAY = 1071,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
     }

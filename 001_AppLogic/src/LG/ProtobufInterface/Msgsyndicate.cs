@@ -5,7 +5,7 @@ namespace LG.ProtobufInterface
     {
         public enum Syndicateaction
         {
-            // The guild's name, in szBufs[0], for the player idTarget.
+            // The name, in szBufs[0], of the guild idTarget.
             syndicate = 1,
         }
     }

@@ -101,6 +101,10 @@ namespace Network.StructMsg
 					instance.heroDataPool.m_strFamilyName = text;
 					instance.heroDataPool.m_idFamily = msg.dwData;
 				}
+				else if (instance.heroDataPool.PlayerDummy.m_id == msg.idTarget)
+				{
+					instance.heroDataPool.PlayerDummy.m_strFaimlyName = text;
+				}
 				MessageHelper.Broadcast(MessageName.WndPlayer, 1);
 				break;
 			}

@@ -31,6 +31,7 @@ namespace Network.StructMsg
                 if (msg.ucPosition != 0)
                 {
                     hero.m_Equipment.SetEquipment(msg.ucPosition, item);
+                    MessageHelper.Broadcast<int>(MessageName.WndPlayer, 2);
                 }
                 else
                 {
@@ -40,6 +41,7 @@ namespace Network.StructMsg
             else if (msg.idOwner == hero.PlayerDummy.m_id)
             {
                 hero.PlayerDummy.m_Equipment.SetEquipment(msg.ucPosition, item);
+                MessageHelper.Broadcast<int>(MessageName.WndPlayer, 2);
             }
         }
     }

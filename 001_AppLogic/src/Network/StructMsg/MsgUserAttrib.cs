@@ -21,6 +21,17 @@ namespace Network.StructMsg
             _USERATTRIB_EUDKERNEL = 90,  //灵魂道具ItemID值
             _USERATTRIB_SOUL_VALUE = 44, //元神值
             _USERATTRIB_SOUL_VALUE_MAX = 45, //最大元神值
+            _USERATTRIB_LIFE = 0,           // 生命
+            _USERATTRIB_MAXLIFE = 1,        // 最大生命
+            _USERATTRIB_MANA = 2,           // 灵气值
+            _USERATTRIB_MAXATK = 5,         // 物理攻击
+            _USERATTRIB_DEF = 6,            // 物理防御
+            _USERATTRIB_MAXMAGICATK = 7,    // 魔法攻击
+            _USERATTRIB_MAGICDEF = 8,       // 魔防
+            _USERATTRIB_ELEMENT_POWER = 9,  // 五行点数: 力, 土, 木, 水 (9..12)
+            _USERATTRIB_ELEMENT_EARTH = 10,
+            _USERATTRIB_ELEMENT_WOOD = 11,
+            _USERATTRIB_ELEMENT_WATER = 12,
         }
 
         /// <summary>
@@ -127,6 +138,22 @@ namespace Network.StructMsg
                                 MonsterMergeDlg.NoticeInfo info = new MonsterMergeDlg.NoticeInfo();
                                 info.nType = MonsterMergeDlg.FlushType.Flush_PetPackage;
                                 MessageHelper.Broadcast<MonsterMergeDlg.NoticeInfo>(MessageName.MonsterMergeEx, info);
+                            }
+                            break;
+                        case eUSERATTRIB._USERATTRIB_LIFE:
+                        case eUSERATTRIB._USERATTRIB_MAXLIFE:
+                        case eUSERATTRIB._USERATTRIB_MANA:
+                        case eUSERATTRIB._USERATTRIB_MAXATK:
+                        case eUSERATTRIB._USERATTRIB_DEF:
+                        case eUSERATTRIB._USERATTRIB_MAXMAGICATK:
+                        case eUSERATTRIB._USERATTRIB_MAGICDEF:
+                        case eUSERATTRIB._USERATTRIB_ELEMENT_POWER:
+                        case eUSERATTRIB._USERATTRIB_ELEMENT_EARTH:
+                        case eUSERATTRIB._USERATTRIB_ELEMENT_WOOD:
+                        case eUSERATTRIB._USERATTRIB_ELEMENT_WATER:
+                            {
+                                gm.heroDataPool.SetUserAttrib((eUSERATTRIB)msg.aUserAttrib[i].dwType, (int)msg.aUserAttrib[i].dwData);
+                                MessageHelper.Broadcast<int>(MessageName.WndPlayer, 4);
                             }
                             break;
                     }
