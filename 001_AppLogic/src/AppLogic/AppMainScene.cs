@@ -24,6 +24,7 @@ namespace AppLogic
             GameMainDlg,
             GameMarketDlg,
             GameChatDlg,
+            GamePlayerDlg,
             MaxIndex,
         }
 
@@ -59,6 +60,7 @@ namespace AppLogic
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
             { EnumSubDlg.GameMarketDlg, "Prefab/GUI/Market/BoothDlg.prefab" },
+            { EnumSubDlg.GamePlayerDlg, "Prefab/GUI/WndPlayer/WndPlayer.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
