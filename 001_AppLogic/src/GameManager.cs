@@ -46,6 +46,8 @@ public class GameManager : Singleton<GameManager>
         }
         gameNetwork = new NetWorkLogic(true, false, true);
         heroDataPool = new HeroData();
+        friendData = new FriendData();
+        enemyData = new EnemyData();
         IsDoingLoginGame = false;
         GameLogic.GameAppConst.bGameNetworkMonitor = Singleton<GameContents>.Instance.commonConfig.GetNValue("GameNetworkMonitor") != 0;
         Network.StructMsg.MsgFriendInfo.RegisterHandler();
@@ -63,6 +65,7 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgFamilyAttrInfo.RegisterHandler();
         Network.StructMsg.MsgFriend.RegisterHandler();
         Network.StructMsg.MsgItemInfo.RegisterHandler();
+        Network.StructMsg.MsgItem.RegisterHandler();
         Network.StructMsg.MsgMessageList.RegisterHandler();
         Network.StructMsg.MsgPlayer.RegisterHandler();
         Network.StructMsg.MsgSynMemberInfo.RegisterHandler();
@@ -73,6 +76,8 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgUserInfo.RegisterHandler();
         Network.StructMsg.MsgUserAttrib.RegisterHandler();
         MsgSyndicateInfo.RegisterHandler();
+        Network.StructMsg.MsgAction2.RegisterHandler();
+        Network.StructMsg.MsgDataArray.RegisterHandler();
     }
 
     /// <summary>A line of the system channel, shown as a tip.</summary>

@@ -22,7 +22,7 @@ public class WndEnemy : MonoBehaviour
         }
 
         m_Current = null;
-        m_Enemies = Singleton<GameManager>.Instance.enemyData.GetEnemies();
+        m_Enemies = Singleton<GameManager>.Instance.enemyData.enemies;
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < m_Enemies.Count; i++)
         {

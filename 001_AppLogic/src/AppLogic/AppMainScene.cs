@@ -24,6 +24,7 @@ namespace AppLogic
             GameMainDlg,
             GameMarketDlg,
             GameChatDlg,
+            GamePlayerDlg,
             GamePigeonDlg,
             MaxIndex,
         }
@@ -59,6 +60,8 @@ namespace AppLogic
             { EnumSubDlg.NovelReaderDlg, "Prefab/GUI/Novel/NovelReaderDlg.prefab" },
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
+            { EnumSubDlg.GameMarketDlg, "Prefab/GUI/Market/BoothDlg.prefab" },
+            { EnumSubDlg.GamePlayerDlg, "Prefab/GUI/WndPlayer/WndPlayer.prefab" },
             { EnumSubDlg.GamePigeonDlg, "Prefab/GUI/Game/GamePigeonDlg.prefab" },
         };
 

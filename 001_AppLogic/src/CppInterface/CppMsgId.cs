@@ -26,7 +26,17 @@ namespace CppInterface
         _CppMsg_GameServer_NAME = 1015,
         // An item of the hero or of the player asked for (CppMsgItemInfo), from the game server.
         _CppMsg_ITEMINFO = 1024,
+        // The second action message (CppMsgAction2), both ways: the hero's best battle level asked and answered.
+        _CppMsg_GameServer_ACTION2 = 1070,
+        // Arrays of values (CppMsgDataArray), both ways: the hero's talent attribute bonuses asked and answered.
+        _CppMsg_GameServer_DATAARRAY = 1071,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
+        // Item queries to the game server (CppMsgItem): the market's booths.
+        _CppMsg_GameServer_ITEM = 1060,
+        // A booth's header (CppMsgName: booth number, owner's name), from the game server.
+        _CppMsg_BOOTHNAME = 1061,
+        // An item of a booth (CppMsgItemInfoEx), from the game server.
+        _CppMsg_ITEMINFOEX = 1062,
     }
 }
