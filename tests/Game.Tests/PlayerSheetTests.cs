@@ -15,6 +15,7 @@ public class PlayerSheetTests
         using (GameSession game = new GameSession())
         {
             game.Login(10001, 12345);
+            GameSession.Pump(() => game.Hero.m_strFamilyName == "星辰");
             AppMainScene.ShowDlg(AppMainScene.EnumSubDlg.GamePlayerDlg, null, AppMainScene.EnumSubDlg.GameMainDlg);
             WndPlayer wnd = (WndPlayer)AppMainScene.GetDlg(AppMainScene.EnumSubDlg.GamePlayerDlg);
             GameSession.Pump(() => wnd.m_TxtBattleLev.text == "最佳战斗等级：28" && wnd.m_TxtAtk.text == "物理攻击：370");

@@ -199,10 +199,10 @@ public class UniWebView : MonoBehaviour
     {
         url = m_History[m_NIndex];
         Uri uri = new Uri(url);
-        m_Loading = Task.Run(() => Get(uri));
+        m_Loading = Get(uri);
     }
 
-    private string[] Get(Uri uri)
+    private async Task<string[]> Get(Uri uri)
     {
         try
         {
@@ -212,7 +212,7 @@ public class UniWebView : MonoBehaviour
             {
                 request.Headers.Add("Cookie", cookies);
             }
-            using (HttpResponseMessage response = s_Http.Send(request))
+            using (HttpResponseMessage response = await s_Http.SendAsync(request))
             {
                 IEnumerable<string> setCookies;
                 if (response.Headers.TryGetValues("Set-Cookie", out setCookies))
@@ -222,7 +222,7 @@ public class UniWebView : MonoBehaviour
                         m_Cookies.SetCookies(uri, setCookie);
                     }
                 }
-                string html = response.Content.ReadAsStringAsync().Result;
+                string html = await response.Content.ReadAsStringAsync();
                 string error = response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase;
                 return new[] { error, uri + "\n" + Render(html, uri) };
             }
