@@ -411,6 +411,25 @@ public class PetItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     }
 
     /// <summary>
+    /// Makes cells from the cell prefab under the parent until the list holds nCount, named after strName and
+    /// their number, and shows the first nCount of them.
+    /// </summary>
+    public static void FitCells(List<PetItemGrid> cells, int nCount, Transform parent, string strName)
+    {
+        for (int i = cells.Count; i < nCount; i++)
+        {
+            PetItemGrid cell = Instantiate(ResManager.LoadAsset<GameObject>("Prefab/GUI/MonsterMerge/PetItemGrid.prefab")).GetComponent<PetItemGrid>();
+            cell.name = strName + " " + (i + 1);
+            cell.transform.SetParent(parent, false);
+            cells.Add(cell);
+        }
+        for (int i = 0; i < cells.Count; i++)
+        {
+            cells[i].gameObject.SetActive(i < nCount);
+        }
+    }
+
+    /// <summary>
     /// The selected and empty backgrounds are always set opposite to each other.
     /// </summary>
     public void SetSelectState(bool flag)

@@ -24,6 +24,7 @@ namespace AppLogic
             GameMainDlg,
             GameMarketDlg,
             GameChatDlg,
+            GameMonsterPackageMain,
             MaxIndex,
         }
 
@@ -58,6 +59,7 @@ namespace AppLogic
             { EnumSubDlg.NovelReaderDlg, "Prefab/GUI/Novel/NovelReaderDlg.prefab" },
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
+            { EnumSubDlg.GameMonsterPackageMain, "Prefab/GUI/MonsterBackpackAndRepository/GameMonsterPackageMain.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>

@@ -202,6 +202,8 @@ namespace Network.StructMsg
 				}
 				if (msg.ucType == 50 || msg.ucType == 110)
 				{
+					// The stored pet leaves the bag.
+					Singleton<GameManager>.Instance.heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_PET).DelItemById(msg.idItem);
 					SetRepoMonsterInfo(msg);
 				}
 				else

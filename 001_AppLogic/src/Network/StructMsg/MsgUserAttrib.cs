@@ -94,6 +94,9 @@ namespace Network.StructMsg
                                     break;
                                 }
                                 Singleton<GameManager>.Instance.heroDataPool.SetOpenPackageSize(msg.aUserAttrib[i].dwData, ItemContainer.Type.PACKAGE_PET);
+                                GameMonsterPackageMain.NoticeInfo info = new GameMonsterPackageMain.NoticeInfo();
+                                info.nType = GameMonsterPackageMain.FlushType.Flush_PetPackage;
+                                MessageHelper.Broadcast<GameMonsterPackageMain.NoticeInfo>(MessageName.MonsterPackage, info);
                             }
                             break;
                         case eUSERATTRIB._USERATTRIB_EUDKERNEL:
