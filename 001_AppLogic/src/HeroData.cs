@@ -63,10 +63,15 @@ public class HeroData
     private int m_nSoulValue;
     private int m_nMaxSoulValue;
     private Item m_PigeonItem;
+    // The incubator's slots open, of its six.
+    private uint m_nEudBroodPackSize;
 
     public HeroData()
     {
         boothData = new BoothData();
+        // The egg bag and the incubator have six slots each.
+        GetItemContainer(ItemContainer.Type.PACKAGE_EGG).ContainerSize = 6;
+        GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE).ContainerSize = 6;
     }
 
     public ItemContainer GetItemContainer(ItemContainer.Type type)
@@ -117,17 +122,24 @@ public class HeroData
 
     public void SetOpenPackageSize(uint nSize, ItemContainer.Type type)
     {
+        if (type == ItemContainer.Type.PACKAGE_EUDBROODPACKAGE)
+        {
+            m_nEudBroodPackSize = nSize;
+            return;
+        }
         GetItemContainer(type).ContainerSize = (int)nSize;
     }
 
     public uint GetEudBroodPackSize()
     {
-        return (uint)GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE).ContainerSize;
+        return m_nEudBroodPackSize;
     }
 
     /// <summary>Asks the server for the incubator's eggs and shows the brooder.</summary>
     public void OpenEudBrood(bool bIsReturn)
     {
+        MsgEudPackage.QueryEudBrood((uint)MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE, (uint)HeroUserId);
+        AppLogic.AppMainScene.ShowDlg(AppLogic.AppMainScene.EnumSubDlg.WndBrooder, null, AppLogic.AppMainScene.EnumSubDlg.GameMonsterPackageMain, bIsReturn);
     }
 
     public void SetBloodSoulItemID(uint id)

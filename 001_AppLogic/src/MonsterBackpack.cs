@@ -4,7 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The pet window's bag panel: the hero's pets (PACKAGE_PET) in PetItemGrid cells, one a slot of the bag, and
-/// the count of pets over the slots; a tap on a pet opens its tip.
+/// the count of pets over the slots; a tap on a pet opens its tip. Its button opens the hatchery (WndBrooder),
+/// to which it hands the hatchery's notices.
 /// </summary>
 public class MonsterBackpack : MonoBehaviour
 {
@@ -20,10 +21,23 @@ public class MonsterBackpack : MonoBehaviour
 
     public void FlushNetwork(GameMonsterPackageMain.NoticeInfo info)
     {
-        if (info.nType == GameMonsterPackageMain.FlushType.Flush_PetPackage && gameObject.activeInHierarchy)
+        if (info.nType == GameMonsterPackageMain.FlushType.Flush_WndBrood)
+        {
+            WndBrooder brooder = AppLogic.AppMainScene.GetDlg(AppLogic.AppMainScene.EnumSubDlg.WndBrooder) as WndBrooder;
+            if (brooder != null)
+            {
+                brooder.FlushNetwork(info);
+            }
+        }
+        else if (info.nType == GameMonsterPackageMain.FlushType.Flush_PetPackage && gameObject.activeInHierarchy)
         {
             FlushPackage();
         }
+    }
+
+    public void OnBtnBrooder()
+    {
+        Singleton<GameManager>.Instance.heroDataPool.OpenEudBrood(false);
     }
 
     private void FlushPackage()

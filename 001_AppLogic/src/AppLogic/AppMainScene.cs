@@ -25,6 +25,7 @@ namespace AppLogic
             GameMarketDlg,
             GameChatDlg,
             GameMonsterPackageMain,
+            WndBrooder,
             MaxIndex,
         }
 
@@ -60,6 +61,7 @@ namespace AppLogic
             { EnumSubDlg.GameChooseServerVersion, "Prefab/GUI/AppMainScene/MyGame/ServerDialogStep1b.prefab" },
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
             { EnumSubDlg.GameMonsterPackageMain, "Prefab/GUI/MonsterBackpackAndRepository/GameMonsterPackageMain.prefab" },
+            { EnumSubDlg.WndBrooder, "Prefab/GUI/MonsterBackpackAndRepository/WndBrooder.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>

@@ -220,6 +220,8 @@ namespace Network.StructMsg
 						HeroData heroDataPool2 = Singleton<GameManager>.Instance.heroDataPool;
 						ItemContainer itemContainer2 = heroDataPool2.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
 						itemContainer2.AddItem(item4);
+						// The egg put in leaves the egg bag.
+						heroDataPool2.GetItemContainer(ItemContainer.Type.PACKAGE_EGG).DelItemById(item4.m_id);
 						GameMonsterPackageMain.NoticeInfo arg2 = default(GameMonsterPackageMain.NoticeInfo);
 						arg2.nType = GameMonsterPackageMain.FlushType.Flush_WndBrood;
 						MessageHelper.Broadcast(MessageName.MonsterPackage, arg2);
@@ -262,6 +264,11 @@ namespace Network.StructMsg
 				if (msg.ucType == 50 || msg.ucType == 110)
 				{
 					Singleton<GameManager>.Get().heroDataPool.SetOpenPackageSize(msg.dwData, ItemContainer.Type.PACKAGE_EUDPACKAGE);
+				}
+				else if (msg.ucType == 70)
+				{
+					// The incubator's slots open.
+					Singleton<GameManager>.Get().heroDataPool.SetOpenPackageSize(msg.dwData, ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
 				}
 				break;
 			}
