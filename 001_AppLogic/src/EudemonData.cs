@@ -16,12 +16,14 @@ public class EudemonData
 {
     public enum eLev
     {
-        EUD_KEEP_LEV_CHILD = 0,
+        // The level a child needs to be the main pet of a god merge: the highest of the quality bands.
+        EUD_KEEP_LEV_CHILD = 70,
     }
 
-    public const int eGodRankSoulMaxValue = 0;
+    // The most beast soul a pet's god steps hold.
+    public const int eGodRankSoulMaxValue = 10000;
 
-    // The counsellor pets, by pet id: the name of the post each holds.
+    // The counsellor pets, by pet id: the name of the post each holds (CppMsgOfficialEud).
     public Dictionary<uint, string> counsellors = new Dictionary<uint, string>();
 
     public bool IsCounsellor(uint idEudemon)

@@ -63,6 +63,7 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgFriend.RegisterHandler();
         Network.StructMsg.MsgItemInfo.RegisterHandler();
         Network.StructMsg.MsgMessageList.RegisterHandler();
+        Network.StructMsg.MsgOfficialEud.RegisterHandler();
         Network.StructMsg.MsgPlayer.RegisterHandler();
         Network.StructMsg.MsgSynMemberInfo.RegisterHandler();
         Network.StructMsg.MsgSynProfferAttrib.RegisterHandler();

@@ -140,6 +140,8 @@ public class Item
         m_id = id;
         m_idItemType = idItemType;
         m_ItemInfo = Singleton<GameContents>.Instance.GetItemInfo(idItemType);
+        // The type's name, until the server names the pet.
+        MonsterName = m_ItemInfo != null ? m_ItemInfo.szName : "";
         return m_ItemInfo != null;
     }
 

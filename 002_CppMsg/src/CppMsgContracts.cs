@@ -451,11 +451,28 @@ namespace CppMsg
         }
     }
 
+    // A pet of the hero holding a post (a counsellor): its id and the post's name, none when it leaves the post.
     [global::System.Serializable]
     [global::ProtoBuf.ProtoContract(Name=@"CppMsgOfficialEud")]
     public class CppMsgOfficialEud : global::ProtoBuf.IExtensible
     {
+        private uint _idEudemon;
+        private byte[] _szName;
         private global::ProtoBuf.IExtension extensionObject;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"idEudemon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(uint))]
+        public uint idEudemon
+        {
+            get { return _idEudemon; }
+            set { _idEudemon = value; }
+        }
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"szName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public byte[] szName
+        {
+            get { return _szName; }
+            set { _szName = value; }
+        }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -1,10 +1,11 @@
 // Game server stand-in, the heroes' pets and the pet storages. Data: <data>/game/Pets.txt, one pet a line: hero
 // id, pet id, type, place (0 the bag, else the NPC of the storage holding it), status bits, chart position (0 none),
 // then its attributes: level, quality, life, fidelity, damage type, kind bits, soul pet (0/1), soul value, max soul
-// value, god (0/1), god level, god step, beast soul, study flag; <data>/game/PetStorages.txt: NPC id, storage type
+// value, god (0/1), god level, god step, beast soul, study flag, beast soul its star needs; then the post it holds
+// as a counsellor (none: empty or left out); <data>/game/PetStorages.txt: NPC id, storage type
 // (50, or 110 for VIP heroes only), size; <data>/game/PetPackages.txt: hero id, pet bag size (user attribute 73,
 // sent with the others at login). At login each pet of the bag goes as an item (1024, position 0), its attributes
-// (2037, kind 1) and its chart position (1002 action 9765). 1117 CppMsgEudPackage on a storage (id = its NPC):
+// (2037, kind 1) and its chart position (1002 action 9765), and each counsellor as 1031 CppMsgOfficialEud. 1117 CppMsgEudPackage on a storage (id = its NPC):
 // action 0 lists it (action 7 with its size, then action 0 with its pets), 1 stores the bag's pet idItem (answer
 // action 1 with the pet), 2 takes the storage's pet idItem into the bag (1024 and 2037 for it, then answer action
 // 2); a refused move (no such pet, storage or bag full) answers usSize 0. While the hero's depot password is not
@@ -24,7 +25,7 @@ public class GamePet
         eEUDATTR.EUDATTR_LEVEL, eEUDATTR.EUDATTR_STAR_LEV, eEUDATTR.EUDATTR_LIFE, eEUDATTR.EUDATTR_FIDELITY,
         eEUDATTR.EUDATTR_DAMAGE_TYPE, eEUDATTR.EUDATTR_SPECIAL_FLAG, eEUDATTR.EUDATTR_SOUL_EUD, eEUDATTR.EUDATTR_SOUL_VALUE,
         eEUDATTR.EUDATTR_MAX_SOUL_VALUE, eEUDATTR.EUDATTR_GOD_GOD, eEUDATTR.EUDATTR_GOD_LEV, eEUDATTR.EUDATTR_GOD_STEP,
-        eEUDATTR.EUDATTR_BEAST_SOUL, eEUDATTR.EUDATTR_STUDY_FLAG,
+        eEUDATTR.EUDATTR_BEAST_SOUL, eEUDATTR.EUDATTR_STUDY_FLAG, eEUDATTR.EUDATTR_BEAST_SOUL_NEED,
     };
 
     public uint Id;
@@ -32,6 +33,7 @@ public class GamePet
     public uint Place;
     public uint Status;
     public uint Rank;
+    public string Post = "";
     public readonly Dictionary<eEUDATTR, uint> Attribs = new Dictionary<eEUDATTR, uint>();
 
     public uint this[eEUDATTR type]
@@ -46,6 +48,10 @@ public class GamePet
         for (int i = 0; i < Columns.Length && 6 + i < row.Length; i++)
         {
             pet[Columns[i]] = uint.Parse(row[6 + i]);
+        }
+        if (row.Length > 6 + Columns.Length)
+        {
+            pet.Post = row[6 + Columns.Length];
         }
         return pet;
     }
@@ -68,6 +74,7 @@ public static class GamePets
     public const short MsgItemInfo = 1024;
     public const short MsgEudPackage = 1117;
     public const short MsgEudemonAttrib = 2037;
+    public const short MsgOfficialEud = 1031;
     public const uint AttribPetBagSize = 73;
     private const uint ActionChartBest = 9765;
     private const uint AttribQuerySelf = 1;
@@ -95,6 +102,10 @@ public static class GamePets
             foreach (GamePet pet in PetsOf(client.Hero).Where(pet => pet.Place == 0))
             {
                 SendPet(client, pet);
+            }
+            foreach (GamePet pet in PetsOf(client.Hero).Where(pet => pet.Post != ""))
+            {
+                client.Send(MsgOfficialEud, new CppMsgOfficialEud { idEudemon = pet.Id, szName = GameServer.Gb2312.GetBytes(pet.Post) });
             }
         };
         host.Game.On<CppMsgEudPackage>(MsgEudPackage, (client, msg) =>

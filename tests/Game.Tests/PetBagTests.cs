@@ -43,14 +43,14 @@ public class PetBagTests
             Assert.True(Cell("Pet 1").KingIco.gameObject.activeSelf);
             Assert.True(Cell("Pet 3").PanelMask.gameObject.activeSelf);
             Assert.True(Cell("Pet 4").ImgSoul.gameObject.activeSelf);
-            Assert.Null(Cell("Pet 9"));
+            Assert.Null(Cell("Pet 13"));
 
             GameClient client = game.Host.Game.FindClient(1000001u);
             GamePets.PushAttribs(client, 2000001, new KeyValuePair<eEUDATTR, uint>(eEUDATTR.EUDATTR_LIFE, 0));
-            GameLogin.PushAttrib(client, GamePets.AttribPetBagSize, 10);
+            GameLogin.PushAttrib(client, GamePets.AttribPetBagSize, 14);
             GamePets.PushRank(client, 2000002, 1);
             GamePets.PushRank(client, 2000001, 30);
-            GameSession.Pump(() => Cell("Pet 10") != null && Cell("Pet 2").KingIco.gameObject.activeSelf);
+            GameSession.Pump(() => Cell("Pet 14") != null && Cell("Pet 2").KingIco.gameObject.activeSelf);
             Assert.True(Cell("Pet 1").PanelMask.gameObject.activeSelf);
             Assert.False(Cell("Pet 1").KingIco.gameObject.activeSelf);
         }

@@ -30,9 +30,9 @@ public class PetBrooderTests
             // The first egg has hatched: taken out, it is a pet of the bag.
             ItemContainer pets = game.Hero.GetItemContainer(ItemContainer.Type.PACKAGE_PET);
             brooder.CheckOutEudItem();
-            GameSession.Pump(() => pets.GetItemAmount() == 6 && brooder.m_TextBroodSize.text == "孵化场 2/6");
-            Assert.Equal(1051011u, pets.GetItemByIndex(5).m_idItemType);
-            Assert.Equal(1u, pets.GetItemByIndex(5).MonsterLev);
+            GameSession.Pump(() => pets.GetItemAmount() == 9 && brooder.m_TextBroodSize.text == "孵化场 2/6");
+            Assert.Equal(1051011u, pets.GetItemByIndex(8).m_idItemType);
+            Assert.Equal(1u, pets.GetItemByIndex(8).MonsterLev);
         }
     }
 }

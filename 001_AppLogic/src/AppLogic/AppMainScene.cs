@@ -26,6 +26,7 @@ namespace AppLogic
             GameChatDlg,
             GameMonsterPackageMain,
             WndBrooder,
+            MonsterMergeDlg,
             MaxIndex,
         }
 
@@ -62,6 +63,7 @@ namespace AppLogic
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
             { EnumSubDlg.GameMonsterPackageMain, "Prefab/GUI/MonsterBackpackAndRepository/GameMonsterPackageMain.prefab" },
             { EnumSubDlg.WndBrooder, "Prefab/GUI/MonsterBackpackAndRepository/WndBrooder.prefab" },
+            { EnumSubDlg.MonsterMergeDlg, "Prefab/GUI/MonsterMerge/MonsterMergeDlg.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>

@@ -26,6 +26,10 @@ namespace CppInterface
         _CppMsg_GameServer_NAME = 1015,
         // An item of the hero or of the player asked for (CppMsgItemInfo), from the game server.
         _CppMsg_ITEMINFO = 1024,
+        // The pet merge conditions (CppMsgDataArray: ucAction 9756 or 9809, nLong by eEudemonConditionIndex).
+        _CppMsg_EUDEMON_REBUILD_CONDITION = 1030,
+        // A pet of the hero taking or leaving a post (CppMsgOfficialEud).
+        _CppMsg_OFFICIALEUD = 1031,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
     }

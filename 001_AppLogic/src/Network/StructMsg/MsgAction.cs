@@ -15,6 +15,7 @@ namespace Network.StructMsg
         public static void RegisterHandler()
         {
             MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate <CppMsg.CppMsgMsgAction>((ushort)CppInterface.CppMsgId._CppMsg_GameServer_ACTION, HandleStructMsg);
+            MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate<CppMsg.CppMsgDataArray>((int)CppInterface.CppMsgId._CppMsg_EUDEMON_REBUILD_CONDITION, HandleRebuildCondition);
         }
 
         #region    消息发送和处理函数
@@ -231,6 +232,15 @@ namespace Network.StructMsg
             MySingleton<CppInterface.CppMsgSender>.Instance.Send(protomsg, CppInterface.CppMsgId._CppMsg_GameServer_ACTION);
         }
 
+
+        /// <summary>
+        /// 重塑条件: the answer to QueryRebuildCondition, its values by eEudemonConditionIndex (those of a god merge
+        /// for 9809).
+        /// </summary>
+        private static void HandleRebuildCondition(CppMsg.CppMsgDataArray msg)
+        {
+            Singleton<GameManager>.Instance.petMgr.SetRebuildCondition(new System.Collections.Generic.List<long>(msg.nLong), msg.ucAction == (uint)actionType.actionQueryRebuildConditionGod);
+        }
 
         /// <summary>
         /// 处理消息

@@ -248,6 +248,9 @@ namespace Network.StructMsg
                     case eEUDATTR.EUDATTR_BEAST_SOUL:
                         pItem.GodRankSoul = msg.setEudemonAttrib[i].dwData;
                         break;
+                    case eEUDATTR.EUDATTR_BEAST_SOUL_NEED:
+                        pItem.CurrentNeedGodRankSoul = msg.setEudemonAttrib[i].dwData;
+                        break;
                     case eEUDATTR.EUDATTR_REBORN_LIMIT_ADD:
                         pItem.MonsterAddReborTimes = msg.setEudemonAttrib[i].dwData;
                         break;
@@ -459,6 +462,7 @@ namespace Network.StructMsg
             EUDATTR_INIT_LIFE_ORG,	// 宠物原始生命
 
             EUDATTR_CNNALTAR_TYPE = 97,	// 宠物通天塔种类
+            EUDATTR_BEAST_SOUL_NEED = 98,	// the beast soul the god step's current star needs
 
             EUDATTR_LAST,
         };
