@@ -2,14 +2,15 @@
 // id, pet id, type, place (0 the bag, else the NPC of the storage holding it), status bits, chart position (0 none),
 // then its attributes: level, quality, life, fidelity, damage type, kind bits, soul pet (0/1), soul value, max soul
 // value, god (0/1), god level, god step, beast soul, study flag, beast soul its star needs; then the post it holds
-// as a counsellor (none: empty or left out); <data>/game/PetStorages.txt: NPC id, storage type
-// (50, or 110 for VIP heroes only), size; <data>/game/PetPackages.txt: hero id, pet bag size (user attribute 73,
-// sent with the others at login). At login each pet of the bag goes as an item (1024, position 0), its attributes
-// (2037, kind 1) and its chart position (1002 action 9765), and each counsellor as 1031 CppMsgOfficialEud. 1117 CppMsgEudPackage on a storage (id = its NPC):
-// action 0 lists it (action 7 with its size, then action 0 with its pets), 1 stores the bag's pet idItem (answer
-// action 1 with the pet), 2 takes the storage's pet idItem into the bag (1024 and 2037 for it, then answer action
-// 2); a refused move (no such pet, storage or bag full) answers usSize 0. While the hero's depot password is not
-// given, a storage request asks for it (9755) and is answered once the right one comes (1015 kind 3).
+// as a counsellor (none: empty or left out); <data>/game/PetStorages.txt: NPC id, storage type (50, or 110 for VIP
+// heroes only), size; <data>/game/PetPackages.txt: hero id, pet bag size (user attribute 73, sent with the others
+// at login). At login each pet of the bag goes as an item (1024, position 0), its attributes (2037, kind 1) and its
+// chart position (1002 action 9765), and each counsellor as 1031 CppMsgOfficialEud. 1117 CppMsgEudPackage on a
+// storage (id = its NPC): action 0 lists it (action 7 with its size, then action 0 with its pets), 1 stores the
+// bag's pet idItem (answer action 1 with the pet), 2 takes the storage's pet idItem into the bag (1024 and 2037 for
+// it, then answer action 2); a refused move (no such pet, storage or bag full) answers usSize 0. While the hero's
+// depot password is not given, a storage request asks for it (9755) and is answered once the right one comes (1015
+// kind 3).
 using CppMsg;
 using System.Collections.Generic;
 using System.IO;
