@@ -29,8 +29,6 @@ public static class GameMarket
     private const uint QueryBoothRemote = 14;
     private const uint ChannelBoothClosed = 2112;
     private const string ViewingKey = "GameMarket.Viewing";
-    // Held here so that the timers are not collected.
-    private static readonly List<Timer> s_Timers = new List<Timer>();
 
     public static void Register(ServerHost host)
     {
@@ -42,7 +40,7 @@ public static class GameMarket
         {
             uint nBooth;
             string strOwner;
-            lock (s_Timers)
+            lock (open)
             {
                 uint nFrom = msg.id != 0 || msg.usAction == ActionByNum ? msg.id : (client.State.TryGetValue(ViewingKey, out object viewing) ? (uint)viewing : 0);
                 client.State[ViewingKey] = nFrom;
@@ -82,9 +80,9 @@ public static class GameMarket
             }
         });
 
-        s_Timers.Add(new Timer(_ =>
+        Timer timer = new Timer(_ =>
         {
-            lock (s_Timers)
+            lock (open)
             {
                 Dictionary<uint, string> now = ReadBooths(strBooths);
                 foreach (uint nBooth in open.Keys.Where(n => !now.ContainsKey(n)).ToList())
@@ -101,7 +99,8 @@ public static class GameMarket
                     open[booth.Key] = booth.Value;
                 }
             }
-        }, null, 1000, 1000));
+        }, null, 1000, 1000);
+        host.Stopped += timer.Dispose;
     }
 
     private static Dictionary<uint, string> ReadBooths(string strPath)

@@ -62,11 +62,15 @@ public class ServerHost
         return host;
     }
 
+    // Raised by Stop: the areas stop what they run on their own (timers).
+    public event Action Stopped;
+
     public void Stop()
     {
         App.Stop();
         Web.Stop();
         Game.Stop();
+        Stopped?.Invoke();
     }
 
     public static void Log(string strFormat, params object[] args)

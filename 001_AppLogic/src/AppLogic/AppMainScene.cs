@@ -25,6 +25,9 @@ namespace AppLogic
             GameMarketDlg,
             GameChatDlg,
             GamePlayerDlg,
+            GameMonsterPackageMain,
+            WndBrooder,
+            MonsterMergeDlg,
             MaxIndex,
         }
 
@@ -61,6 +64,9 @@ namespace AppLogic
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
             { EnumSubDlg.GameMarketDlg, "Prefab/GUI/Market/BoothDlg.prefab" },
             { EnumSubDlg.GamePlayerDlg, "Prefab/GUI/WndPlayer/WndPlayer.prefab" },
+            { EnumSubDlg.GameMonsterPackageMain, "Prefab/GUI/MonsterBackpackAndRepository/GameMonsterPackageMain.prefab" },
+            { EnumSubDlg.WndBrooder, "Prefab/GUI/MonsterBackpackAndRepository/WndBrooder.prefab" },
+            { EnumSubDlg.MonsterMergeDlg, "Prefab/GUI/MonsterMerge/MonsterMergeDlg.prefab" },
         };
 
         static readonly Dictionary<EnumSubDlgAppCommon, string> m_AppCommonDlgPrefabs = new Dictionary<EnumSubDlgAppCommon, string>
