@@ -67,6 +67,7 @@ public class GameManager : Singleton<GameManager>
         Network.StructMsg.MsgItemInfo.RegisterHandler();
         Network.StructMsg.MsgItem.RegisterHandler();
         Network.StructMsg.MsgMessageList.RegisterHandler();
+        Network.StructMsg.MsgOfficialEud.RegisterHandler();
         Network.StructMsg.MsgPlayer.RegisterHandler();
         Network.StructMsg.MsgSynMemberInfo.RegisterHandler();
         Network.StructMsg.MsgSynProfferAttrib.RegisterHandler();

@@ -8,7 +8,7 @@
 // link): takes a free send or the cost (pushing the changed attributes) and sends the pigeon to every logged-in
 // hero as 1003 CppMsgTalk on channel 2017 (sender name, "ALLUSERS", "", the pigeon). 1002 action 9698 (idTarget the
 // page) -> 1007 CppMsgMessageList: that page of the hero's unread pigeons. 1117 CppMsgEudPackage action 13 (idItem
-// a pet linked in a pigeon) -> the same action with the pet (from the heroes' items) in setEudInfo.
+// a pet linked in a pigeon) -> the same action with the pet (any hero's, GamePets) in setEudInfo.
 using CppMsg;
 using System;
 using System.Collections.Generic;
@@ -99,14 +99,14 @@ public static class GamePigeon
             {
                 return;
             }
-            CppMsgItemInfo pet = host.Game.Heroes.SelectMany(h => GameItems.ItemsOf(h)).FirstOrDefault(item => item.id == msg.idItem);
+            GamePet pet = host.Game.Heroes.SelectMany(h => GamePets.PetsOf(h)).FirstOrDefault(p => p.Id == msg.idItem);
             if (pet == null)
             {
                 ServerHost.Log("game pigeon: no pet {0}", msg.idItem);
                 return;
             }
-            CppMsgEudPackage answer = new CppMsgEudPackage { ucAction = EudPackagePigeonMonsterInfo, idItem = pet.id, usSize = 1 };
-            answer.setEudInfo.Add(new CppMsgEudInfo_ST { idItem = pet.id, idItemType = pet.dwType });
+            CppMsgEudPackage answer = new CppMsgEudPackage { ucAction = EudPackagePigeonMonsterInfo, idItem = pet.Id, usSize = 1 };
+            answer.setEudInfo.Add(pet.Info());
             client.Send(1117, answer);
         });
     }

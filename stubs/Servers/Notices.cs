@@ -13,8 +13,6 @@ using System.Threading;
 
 public static class Notices
 {
-    // Held here so that the timers are not collected.
-    private static readonly List<Timer> s_Timers = new List<Timer>();
 
     public static void Register(ServerHost host)
     {
@@ -45,7 +43,7 @@ public static class Notices
             client.Send(131, reply);
         });
 
-        s_Timers.Add(new Timer(_ =>
+        Timer timer = new Timer(_ =>
         {
             lock (clients)
             {
@@ -79,7 +77,8 @@ public static class Notices
                     }
                 }
             }
-        }, null, 1000, 1000));
+        }, null, 1000, 1000);
+        host.Stopped += timer.Dispose;
     }
 
     private static List<string[]> Read(ServerHost host)

@@ -72,3 +72,14 @@ public class GameSession : IDisposable
         Singleton<GameContents>.Instance.commonConfig.Load(m_strConfig);
     }
 }
+
+// The tests run the servers stand-in and the program in one process, host after host; on two cores the thread
+// pool's slow growth would hold back their replies behind the blocking HTTP reads of the web views.
+static class ThreadPoolSetup
+{
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Init()
+    {
+        ThreadPool.SetMinThreads(32, 32);
+    }
+}

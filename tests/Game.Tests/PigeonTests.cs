@@ -95,7 +95,7 @@ public class PigeonTests
             Assert.Equal(new[] { "龙骑士", "龙骑士", "Roamer" }, pigeons.Where(item => item.IsUnPost).Select(item => item.SenderName));
 
             dlg.BtnViewPet(pigeons.FindIndex(item => item.IsUnPost && item.Link != null) + 1);
-            GameSession.Pump(() => Tip == "火焰鸟");
+            GameSession.Pump(() => Tip == "冰魄兽");
         }
     }
 }

@@ -25,6 +25,9 @@ namespace AppLogic
             GameMarketDlg,
             GameChatDlg,
             GamePlayerDlg,
+            GameMonsterPackageMain,
+            WndBrooder,
+            MonsterMergeDlg,
             GamePigeonDlg,
             MaxIndex,
         }
@@ -62,6 +65,9 @@ namespace AppLogic
             { EnumSubDlg.GameMainDlg, "Prefab/GUI/Game/GameMainDlg.prefab" },
             { EnumSubDlg.GameMarketDlg, "Prefab/GUI/Market/BoothDlg.prefab" },
             { EnumSubDlg.GamePlayerDlg, "Prefab/GUI/WndPlayer/WndPlayer.prefab" },
+            { EnumSubDlg.GameMonsterPackageMain, "Prefab/GUI/MonsterBackpackAndRepository/GameMonsterPackageMain.prefab" },
+            { EnumSubDlg.WndBrooder, "Prefab/GUI/MonsterBackpackAndRepository/WndBrooder.prefab" },
+            { EnumSubDlg.MonsterMergeDlg, "Prefab/GUI/MonsterMerge/MonsterMergeDlg.prefab" },
             { EnumSubDlg.GamePigeonDlg, "Prefab/GUI/Game/GamePigeonDlg.prefab" },
         };
 

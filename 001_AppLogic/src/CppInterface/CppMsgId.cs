@@ -30,6 +30,10 @@ namespace CppInterface
         _CppMsg_GameServer_ACTION2 = 1070,
         // Arrays of values (CppMsgDataArray), both ways: the hero's talent attribute bonuses asked and answered.
         _CppMsg_GameServer_DATAARRAY = 1071,
+        // The pet merge conditions (CppMsgDataArray: ucAction 9756 or 9809, nLong by eEudemonConditionIndex).
+        _CppMsg_EUDEMON_REBUILD_CONDITION = 1030,
+        // A pet of the hero taking or leaving a post (CppMsgOfficialEud).
+        _CppMsg_OFFICIALEUD = 1031,
         _CppMsg_GameServer_EUDPACKAGE = 1117,
         _CppMsg_GameServer_SEPT = 2051,
         // Item queries to the game server (CppMsgItem): the market's booths.
