@@ -4,38 +4,42 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The list of the friends group: one line per friend with its online state; shown while the group
-/// is expanded.
+/// The list of a social group: one line per member with its online state; shown while the group is
+/// expanded.
 /// </summary>
-public class SocialContactListGroupCtrler : MonoBehaviour
+public abstract class SocialListGroupCtrler<T> : MonoBehaviour where T : SocialDataBase
 {
     public Text txtMembers;
-    private List<Contact> m_Contacts = new List<Contact>();
+    private List<T> m_Members = new List<T>();
 
-    public void Add(Contact data)
+    protected abstract bool IsOnline(T data);
+
+    protected abstract void CopyOnline(T member, T data);
+
+    public void Add(T data)
     {
-        m_Contacts.Add(data);
+        m_Members.Add(data);
         Flush();
     }
 
-    public void SetOnlineState(Contact data)
+    public void SetOnlineState(T data)
     {
-        Contact contact = m_Contacts.Find(c => c.id == data.id);
-        if (contact != null)
+        T member = m_Members.Find(m => m.id == data.id);
+        if (member != null)
         {
-            contact.bOnline = data.bOnline;
+            CopyOnline(member, data);
         }
         Flush();
     }
 
     public int GetTotalNum()
     {
-        return m_Contacts.Count;
+        return m_Members.Count;
     }
 
     public int GetOnlineNum()
     {
-        return m_Contacts.FindAll(c => c.bOnline).Count;
+        return m_Members.FindAll(IsOnline).Count;
     }
 
     public void Show(bool bShow)
@@ -45,13 +49,27 @@ public class SocialContactListGroupCtrler : MonoBehaviour
 
     public void ClearOldData()
     {
-        m_Contacts.Clear();
+        m_Members.Clear();
         Flush();
     }
 
     private void Flush()
     {
-        List<string> lines = m_Contacts.ConvertAll(c => string.Format(ND.GET_STR(c.bOnline ? 31230u : 31231u), c.szName));
+        List<string> lines = m_Members.ConvertAll(m => string.Format(ND.GET_STR(IsOnline(m) ? 31230u : 31231u), m.szName));
         txtMembers.text = string.Join("\n", lines);
+    }
+}
+
+/// <summary>The list of the friends group.</summary>
+public class SocialContactListGroupCtrler : SocialListGroupCtrler<Contact>
+{
+    protected override bool IsOnline(Contact data)
+    {
+        return data.bOnline;
+    }
+
+    protected override void CopyOnline(Contact member, Contact data)
+    {
+        member.bOnline = data.bOnline;
     }
 }
