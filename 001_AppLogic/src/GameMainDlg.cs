@@ -4,19 +4,21 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The game's main window, where the login lands and the game windows return to: the hero's name, level
-/// and money as the game server last sent them, the newest chat line, and the friend and enemy groups fed
-/// from GameManager.friendData/enemyData.
+/// and money as the game server last sent them, the newest chat line, the newest pigeon, and the friend and
+/// enemy groups fed from GameManager.friendData/enemyData.
 /// </summary>
 public class GameMainDlg : GUIBaseWindow
 {
     public Text txtHero;
     public Text txtChat;
+    public Text txtPigeon;
     public SocialContactGroupButton friendGroup;
     public SocialEnemyGroupButton enemyGroup;
 
     void Awake()
     {
         MessageHelper.AddListener(MessageName.RefreshChatPanelAtMainPanel, RefreshChat);
+        MessageHelper.AddListener(MessageName.RefreshPegionPanelAtMainPanel, RefreshPigeon);
         MessageHelper.AddListener<Contact, bool>(MessageName.FriendDataChange, FriendChange);
         MessageHelper.AddListener<Enemy, bool>(MessageName.EnemyDataChange, EnemyChange);
     }
@@ -24,6 +26,7 @@ public class GameMainDlg : GUIBaseWindow
     void OnDestroy()
     {
         MessageHelper.RemoveListener(MessageName.RefreshChatPanelAtMainPanel, RefreshChat);
+        MessageHelper.RemoveListener(MessageName.RefreshPegionPanelAtMainPanel, RefreshPigeon);
         MessageHelper.RemoveListener<Contact, bool>(MessageName.FriendDataChange, FriendChange);
         MessageHelper.RemoveListener<Enemy, bool>(MessageName.EnemyDataChange, EnemyChange);
     }
@@ -56,6 +59,14 @@ public class GameMainDlg : GUIBaseWindow
         System.Collections.Generic.List<ChatHistoryItem> items = GameDataPool.Instance.chatHistory.items;
         ChatHistoryItem item = items[items.Count - 1];
         txtChat.text = string.Format(ND.GET_STR(31232), item.SenderName, item.ReceiverName, item.ContentText);
+    }
+
+    // The pigeon just added to the chat history.
+    private void RefreshPigeon()
+    {
+        System.Collections.Generic.List<ChatHistoryItem> items = GameDataPool.Instance.chatHistory.items;
+        ChatHistoryItem item = items[items.Count - 1];
+        txtPigeon.text = string.Format(ND.GET_STR(31233), item.SenderName, item.ContentText);
     }
 
     private void FriendChange(Contact contact, bool bNew)

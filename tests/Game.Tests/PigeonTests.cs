@@ -58,6 +58,8 @@ public class PigeonTests
             EngineHost.Tap();
             wnd.OpenTogs();
             wnd.OpenItem(true);
+            game.Host.Game.FindClient(1000001u).Send(GameItems.MsgItemInfo, new CppMsg.CppMsgItemInfo { idOwner = 1000001u, id = 2200009u, dwType = 1080001u, usAmount = 20u });
+            GameSession.Pump(() => wnd.myItemPackage.GetComponentsInChildren<WndItemGrid>().Any(grid => grid.txtAmount.text == "20"));
             WndItemGrid cell = wnd.myItemPackage.gameObject.GetComponentInChildren<WndItemGrid>();
             cell.OnPointerDown(null);
             cell.OnPointerUp(null);
@@ -79,6 +81,7 @@ public class PigeonTests
             Assert.Equal(1000001ul, item.SenderGuid);
             Assert.Equal("出售<color=#FFFFFFFF>飞鸽符</color>", item.ContentText);
             Assert.Equal(2200001, item.Link.dwData);
+            Assert.Equal("飞鸽 Hero：出售<color=#FFFFFFFF>飞鸽符</color>", ((GameMainDlg)AppMainScene.GetDlg(AppMainScene.EnumSubDlg.GameMainDlg)).txtPigeon.text);
         }
     }
 

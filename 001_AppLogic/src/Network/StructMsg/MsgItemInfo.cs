@@ -36,6 +36,7 @@ namespace Network.StructMsg
                 else
                 {
                     hero.GetItemContainer(item.GetPackageType()).AddItem(item);
+                    MessageHelper.Broadcast<int>(MessageName.BGPACKAGEEx, (int)item.GetPackageType());
                 }
             }
             else if (msg.idOwner == hero.PlayerDummy.m_id)
