@@ -83,6 +83,11 @@ public class AppConnectionLogDlg : GUIBaseWindow
         MessageHelper.AddListener<string>(MessageName.LoginRecordReceived, LoginRecordReceived);
     }
 
+    private void OnDestroy()
+    {
+        MessageHelper.RemoveListener<string>(MessageName.LoginRecordReceived, LoginRecordReceived);
+    }
+
     public void Init()
     {
         if (infoDlg != null)
@@ -110,7 +115,7 @@ public class AppConnectionLogDlg : GUIBaseWindow
     {
         base.OnUpdate();
         bool flag;
-        if(Input.GetMouseButtonDown(0) ||(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
+        if((Input.GetMouseButtonDown(0) ||(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended))
             && (passportInfoRT.gameObject.activeInHierarchy || passportListRT.gameObject.activeInHierarchy))
         {
             flag = RectTransformUtility.RectangleContainsScreenPoint(passportInfoRT, Input.mousePosition) ||
@@ -394,7 +399,7 @@ public class AppConnectionLogDlg : GUIBaseWindow
 
     private void RefreshTipMoveback()
     {
-        iTween.ValueTo(this.gameObject, iTween.Hash("from", refreshTip.sizeDelta.y, "to", 0, "time", 0.4f, "easetype", iTween.EaseType.easeOutSine, "onupdate", "RefreshTipChangeHeight"));
+        iTween.ValueTo(this.gameObject, iTween.Hash("from", -refreshTip.sizeDelta.y, "to", 0, "time", 0.4f, "easetype", iTween.EaseType.easeOutSine, "onupdate", "RefreshTipChangeHeight"));
     }
 
     private void ShowInfo(AppConnectionLogItem item)

@@ -24,8 +24,8 @@ public class AppConnectionLogSpliter : MonoBehaviour {
 
     public void SetData(DateTime dt)
     {
-        int dayStampValue = DateTime.UtcNow.Date.Day - dt.Day;
-        if (DateTime.UtcNow.Date.Month == dt.Month && DateTime.UtcNow.Date.Year == dt.Year)
+        int dayStampValue = (DateTime.UtcNow.Date - dt.Date).Days;
+        if (dayStampValue >= 0)
         {
             if (dayStampValue < 3)
             {

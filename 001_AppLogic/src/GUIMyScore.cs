@@ -22,6 +22,11 @@ public class GUIMyScore : GUIBaseWindow , IEnhancedScrollerDelegate
 		MessageHelper.AddListener(MessageName.IntegralChange,RefreshScore);
 	}
 
+	void OnDestroy()
+	{
+		MessageHelper.RemoveListener(MessageName.IntegralChange,RefreshScore);
+	}
+
 	void Start ()
 	{
 

@@ -39,6 +39,12 @@ public class GUIScoreMall : GUIBaseWindow , IEnhancedScrollerDelegate
 		MessageHelper.AddListener<int>(MessageName.ShopItemListRefresh, QueryDataReceiveHandler);
 	}
 
+	void OnDestroy()
+	{
+		MessageHelper.RemoveListener(MessageName.IntegralChange, RefreshScore);
+		MessageHelper.RemoveListener<int>(MessageName.ShopItemListRefresh, QueryDataReceiveHandler);
+	}
+
 	void Start ()
 	{
 

@@ -31,7 +31,7 @@ public class ImageAni : MonoBehaviour
         }
     }
 
-    void Enable()
+    void OnEnable()
     {
         m_TimeTick = 0.0f;
     }

@@ -41,6 +41,11 @@ public class MyItemPackage : MonoBehaviour {
         MessageHelper.AddListener<int>(MessageName.BGPACKAGEEx, FlushNetwork);
 	}
 
+	void OnDestroy()
+	{
+		MessageHelper.RemoveListener<int>(MessageName.BGPACKAGEEx, FlushNetwork);
+	}
+
     public ItemContainer GetItemContainer()
     {
 

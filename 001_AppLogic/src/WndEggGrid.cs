@@ -113,7 +113,7 @@ public class WndEggGrid : MonoBehaviour, IPointerClickHandler
         {
             if (ImgGreenIco.gameObject.activeSelf)
             {
-                m_ImgSeletBg.gameObject.SetActive(false);
+                ImgGreenIco.gameObject.SetActive(false);
             }
         }
     }

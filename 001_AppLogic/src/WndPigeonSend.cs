@@ -100,6 +100,11 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 		MessageHelper.AddListener<int>(MessageName.WndPigeonSend, FlushNetwork);
 	}
 
+	void OnDestroy()
+	{
+		MessageHelper.RemoveListener<int>(MessageName.WndPigeonSend, FlushNetwork);
+	}
+
 	#region txtCopy
 	string strTest = "";
 	public Text m_TxtCopy;

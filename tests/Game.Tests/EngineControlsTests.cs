@@ -52,5 +52,13 @@ public class EngineControlsTests
         Frames(1);
         Assert.Equal(1f, progress.imgPg.fillAmount);
         Assert.False(progress.gameObject.activeSelf);
+
+        // A bar that crept full before the work finished still hides on FinishPg.
+        progress.BeginPg();
+        Frames(400);
+        Assert.Equal(1f, progress.imgPg.fillAmount);
+        progress.FinishPg();
+        Frames(1);
+        Assert.False(progress.gameObject.activeSelf);
     }
 }

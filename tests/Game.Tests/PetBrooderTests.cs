@@ -27,7 +27,10 @@ public class PetBrooderTests
             Assert.Equal("孵化场已满", GuiCommonDlg.Instance.dlgTip.txtMsg.text);
             Assert.Equal(1, nPuts);
 
-            // The first egg has hatched: taken out, it is a pet of the bag.
+            // The first egg has hatched: its cell glows until told otherwise; taken out, it is a pet of the bag.
+            WndEggGrid glowing = System.Linq.Enumerable.First(brooder.GetComponentsInChildren<WndEggGrid>(), g => g.ImgGreenIco.gameObject.activeSelf);
+            glowing.Hatch(false);
+            Assert.False(glowing.ImgGreenIco.gameObject.activeSelf);
             ItemContainer pets = game.Hero.GetItemContainer(ItemContainer.Type.PACKAGE_PET);
             brooder.CheckOutEudItem();
             GameSession.Pump(() => pets.GetItemAmount() == 9 && brooder.m_TextBroodSize.text == "孵化场 2/6");

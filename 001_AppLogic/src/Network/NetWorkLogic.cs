@@ -106,7 +106,7 @@ namespace Network
             this.m_nEachFrame_ProcessPacket_Count = 12;
             this.m_SocketInputStream = new SocketInputStream(null, 262144u, 524288u);
             this.m_SocketOutputStream = new SocketOutputStream(null, 8192u, 20480u);
-            this.m_bIsEncrypt = true;
+            this.m_bIsEncrypt = bIsEncrypt;
             this.m_bNeedMd5 = bNeedMd5;
             this.m_bBackupWhenUnConnect = bBackupWhenUnConnect;
             LogModule.LogDebug("Create network in cpp", new object[0]);

@@ -628,7 +628,7 @@ namespace GameLogic.LogicObj
             {
                 bRet = false;
                 if (true == bMsg)
-                    ND.ShowOk(30117, nNeedQuality);
+                    ND.ShowOk(30117, nNeedDamageType);
                 return bRet;
             }
             // (4) 检查神兽的等级。 

@@ -40,6 +40,7 @@ namespace MyGUI.CommonDlg
             if (versionRemoteWWW.error != null)
             {
                 LogModule.LogDebug("下载远程更新文档说明失败{0}！", versionRemoteWWW.error);
+                versionRemoteWWW.Dispose();
             }
             else
             {

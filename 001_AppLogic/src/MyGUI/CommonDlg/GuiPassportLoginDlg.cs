@@ -598,10 +598,8 @@ namespace MyGUI.CommonDlg
                         return;
                     }
 
-                    // The Ok choice of this prompt goes to OnPassport99LoginFailWhenNetworkOpen,
-                    // so it calls BtnNextClick.
                     GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(Singleton<PassPort99Login>.Instance.ResultMsg,
-                        new GuiCommonDlg.CommonDlgCallBack(OnPassport99LoginFailWhenNetworkOpen),
+                        new GuiCommonDlg.CommonDlgCallBack(OnReflashCheckCodeFailWhenNetworkOpen),
                         "",
                         Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10264),
                         Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10265));

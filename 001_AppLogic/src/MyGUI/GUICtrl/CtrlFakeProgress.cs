@@ -32,8 +32,8 @@ namespace MyGUI.GUICtrl
 
         void Update()
         {
-            // Once the fill reaches 1 nothing changes, including the state.
-            if (imgPg != null && imgPg.fillAmount < 1.0f)
+            // Once the fill reaches 1 only the quick finish still runs, to hide the bar.
+            if (imgPg != null && (imgPg.fillAmount < 1.0f || m_PgState == PgState.QuickFinish))
             {
                 switch(m_PgState)
                 {

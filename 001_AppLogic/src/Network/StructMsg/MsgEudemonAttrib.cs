@@ -327,9 +327,7 @@ namespace Network.StructMsg
                             long hexp = msg.setEudemonAttrib[i].dwData;
                             hexp <<= 32;
                             exp = hexp | exp;
-                            // Only the high word is passed to the item. The combined exp value is
-                            // built, but it never leaves this method.
-                            pItem.SetMonsterExp(msg.setEudemonAttrib[i].dwData);
+                            pItem.SetMonsterExp(exp);
                         }
                         break;
                     case eEUDATTR.EUDATTR_EXP_TYPE:

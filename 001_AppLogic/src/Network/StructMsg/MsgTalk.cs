@@ -229,7 +229,10 @@ namespace Network.StructMsg
                 item.LookFace = msg.dwLookFace + 10000u;
                 item.ReceiverName = txtByName;
                 
-                item.TimeTick = msg.dwTime;
+                if (!item.IsOffLineMsg)
+                {
+                    item.TimeTick = msg.dwTime;
+                }
                 if (item.TimeTick < 10000)
                 {
                     item.TimeTick = (uint) DateTimeEx.GetCreatetime();
