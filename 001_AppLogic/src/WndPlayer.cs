@@ -93,6 +93,11 @@ public class WndPlayer : GUIBaseWindow {
         LoadGrid();
 
     }
+
+    void OnDestroy()
+    {
+        MessageHelper.RemoveListener<int>(MessageName.WndPlayer, FlushNetwork);
+    }
     /// <summary>
     /// Creates grids only while a list is empty, so a repeated call adds no duplicates. The left
     /// grids are counted from m_RightEquipPos and the right grids from m_LeftEquipPos; both lists

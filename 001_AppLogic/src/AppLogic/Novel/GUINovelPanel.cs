@@ -36,6 +36,12 @@ namespace AppLogic.Novel
             MessageHelper.AddListener<Texture2D>(MessageName.NovelCoverImageReceived, CoverImageReceiveHandler);
         }
 
+        void OnDestroy()
+        {
+            MessageHelper.RemoveListener<bool>(MessageName.NovelTitleReceived, NovelTitleReceiveHandler);
+            MessageHelper.RemoveListener<Texture2D>(MessageName.NovelCoverImageReceived, CoverImageReceiveHandler);
+        }
+
         // Use this for initialization
         public void Initalize()
         {

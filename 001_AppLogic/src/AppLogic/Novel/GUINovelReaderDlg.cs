@@ -112,7 +112,7 @@ namespace AppLogic.Novel
             {
                 List<NovelContent> contents = AppManager.Get().novelData.GetContentsByNIDandType(m_NovelTitle.uNID, m_NovelTitle.usType);
                 m_Progress = new NovelProgressData();
-                if (contents.Count > 0 && contents[0].lists.Count > 0)
+                if (contents.Count > 0 && contents[0].lists != null && contents[0].lists.Count > 0)
                 {
                     m_Progress.uEpisode = contents[0].uFile;
                     m_Progress.uChapter = contents[0].lists[0].uChapter;
@@ -157,7 +157,7 @@ namespace AppLogic.Novel
                 episode.strCollapseBtnTitle = content.strFile_name;
                 episode.uEpisode = content.uFile;
                 episode.chapterInfos = new List<CtrlCollapsableCellItem.ISubItemData>();
-                foreach (NovelContentChapterListUnit unit in content.lists)
+                foreach (NovelContentChapterListUnit unit in content.lists ?? new List<NovelContentChapterListUnit>())
                 {
                     NovelReadChapterUIData chapter = new NovelReadChapterUIData();
                     chapter.unNovelId = m_NovelTitle.uNID;
@@ -175,7 +175,7 @@ namespace AppLogic.Novel
                     episode.chapterInfos.Add(chapter);
                 }
                 episode.isCollapse = content.uFile != m_Progress.uEpisode;
-                episode.fItemHeight = m_EpisodePrefab.GetHeightWhenCollapse() + (episode.isCollapse ? 0 : m_ChapterPrefab.GetItemHeight() * content.lists.Count);
+                episode.fItemHeight = m_EpisodePrefab.GetHeightWhenCollapse() + (episode.isCollapse ? 0 : m_ChapterPrefab.GetItemHeight() * episode.chapterInfos.Count);
                 m_Episodes.Add(episode);
             }
         }
