@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using AppLogic;
 using AppLogic.MainScene.Novel;
@@ -126,6 +128,9 @@ public class NovelTests : IDisposable
         Assert.Contains("<color=#FF8C00FF>第一章 渡口</color>", screen);
         Assert.Contains("第二章 客栈", screen);
         Assert.Contains("第二卷 雨夜", screen);
+
+        AppManager.Get().novelData.Clear();
+        Assert.Equal(string.Empty, AppManager.Get().novelData.GetNovelChapterTitle(101, 1, 1, 1));
     }
 
     [Fact]
@@ -156,5 +161,86 @@ public class NovelTests : IDisposable
         UnityEngine.Object.FindObjectOfType<AppLogic.MainScene.Novel.GuiNovelSettingDlg>().BtnFontSizeClick(3);
         Assert.Equal(40, reader.txtContent.fontSize);
         Assert.Contains("<fontsize>40</fontsize>", File.ReadAllText(Path.Combine(m_ClientData, "default/Novel/Setting.xml")));
+    }
+
+    [Fact]
+    public void FailedRequestsAreReportedAndNotKept()
+    {
+        bool? titles = null;
+        MessageHelper.AddListener<bool>(MessageName.NovelTitleReceived, ok => titles = ok);
+        File.Delete(Path.Combine(m_ServerData, "Novels.txt"));
+        NovelRequestManager.GetInstance().PostTitlesRequest();
+        Pump(() => titles != null);
+        Assert.False(titles);
+
+        int covers = 0;
+        MessageHelper.AddListener<Texture2D>(MessageName.NovelCoverImageReceived, tex => covers++);
+        var load = NovelRequestManager.GetInstance().GetNovelCoverImageRemote(new NovelTitle { uNID = 9, usType = 1, strImgURL = "none.png" });
+        while (load.MoveNext())
+        {
+            Thread.Sleep(5);
+        }
+        Assert.Equal(0, covers);
+        Assert.False(File.Exists(Path.Combine(m_ClientData, "NovelData/9_1/img.bin")));
+    }
+
+    // Stopped while its last missing chapter is asked for, the download ends once.
+    [Fact]
+    public void StoppedDownloadFinishesOnce()
+    {
+        string dir = Path.Combine(m_ClientData, "NovelData/101_1");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "1_1.txt"), "a");
+        File.WriteAllText(Path.Combine(dir, "1_2.txt"), "b");
+        int finished = 0;
+        MessageHelper.AddListener<uint, ushort>(MessageName.NovelDownloadFinish, (nid, type) => finished++);
+        Action<bool, uint, ushort> stop = null;
+        stop = (ok, nid, type) =>
+        {
+            MessageHelper.RemoveListener(MessageName.NovelContentReceived, stop);
+            NovelDownLoadMgr.GetInstance().StopDownLoad(nid, type);
+        };
+        MessageHelper.AddListener(MessageName.NovelContentReceived, stop);
+        m_Panel.GetComponentsInChildren<GUINovelItemCellView>().First(t => t.itemInfo.uNID == 101).BtnDownClick();
+        Pump(() => finished > 0);
+        int frames = 0;
+        Pump(() => frames++ == 10);
+        Assert.Equal(1, finished);
+    }
+
+    [Fact]
+    public void RecycledTilesShowOnlyTheirBooks()
+    {
+        GUINovelItemCellView tile = m_Panel.GetComponentsInChildren<GUINovelItemCellView>()[0];
+        NovelTitle book = tile.itemInfo;
+        Pump(() => File.Exists(Path.Combine(m_ClientData, "NovelData/CoverImg", book.strImgURL)));
+        bool replied = false;
+        ManualResetEventSlim gate = new ManualResetEventSlim();
+        m_Host.Web.OnPath("/novelimg/late.png", c =>
+        {
+            gate.Wait(5000);
+            WebServer.Reply(c, 200, File.ReadAllBytes(Path.Combine(m_ServerData, "novelimg/101.png")));
+            replied = true;
+        });
+        tile.SetData(new NovelTitle { uNID = 9, usType = 1, strImgURL = "late.png" }, false);
+        tile.SetData(book, false);
+        Pump(() => tile.img.sprite.name.EndsWith(book.strImgURL));
+        gate.Set();
+        Pump(() => replied);
+        Thread.Sleep(500);
+        int frames = 0;
+        Pump(() => frames++ == 3);
+        Assert.EndsWith(book.strImgURL, tile.img.sprite.name);
+
+        GUINovelItemsLineCellView row = tile.transform.parent.GetComponent<GUINovelItemsLineCellView>();
+        NovelTitle[] titles = Titles();
+        row.SetData(new List<NovelTitle> { titles[0], titles[1], titles[0] }, true);
+        row.SetData(titles.ToList(), false);
+        Assert.Equal(2, row.GetComponentsInChildren<GUINovelItemCellView>().Length);
+
+        UnityEngine.Object.Destroy(tile.gameObject);
+        EngineHost.Frame(1f / 30);
+        var listeners = (Dictionary<string, List<Delegate>>)typeof(MessageHelper).GetField("m_Listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.DoesNotContain(listeners[MessageName.NovelDownloadFinish], d => d.Target == (object)tile);
     }
 }

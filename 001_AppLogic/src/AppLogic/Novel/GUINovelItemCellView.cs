@@ -47,9 +47,14 @@ namespace AppLogic.Novel
 
         void Awake()
         {
-            // This subscribes on Awake, and the tile never unsubscribes, so the listener stays
+            // This subscribes on Awake and unsubscribes in OnDestroy, so the listener stays
             // registered for as long as the tile object exists.
             MessageHelper.AddListener<uint, ushort>(MessageName.NovelDownloadFinish, NovelDownFinish);
+        }
+
+        void OnDestroy()
+        {
+            MessageHelper.RemoveListener<uint, ushort>(MessageName.NovelDownloadFinish, NovelDownFinish);
         }
 
         public void SetData(AppLogic.MainScene.Novel.NovelTitle info, bool bSmallerView)
@@ -69,7 +74,7 @@ namespace AppLogic.Novel
             }
 
             // normal
-            background.color = new Color(0, 0, 0, 100);
+            background.color = new Color(0, 0, 0, 100 / 255f);
 
             if (!img.gameObject.activeSelf)
             {
@@ -130,6 +135,7 @@ namespace AppLogic.Novel
                 {
                     strLastImgUrl = curRemoteUrl;
                     img.sprite = spriteDefaultCover;
+                    StopAllCoroutines();
                     StartCoroutine(LoadImg(curRemoteUrl));
                 }
             }
@@ -229,6 +235,7 @@ namespace AppLogic.Novel
                     }
                     Texture2D tex = www.texture as Texture2D;
                     img.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+                    www.Dispose();
                 }
                 else
                 {
@@ -257,10 +264,6 @@ namespace AppLogic.Novel
                 if (string.IsNullOrEmpty(www.error) || fStallTime < 10f)
                 {
                     LogModule.LogDebug("Cover image data received : " + (www.progress * 100f) + "%");
-                    if (fLastProgress < www.progress)
-                    {
-                        fLastProgress = www.progress;
-                    }
                 }
                 else
                 {
@@ -278,6 +281,10 @@ namespace AppLogic.Novel
                 else
                 {
                     fStallTime = 0;
+                }
+                if (fLastProgress < www.progress)
+                {
+                    fLastProgress = www.progress;
                 }
             }
 
@@ -298,6 +305,7 @@ namespace AppLogic.Novel
                 {
                     LogModule.Warn("Novel cover img path outside cache folder, path:{0}", savepath);
                 }
+                www.Dispose();
             }
         }
 

@@ -54,23 +54,26 @@ namespace AppLogic.Novel
                     newCell = cellList[i];
                 }
 
+                // A tile hidden below is shown again first, so that SetData can start its cover
+                // load.
+                newCell.gameObject.SetActive(true);
                 newCell.SetData(listItems[i], bSmallerView);
                 // The handler is reassigned on each pass, so reused tiles report clicks to this
                 // row.
                 newCell.onClicked = OnClickHandler;
-
-                newCell.gameObject.SetActive(true);
             }
 
             // A short last row is padded with empty tiles up to the per-row count, which keeps
-            // tile widths and positions matching the full rows.
+            // tile widths and positions matching the full rows. Tiles beyond that count, left
+            // from the smaller view, are emptied and hidden.
             int minCellNum = bSmallerView ? 3 : 2;
-            for (int i = listItems.Count; i < minCellNum; i++)
+            for (int i = listItems.Count; i < minCellNum || i < cellList.Count; i++)
             {
                 if (i < cellList.Count)
                 {
                     GUINovelItemCellView cell = cellList[i];
                     cell.SetData(null, bSmallerView);
+                    cell.gameObject.SetActive(i < minCellNum);
                 }
                 else
                 {

@@ -122,8 +122,13 @@ namespace AppLogic.MainScene.Novel
         void Awake()
         {
             // Registered once in Awake rather than in OnEnable, so the handler keeps receiving
-            // changes from any sender while the panel is active.
+            // changes from any sender while the panel is active; removed in OnDestroy.
             MessageHelper.AddListener<NovelSettingMgr.SettingType>(MessageName.NovelSettingChange, SettingChange);
+        }
+
+        void OnDestroy()
+        {
+            MessageHelper.RemoveListener<NovelSettingMgr.SettingType>(MessageName.NovelSettingChange, SettingChange);
         }
 
         /// <summary>

@@ -140,6 +140,10 @@ namespace AppLogic.MainScene.Novel
                 while (recv < length)
                 {
                     c = sr.Read(cs, 0, 1024);
+                    if (c == 0)
+                    {
+                        break;
+                    }
                     resultBuild.Append(cs, 0, c);
                     recv += c;
                     LogModule.LogDebug((NovelPostType)uid + " msg received : " + ((double)recv / length * 100) + "%");
@@ -185,10 +189,6 @@ namespace AppLogic.MainScene.Novel
                 if (string.IsNullOrEmpty(www.error) || preTime < 10)
                 {
                     LogModule.LogDebug((NovelPostType)uid + " msg received : " + www.progress * 100 + "%");
-                    if (precent < www.progress)
-                    {
-                        precent = www.progress;
-                    }
                 }
                 else
                 {
@@ -204,10 +204,14 @@ namespace AppLogic.MainScene.Novel
                 {
                     preTime = 0;
                 }
+                if (precent < www.progress)
+                {
+                    precent = www.progress;
+                }
             }
-            // After the break isDone is false, so done stays false and the stored result stays
-            // null for PostReceived.
-            if (www.isDone)
+            // After the break isDone is false, and a request that ended with an error is not
+            // taken either, so done stays false and the stored result stays null for PostReceived.
+            if (www.isDone && string.IsNullOrEmpty(www.error))
             {
                 done = true;
                 dicReceivedContent[uid] = www.text;
@@ -218,7 +222,7 @@ namespace AppLogic.MainScene.Novel
         private void PostReceived(uint uid, bool bSuccess, Hashtable hst)
         {
             string result = dicReceivedContent[uid];
-            JsonData jdatas = LitJson.JsonMapper.ToObject(result);
+            JsonData jdatas = result == null ? null : LitJson.JsonMapper.ToObject(result);
             // uid selects how the response is handled. It is the numeric value of a NovelPostType
             // member.
             switch (uid)        //这里暂且用枚举判断返回的各种数据。尽管有些返回的项不可是其所用的枚举
@@ -1244,14 +1248,16 @@ namespace AppLogic.MainScene.Novel
 
             List<NovelContent> nclist = null;
             string key = GetNovelKey(uNID, usType);
-            dicNovelContents_nid_type.TryGetValue(key, out nclist);
+            if (dicNovelContents_nid_type != null)
+            {
+                dicNovelContents_nid_type.TryGetValue(key, out nclist);
+            }
             if (nclist != null)
             {
                 NovelContent nc = nclist.Find((item) => { return item.uFile.Equals(uEpisode); });
-                if (nc != null)
+                // An episode parsed from the server without a chapter list has no lists.
+                if (nc != null && nc.lists != null)
                 {
-                    // This assumes any episode present has a non-null lists, as set by the load
-                    // and parse paths.
                     NovelContentChapterListUnit chItem = nc.lists.Find((citem) => { return citem.uChapter.Equals(uChapter); });
                     if (chItem != null)
                     {

@@ -203,6 +203,10 @@ namespace AppLogic.MainScene.Novel
                             if (nCount >= 100)
                             {
                                 yield return new WaitForEndOfFrame();
+                                if (!m_BIsDowning)
+                                {
+                                    yield break;
+                                }
                             }
                             continue;
                         }
@@ -223,6 +227,11 @@ namespace AppLogic.MainScene.Novel
                                 yield break;
                             }
                             yield return new WaitForEndOfFrame();
+                        }
+                        // StopDownLoad clears both flags, which also ends the wait above.
+                        if (!m_BIsDowning)
+                        {
+                            yield break;
                         }
                         // A failed chapter is skipped without a retry; it lowers the final count,
                         // which keeps bCanDownLoad true.

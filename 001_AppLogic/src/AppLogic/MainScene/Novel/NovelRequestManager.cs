@@ -247,11 +247,6 @@ namespace AppLogic.MainScene.Novel
                 if (string.IsNullOrEmpty(www.error) || destroyTime < 10)
                 {
                     LogModule.LogDebug("Cover image data received : " + www.progress * 100 + "%");
-
-                    if (destroyProgress < www.progress)
-                    {
-                        destroyProgress = www.progress;
-                    }
                 }
                 else
                 {
@@ -270,11 +265,15 @@ namespace AppLogic.MainScene.Novel
                 {
                     destroyTime = 0;
                 }
+                if (destroyProgress < www.progress)
+                {
+                    destroyProgress = www.progress;
+                }
             }
 
             // Skipped when the loop broke on an error, because the request was disposed without
-            // completing.
-            if (www.isDone)
+            // completing, and when the request completed with an error.
+            if (www.isDone && string.IsNullOrEmpty(www.error))
             {
                 // assign texture
                 Texture2D tex = www.texture;
@@ -290,6 +289,7 @@ namespace AppLogic.MainScene.Novel
                 WriteCoverImageToBinFile(nt.uNID, nt.usType, imgData);
 
                 MessageHelper.Broadcast<Texture2D>(MessageName.NovelCoverImageReceived, tex);
+                www.Dispose();
             }
 
         }

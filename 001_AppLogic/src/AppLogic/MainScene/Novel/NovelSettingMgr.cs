@@ -120,7 +120,7 @@ namespace AppLogic.MainScene.Novel
                             float.TryParse((arrStrColor.Length > 2) ? arrStrColor[2] : "0.0", out fB);
                             float.TryParse((arrStrColor.Length > 3) ? arrStrColor[3] : "1.0", out fA);
 
-                            m_FontColor = new Color(fR, fG, fB, fA);
+                            FontColor = new Color(fR, fG, fB, fA);
                         }
                     }
 
