@@ -94,6 +94,12 @@ public class MarketTests : IClassFixture<MarketTests.LoggedIn>
         Assert.Equal("金猫", GuiCommonDlg.Instance.dlgTip.txtMsg.text);
         cells[1].OnItemInfoClicked();
         Assert.Equal("点击物品图标可查看物品详情", GuiCommonDlg.Instance.dlgOk.txtMsg.text);
+
+        // A pet sent with its own name shows that name.
+        CppMsg.CppMsgItemInfoEx pet = new CppMsg.CppMsgItemInfoEx { id = 50033, dwType = 1093001, idOwner = 12 };
+        pet.szBuf.Add(Network.StringEncodingConvert.ConvertToGb("小白"));
+        MessageHelper.Broadcast(MessageName.MarketBoothItemUpdate, pet);
+        Assert.Equal("小白", Cells()[2].itemText.text);
     }
 
     [Fact]
@@ -106,6 +112,25 @@ public class MarketTests : IClassFixture<MarketTests.LoggedIn>
         Assert.Equal("青铜剑", Cells().Single().itemText.text);
         Swipe(200);
         GameSession.Pump(() => Current.boothIdText.text == "12" && Booths.prevBooth.GetID() == 5);
+    }
+
+    [Fact]
+    public void AfterATapADragMovesTheBoothWithTheFinger()
+    {
+        Open(12);
+        // A tap: pressed and released on the spot.
+        EngineHost.SetInput(Vector3.zero, true, false);
+        EngineHost.Frame(0.03f);
+        EngineHost.SetInput(Vector3.zero, false, true);
+        EngineHost.Frame(0.03f);
+        foreach (float x in new[] { 0, -20, -40, -60, -80 })
+        {
+            EngineHost.SetInput(new Vector3(x, 0, 0), x == 0, false);
+            EngineHost.Frame(0.03f);
+        }
+        Assert.Equal(-80, ((RectTransform)Current.transform).anchoredPosition.x);
+        EngineHost.SetInput(new Vector3(-80, 0, 0), false, true);
+        GameSession.Pump(() => Current.boothIdText.text == "40" && Booths.nextBooth.GetID() == 70);
     }
 
     [Fact]

@@ -522,7 +522,7 @@ namespace GameLogic.Market
             }
             if (item.GetPackageType() == ItemContainer.Type.PACKAGE_PET && stringExtra != "")
             {
-                item.MonsterName = "";
+                item.MonsterName = stringExtra;
             }
             if (item.GetPackageType() == ItemContainer.Type.PACKAGE_EQUIP && stringExtra != "")
             {
@@ -684,9 +684,10 @@ namespace GameLogic.Market
 
         private void DragChangePageFinishEventCallback()
         {
-            // Dragging stays locked until Update finishes the release animation.
+            // Dragging stays locked until Update finishes the release animation; a tap moved no
+            // view, so there is nothing to animate.
             dragDetector.canOperate = false;
-            isNeedAnimate = true;
+            isNeedAnimate = null != currMoveingViewRt;
         }
 
         #region Sub Panel Messages Handler

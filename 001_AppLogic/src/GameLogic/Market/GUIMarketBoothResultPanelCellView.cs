@@ -165,7 +165,10 @@ namespace GameLogic.Market
             {
                 MarketPlayerSellItemCellView cell = GetCell(i);
 
-                cell.SetData(data, i);
+                if (cell != null)
+                {
+                    cell.SetData(data, i);
+                }
             }
         }
 
