@@ -53,4 +53,31 @@ public class EngineControlsTests
         Assert.Equal(1f, progress.imgPg.fillAmount);
         Assert.False(progress.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void SwipeDetectorTakesASwipeKeptAboveItsPressAndOnePressedOnAHiddenExceptArea()
+    {
+        EngineHost.Reset();
+        HorizontalSwipeEventDetector detector = EngineHost.CreateStart(typeof(HorizontalSwipeEventDetector)).GetComponent<HorizontalSwipeEventDetector>();
+        GameObject area = new GameObject("area");
+        area.SetActive(false);
+        detector.exceptAreas = new[] { (RectTransform)area.transform };
+        int nSwipes = 0;
+        detector.onSwipeFinish = bRight => nSwipes++;
+        // Pressed at x0 (the hidden area spans -50..50), then 10 above that, 40 to the right a frame.
+        void Swipe(float x0)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                EngineHost.SetInput(new Vector3(x0 + i * 40, i == 0 ? 0 : 10, 0), i == 0, false);
+                Frames(1);
+            }
+            EngineHost.SetInput(new Vector3(x0 + 200, 10, 0), false, true);
+            Frames(1);
+        }
+        Swipe(200);
+        Assert.Equal(1, nSwipes);
+        Swipe(0);
+        Assert.Equal(2, nSwipes);
+    }
 }

@@ -89,7 +89,7 @@ namespace MyGUI.GUICtrl
 
             for(int i = 0;i < exceptAreas.Length;i++)
             {
-                if(Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended && (exceptAreas[i].gameObject.activeInHierarchy || exceptAreas[i].gameObject.activeInHierarchy)))
+                if((Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)) && exceptAreas[i].gameObject.activeInHierarchy)
                 {
                     var isContain1 = RectTransformUtility.RectangleContainsScreenPoint(exceptAreas[i],Input.mousePosition);
                     var isContain2 = RectTransformUtility.RectangleContainsScreenPoint(exceptAreas[i],Input.mousePosition);
@@ -132,19 +132,15 @@ namespace MyGUI.GUICtrl
                 fEndTime = Time.realtimeSinceStartup;
                 if (isEventValid)
                 {
-                    // This path uses a fixed 15 as the vertical limit, not
-                    // deltaVerticalInvalidDistance.
-                    if (fEndTime - fBeginTime > deltaTime || Mathf.Abs(fVerticalDistMoved) > 15f)
+                    if (fEndTime - fBeginTime > deltaTime || Mathf.Abs(fVerticalDistMoved) > deltaVerticalInvalidDistance)
                     {
                         isEventValid = false;
                     }
                     else
                     {
-                        // The horizontal distance is measured from the press point. The vertical
-                        // offset from the press is added every frame, so it builds up faster than
-                        // the real movement.
+                        // Both distances are measured from the press point.
                         fDistanceMoved = vecEnd.x - vecStart.x;
-                        fVerticalDistMoved += vecEnd.y - vecStart.y;
+                        fVerticalDistMoved = vecEnd.y - vecStart.y;
                     }
                 }
             }

@@ -317,6 +317,7 @@ namespace AppLogic.MainScene.Info
         public override void Leave()
         {
             HideWebView();
+            m_DelHandleToken = null;
         }
 
         private void HideWebView()
@@ -733,6 +734,8 @@ namespace AppLogic.MainScene.Info
             // unchanged.
             bool bChanged = (m_EnumCurrentShowType != showType);
             m_EnumCurrentShowType = showType;
+            // A token reply still on its way was asked for the tab left: it is dropped.
+            m_DelHandleToken = null;
 
             ShowBtnLine(showType);
             return bChanged;

@@ -100,7 +100,10 @@ namespace AppLogic.MainScene.Info
             m_WebView.url = strUrl;
             m_WebView.Load();
 
-            fakeProgress.BeginPg();
+            if (fakeProgress != null)
+            {
+                fakeProgress.BeginPg();
+            }
 
             m_bHadLoadUrl = true;
         }
