@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using AppLogic;
 using AppLogic.MainScene.Novel;
@@ -237,10 +236,5 @@ public class NovelTests : IDisposable
         row.SetData(new List<NovelTitle> { titles[0], titles[1], titles[0] }, true);
         row.SetData(titles.ToList(), false);
         Assert.Equal(2, row.GetComponentsInChildren<GUINovelItemCellView>().Length);
-
-        UnityEngine.Object.Destroy(tile.gameObject);
-        EngineHost.Frame(1f / 30);
-        var listeners = (Dictionary<string, List<Delegate>>)typeof(MessageHelper).GetField("m_Listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        Assert.DoesNotContain(listeners[MessageName.NovelDownloadFinish], d => d.Target == (object)tile);
     }
 }

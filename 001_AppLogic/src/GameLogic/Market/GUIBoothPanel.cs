@@ -102,6 +102,16 @@ namespace GameLogic.Market
             MessageHelper.AddListener<bool>(MessageName.MarketBoothEudAttrReceived, MarketBoothEudAttrReceivedHandler);
         }
 
+        void OnDestroy()
+        {
+            MessageHelper.RemoveListener<Item, int>(MessageName.MarketBoothItemClicked, MarketBoothItemClickHandler);
+            MessageHelper.RemoveListener<uint>(MessageName.MarketBoothChange, MarketBoothChangeHandler);
+            MessageHelper.RemoveListener<CppMsg.CppMsgName>(MessageName.MarketBoothNameUpdate, MarketBoothNameUpdateHandler);
+            MessageHelper.RemoveListener<CppMsg.CppMsgItemInfoEx>(MessageName.MarketBoothItemUpdate, MarketBoothItemUpdateHandler);
+            MessageHelper.RemoveListener(MessageName.MarketBoothRemoveWait, MarketBoothRemoveWaitHandler);
+            MessageHelper.RemoveListener<bool>(MessageName.MarketBoothEudAttrReceived, MarketBoothEudAttrReceivedHandler);
+        }
+
         void Update()
         {     
             // Runs after a drag ends. A nonzero factor slides the old view off-screen by the panel
