@@ -205,8 +205,8 @@ namespace Network
             // connection.
             if (this.m_Socket.IsCanReceive())
             {
-                uint num = this.m_SocketInputStream.Fill();
-                if (4294967295u == num || num == 0u)
+                uint nFillResult = this.m_SocketInputStream.Fill();
+                if (4294967295u == nFillResult || nFillResult == 0u)
                 {
                     this.m_Socket.close();
                     this.ConnectLost();
@@ -245,17 +245,17 @@ namespace Network
             {
                 return;
             }
-            int num = this.m_nEachFrame_ProcessPacket_Count;
-            while (this.m_bCanProcessPacket && num-- > 0)
+            int nBudgetLeft = this.m_nEachFrame_ProcessPacket_Count;
+            while (this.m_bCanProcessPacket && nBudgetLeft-- > 0)
             {
-                short num2 = 0;
-                short num3 = 0;
+                short sMessageSize = 0;
+                short sMessageId = 0;
                 // A remembered header is reused as is. Peeking and decrypting it again would
                 // advance the receive cipher state a second time and corrupt every later packet.
                 if (this.m_sBackupMessageId != 0 && this.m_sBackupMessageSize != 0)
                 {
-                    num2 = this.m_sBackupMessageSize;
-                    num3 = this.m_sBackupMessageId;
+                    sMessageSize = this.m_sBackupMessageSize;
+                    sMessageId = this.m_sBackupMessageId;
                 }
                 else
                 {
@@ -273,44 +273,44 @@ namespace Network
                     }
                     // Header layout is a little-endian short of total size, including the 4 header
                     // bytes, then a short message id. A 20 byte body arrives with size 24.
-                    num2 = BitConverter.ToInt16(this.m_HeadbyteData, 0);
-                    num3 = BitConverter.ToInt16(this.m_HeadbyteData, 2);
+                    sMessageSize = BitConverter.ToInt16(this.m_HeadbyteData, 0);
+                    sMessageId = BitConverter.ToInt16(this.m_HeadbyteData, 2);
                 }
                 if (!this.m_bNeedMd5)
                 {
-                    if (num3 == 1012)
+                    if (sMessageId == 1012)
                     {
                         Singleton<GameTickMsgMgr>.Instance.RecvTick();
                     }
                     // Out-of-range values are only logged here; the packet is still processed, and
                     // only a size below the header length closes the connection.
-                    if (num2 <= 0 || num2 >= 2045 || num3 < 1000 || num3 > 3000)
+                    if (sMessageSize <= 0 || sMessageSize >= 2045 || sMessageId < 1000 || sMessageId > 3000)
                     {
                         LogModule.Warn("Parse Net Msg Error, CurrMsgId:{0}, CurrMsgSize:{1},Head:{2}, Tail:{3}", new object[]
 						{
-							num3,
-							num2,
+							sMessageId,
+							sMessageSize,
 							this.m_SocketInputStream.HeadIndex,
 							this.m_SocketInputStream.TailIndex
 						});
                     }
                     if (GameAppConst.bGameNetworkMonitor)
                     {
-                        Singleton<DataMonitor>.Instance.RecvMsg(num3, num2);
+                        Singleton<DataMonitor>.Instance.RecvMsg(sMessageId, sMessageSize);
                     }
                     if (Singleton<GameManager>.Instance.IsDoingLoginGame)
                     {
-                        Singleton<GameLoginLog>.Instance.AddLogInfo(string.Format("/{0}/", num3));
+                        Singleton<GameLoginLog>.Instance.AddLogInfo(string.Format("/{0}/", sMessageId));
                     }
                 }
                 // A size below 4 would give a negative body length, so the stream cannot be
                 // resynchronised and the socket is dropped.
-                if (num2 < NetWorkLogic.kPacketHeaderSize)
+                if (sMessageSize < NetWorkLogic.kPacketHeaderSize)
                 {
                     LogModule.Warn("Invalid Net Msg Size, CurrMsgId:{0}, CurrMsgSize:{1}", new object[]
 					{
-						num3,
-						num2
+						sMessageId,
+						sMessageSize
 					});
                     this.m_sBackupMessageSize = 0;
                     this.m_sBackupMessageId = 0;
@@ -320,10 +320,10 @@ namespace Network
                 }
                 // Not enough bytes yet: keep the decrypted header and stop for this frame rather
                 // than block.
-                if (num2 > this.m_SocketInputStream.Length())
+                if (sMessageSize > this.m_SocketInputStream.Length())
                 {
-                    this.m_sBackupMessageSize = num2;
-                    this.m_sBackupMessageId = num3;
+                    this.m_sBackupMessageSize = sMessageSize;
+                    this.m_sBackupMessageId = sMessageId;
                     break;
                 }
                 this.m_sBackupMessageSize = 0;
@@ -332,39 +332,39 @@ namespace Network
                 {
                     // The receive buffer only ever grows, to the largest packet seen so far, and
                     // is reused for later packets.
-                    if (this.m_MaxRevOnePacketbyteCount < num2)
+                    if (this.m_MaxRevOnePacketbyteCount < sMessageSize)
                     {
-                        this.m_MaxRevOnePacketbyte = new byte[num2];
-                        this.m_MaxRevOnePacketbyteCount = (int)num2;
+                        this.m_MaxRevOnePacketbyte = new byte[sMessageSize];
+                        this.m_MaxRevOnePacketbyteCount = (int)sMessageSize;
                     }
                     Array.Clear(this.m_MaxRevOnePacketbyte, 0, this.m_MaxRevOnePacketbyteCount);
                     if (!this.m_SocketInputStream.Skip(4u))
                     {
-                        throw PacketException.PacketReadError(string.Format("Can not Create Packet MessageID({0},packetSize{1})", num3, num2));
+                        throw PacketException.PacketReadError(string.Format("Can not Create Packet MessageID({0},packetSize{1})", sMessageId, sMessageSize));
                     }
                     // Body length excludes the header. For example, size 24 reads 20 bytes.
-                    uint readByteLen = (uint)(num2 - 4);
+                    uint readByteLen = (uint)(sMessageSize - 4);
                     this.m_SocketInputStream.Read(this.m_MaxRevOnePacketbyte, readByteLen);
                     if (this.m_bIsEncrypt)
                     {
                         LogicCppInterface.Decrypt(this.m_nRecvEncryptorIndex, this.m_MaxRevOnePacketbyte, (int)readByteLen);
                     }
-                    Type messageType = this.msgHandlerMgr.GetMessageType(num3);
+                    Type messageType = this.msgHandlerMgr.GetMessageType(sMessageId);
                     // A packet can reach both the managed handler and the native handler; both
                     // paths are checked independently.
-                    if (messageType != null && !MessageIDCheck.IsStructMsg(num3))
+                    if (messageType != null && !MessageIDCheck.IsStructMsg(sMessageId))
                     {
                         this.msDeserializer.Position = 0L;
                         this.msDeserializer.Write(this.m_MaxRevOnePacketbyte, 0, (int)readByteLen);
                         this.msDeserializer.Position = 0L;
-                        object msgBody = this.aotDeserializer.Deserialize(this.msDeserializer, null, messageType, num2 - 4);
-                        this.msgHandlerMgr.HandleMsg(num3, msgBody);
+                        object msgBody = this.aotDeserializer.Deserialize(this.msDeserializer, null, messageType, sMessageSize - 4);
+                        this.msgHandlerMgr.HandleMsg(sMessageId, msgBody);
                     }
-                    if (LogicCppInterface.HadRegNetMsgHandler(this.m_NCppNetWorkLogicIndex, num3))
+                    if (LogicCppInterface.HadRegNetMsgHandler(this.m_NCppNetWorkLogicIndex, sMessageId))
                     {
                         // Exceptions from one packet are logged and swallowed so the loop moves on
                         // to the next packet.
-                        LogicCppInterface.HandleNetMsg(this.m_NCppNetWorkLogicIndex, num3, this.m_MaxRevOnePacketbyte, (short)this.m_MaxRevOnePacketbyte.Length, (short)readByteLen);
+                        LogicCppInterface.HandleNetMsg(this.m_NCppNetWorkLogicIndex, sMessageId, this.m_MaxRevOnePacketbyte, (short)this.m_MaxRevOnePacketbyte.Length, (short)readByteLen);
                     }
                 }
                 catch (PacketException exp)
@@ -376,10 +376,10 @@ namespace Network
                     LogModule.LogDebug(exp2.ToString(), new object[0]);
                 }
             }
-            // num ends at -1 only when the whole budget was spent, meaning more packets may be
+            // nBudgetLeft ends at -1 only when the whole budget was spent, meaning more packets may be
             // waiting. In that case the next frame's budget grows by 4 (12, 16, 20, ...);
             // otherwise it resets to 12.
-            if (num >= 0)
+            if (nBudgetLeft >= 0)
             {
                 this.m_nEachFrame_ProcessPacket_Count = 12;
             }
@@ -405,10 +405,10 @@ namespace Network
             }
             // Length field counts the 4 header bytes. For example, a 100 byte body gives 104,
             // written low byte first.
-            short num = (short)(sMessageSize + 4);
+            short sPacketSize = (short)(sMessageSize + 4);
             Array.Clear(this.m_LenbyteData, 0, 2);
-            this.m_LenbyteData[0] = (byte)num;
-            this.m_LenbyteData[1] = (byte)(num >> 8);
+            this.m_LenbyteData[0] = (byte)sPacketSize;
+            this.m_LenbyteData[1] = (byte)(sPacketSize >> 8);
             Array.Clear(this.m_PacketIDbyteData, 0, 2);
             this.m_PacketIDbyteData[0] = (byte)sMessageId;
             this.m_PacketIDbyteData[1] = (byte)(sMessageId >> 8);
@@ -455,21 +455,21 @@ namespace Network
             this.aotSerializer.Serialize(this.msSerializer, pPacket);
             // The serialized length is cast to short. It must fit in m_SendbyteData (1020 bytes),
             // so 1020 + 4 header bytes stays within kMaxOnePacketByteSize.
-            short num = (short)this.msSerializer.Position;
-            if (num >= 0)
+            short sMessageSize = (short)this.msSerializer.Position;
+            if (sMessageSize >= 0)
             {
-                if ((int)num > this.m_SendbyteData.Length)
+                if ((int)sMessageSize > this.m_SendbyteData.Length)
                 {
                     LogModule.Error("消息长度太大，消息ID:{0}, 消息大小:{1}", new object[]
 					{
 						sMessageId,
-						num
+						sMessageSize
 					});
                     return;
                 }
                 this.msSerializer.Seek(0L, SeekOrigin.Begin);
-                this.msSerializer.Read(this.m_SendbyteData, 0, (int)num);
-                this.SendByteDate(sMessageId, num);
+                this.msSerializer.Read(this.m_SendbyteData, 0, (int)sMessageSize);
+                this.SendByteDate(sMessageId, sMessageSize);
             }
         }
         public void Update()
@@ -481,7 +481,7 @@ namespace Network
                 // zeroed after firing so it is handled once.
                 if (this.m_ConnectThread != null && this.m_NTimeOutSecond != 0 && (int)(Time.realtimeSinceStartup - this.m_FConnectBeginTime) >= this.m_NTimeOutSecond)
                 {
-                    bool flag = false;
+                    bool bTimedOut = false;
                     object objLock;
                     // The connect thread may finish concurrently. Checking and invalidating under
                     // its lock decides success or failure atomically.
@@ -489,11 +489,11 @@ namespace Network
                     {
                         if (!this.m_ConnectThread.IsConnectSuccess)
                         {
-                            flag = true;
+                            bTimedOut = true;
                             this.m_ConnectThread.SetUnValid();
                         }
                     }
-                    if (flag)
+                    if (bTimedOut)
                     {
                         this.SetConnectFail("Time out" + this.m_NTimeOutSecond + " sec");
                     }
@@ -681,10 +681,10 @@ namespace Network
             }
             if (this.m_BackupBuf.Length < this.m_nBackupLen + nLen)
             {
-                byte[] array = new byte[this.m_BackupBuf.Length];
-                Array.Copy(this.m_BackupBuf, 0, array, 0, this.m_BackupBuf.Length);
+                byte[] oldBuf = new byte[this.m_BackupBuf.Length];
+                Array.Copy(this.m_BackupBuf, 0, oldBuf, 0, this.m_BackupBuf.Length);
                 this.m_BackupBuf = new byte[this.m_nBackupLen + nLen];
-                Array.Copy(array, 0, this.m_BackupBuf, 0, array.Length);
+                Array.Copy(oldBuf, 0, this.m_BackupBuf, 0, oldBuf.Length);
             }
             Array.Copy(arrDataBytes, 0, this.m_BackupBuf, this.m_nBackupLen, nLen);
             this.m_nBackupLen += nLen;
