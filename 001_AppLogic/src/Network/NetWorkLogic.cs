@@ -29,8 +29,8 @@ namespace Network
         public const short kPackidSize = 2;
         public MessageHandlerMgr msgHandlerMgr = new MessageHandlerMgr();
         private bool m_bCanProcessPacket = true;
-        public const uint kSocketError = 4294967295u;
-        private int m_MaxRevOnePacketbyteCount = 1024;
+        public const uint kSocketError = uint.MaxValue;
+        private int m_MaxRevOnePacketbyteCount = NetWorkLogic.kMaxOnePacketByteSize;
         private AOTDataConfig aotSerializer = new AOTDataConfig();
         private MemoryStream msSerializer = new MemoryStream();
         private AOTDataConfig aotDeserializer = new AOTDataConfig();
@@ -99,11 +99,11 @@ namespace Network
         public NetWorkLogic(bool bIsEncrypt, bool bNeedMd5, bool bBackupWhenUnConnect)
         {
             this.m_SendbyteData = new byte[1020];
-            this.m_LenbyteData = new byte[2];
-            this.m_PacketIDbyteData = new byte[2];
+            this.m_LenbyteData = new byte[NetWorkLogic.kDatalengthSize];
+            this.m_PacketIDbyteData = new byte[NetWorkLogic.kPackidSize];
             this.m_MaxRevOnePacketbyte = new byte[this.m_MaxRevOnePacketbyteCount];
-            this.m_HeadbyteData = new byte[4];
-            this.m_nEachFrame_ProcessPacket_Count = 12;
+            this.m_HeadbyteData = new byte[NetWorkLogic.kPacketHeaderSize];
+            this.m_nEachFrame_ProcessPacket_Count = NetWorkLogic.kEachframeProcesspacketCount;
             this.m_SocketInputStream = new SocketInputStream(null, 262144u, 524288u);
             this.m_SocketOutputStream = new SocketOutputStream(null, 8192u, 20480u);
             this.m_bIsEncrypt = bIsEncrypt;
@@ -206,7 +206,7 @@ namespace Network
             if (this.m_Socket.IsCanReceive())
             {
                 uint nFillResult = this.m_SocketInputStream.Fill();
-                if (4294967295u == nFillResult || nFillResult == 0u)
+                if (NetWorkLogic.kSocketError == nFillResult || nFillResult == 0u)
                 {
                     this.m_Socket.close();
                     this.ConnectLost();
@@ -226,7 +226,7 @@ namespace Network
                 this.ConnectLost();
                 return false;
             }
-            if (4294967295u == this.m_SocketOutputStream.Flush())
+            if (NetWorkLogic.kSocketError == this.m_SocketOutputStream.Flush())
             {
                 this.m_Socket.close();
                 this.ConnectLost();
@@ -259,7 +259,7 @@ namespace Network
                 }
                 else
                 {
-                    Array.Clear(this.m_HeadbyteData, 0, 4);
+                    Array.Clear(this.m_HeadbyteData, 0, NetWorkLogic.kPacketHeaderSize);
                     // Peek leaves the header in the buffer; it is skipped only once the whole
                     // packet is known to be present, so an incomplete packet stays intact for the
                     // next frame.
@@ -269,7 +269,7 @@ namespace Network
                     }
                     if (this.m_bIsEncrypt)
                     {
-                        LogicCppInterface.Decrypt(this.m_nRecvEncryptorIndex, this.m_HeadbyteData, 4);
+                        LogicCppInterface.Decrypt(this.m_nRecvEncryptorIndex, this.m_HeadbyteData, NetWorkLogic.kPacketHeaderSize);
                     }
                     // Header layout is a little-endian short of total size, including the 4 header
                     // bytes, then a short message id. A 20 byte body arrives with size 24.
@@ -343,7 +343,7 @@ namespace Network
                         throw PacketException.PacketReadError(string.Format("Can not Create Packet MessageID({0},packetSize{1})", sMessageId, sMessageSize));
                     }
                     // Body length excludes the header. For example, size 24 reads 20 bytes.
-                    uint readByteLen = (uint)(sMessageSize - 4);
+                    uint readByteLen = (uint)(sMessageSize - NetWorkLogic.kPacketHeaderSize);
                     this.m_SocketInputStream.Read(this.m_MaxRevOnePacketbyte, readByteLen);
                     if (this.m_bIsEncrypt)
                     {
@@ -357,7 +357,7 @@ namespace Network
                         this.msDeserializer.Position = 0L;
                         this.msDeserializer.Write(this.m_MaxRevOnePacketbyte, 0, (int)readByteLen);
                         this.msDeserializer.Position = 0L;
-                        object msgBody = this.aotDeserializer.Deserialize(this.msDeserializer, null, messageType, sMessageSize - 4);
+                        object msgBody = this.aotDeserializer.Deserialize(this.msDeserializer, null, messageType, sMessageSize - NetWorkLogic.kPacketHeaderSize);
                         this.msgHandlerMgr.HandleMsg(sMessageId, msgBody);
                     }
                     if (LogicCppInterface.HadRegNetMsgHandler(this.m_NCppNetWorkLogicIndex, sMessageId))
@@ -381,7 +381,7 @@ namespace Network
             // otherwise it resets to 12.
             if (nBudgetLeft >= 0)
             {
-                this.m_nEachFrame_ProcessPacket_Count = 12;
+                this.m_nEachFrame_ProcessPacket_Count = NetWorkLogic.kEachframeProcesspacketCount;
             }
             else
             {
@@ -405,11 +405,11 @@ namespace Network
             }
             // Length field counts the 4 header bytes. For example, a 100 byte body gives 104,
             // written low byte first.
-            short sPacketSize = (short)(sMessageSize + 4);
-            Array.Clear(this.m_LenbyteData, 0, 2);
+            short sPacketSize = (short)(sMessageSize + NetWorkLogic.kPacketHeaderSize);
+            Array.Clear(this.m_LenbyteData, 0, NetWorkLogic.kDatalengthSize);
             this.m_LenbyteData[0] = (byte)sPacketSize;
             this.m_LenbyteData[1] = (byte)(sPacketSize >> 8);
-            Array.Clear(this.m_PacketIDbyteData, 0, 2);
+            Array.Clear(this.m_PacketIDbyteData, 0, NetWorkLogic.kPackidSize);
             this.m_PacketIDbyteData[0] = (byte)sMessageId;
             this.m_PacketIDbyteData[1] = (byte)(sMessageId >> 8);
             if (this.connectStatus == NetWorkLogic.ConnectStatus.Connected)
@@ -418,8 +418,8 @@ namespace Network
                 // written. The send cipher is consumed in stream order.
                 if (this.m_bIsEncrypt)
                 {
-                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_LenbyteData, 2);
-                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_PacketIDbyteData, 2);
+                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_LenbyteData, NetWorkLogic.kDatalengthSize);
+                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_PacketIDbyteData, NetWorkLogic.kPackidSize);
                     LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_SendbyteData, (int)sMessageSize);
                 }
                 this.m_SocketOutputStream.Write(this.m_LenbyteData, 2u);
@@ -432,8 +432,8 @@ namespace Network
             // connection.
             if (this.m_bBackupWhenUnConnect)
             {
-                this.DoBackUp(this.m_LenbyteData, 2);
-                this.DoBackUp(this.m_PacketIDbyteData, 2);
+                this.DoBackUp(this.m_LenbyteData, NetWorkLogic.kDatalengthSize);
+                this.DoBackUp(this.m_PacketIDbyteData, NetWorkLogic.kPackidSize);
                 this.DoBackUp(this.m_SendbyteData, (int)sMessageSize);
             }
         }
