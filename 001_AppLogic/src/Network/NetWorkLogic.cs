@@ -335,7 +335,7 @@ namespace Network
                     if (this.m_MaxRevOnePacketbyteCount < sMessageSize)
                     {
                         this.m_MaxRevOnePacketbyte = new byte[sMessageSize];
-                        this.m_MaxRevOnePacketbyteCount = (int)sMessageSize;
+                        this.m_MaxRevOnePacketbyteCount = sMessageSize;
                     }
                     Array.Clear(this.m_MaxRevOnePacketbyte, 0, this.m_MaxRevOnePacketbyteCount);
                     if (!this.m_SocketInputStream.Skip(4u))
@@ -420,7 +420,7 @@ namespace Network
                 {
                     LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_LenbyteData, NetWorkLogic.kDatalengthSize);
                     LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_PacketIDbyteData, NetWorkLogic.kPackidSize);
-                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_SendbyteData, (int)sMessageSize);
+                    LogicCppInterface.Encrypt(this.m_nSendEncryptorIndex, this.m_SendbyteData, sMessageSize);
                 }
                 this.m_SocketOutputStream.Write(this.m_LenbyteData, 2u);
                 this.m_SocketOutputStream.Write(this.m_PacketIDbyteData, 2u);
@@ -434,7 +434,7 @@ namespace Network
             {
                 this.DoBackUp(this.m_LenbyteData, NetWorkLogic.kDatalengthSize);
                 this.DoBackUp(this.m_PacketIDbyteData, NetWorkLogic.kPackidSize);
-                this.DoBackUp(this.m_SendbyteData, (int)sMessageSize);
+                this.DoBackUp(this.m_SendbyteData, sMessageSize);
             }
         }
         [Obsolete]
@@ -458,7 +458,7 @@ namespace Network
             short sMessageSize = (short)this.msSerializer.Position;
             if (sMessageSize >= 0)
             {
-                if ((int)sMessageSize > this.m_SendbyteData.Length)
+                if (sMessageSize > this.m_SendbyteData.Length)
                 {
                     LogModule.Error("消息长度太大，消息ID:{0}, 消息大小:{1}", new object[]
 					{
@@ -468,7 +468,7 @@ namespace Network
                     return;
                 }
                 this.msSerializer.Seek(0L, SeekOrigin.Begin);
-                this.msSerializer.Read(this.m_SendbyteData, 0, (int)sMessageSize);
+                this.msSerializer.Read(this.m_SendbyteData, 0, sMessageSize);
                 this.SendByteDate(sMessageId, sMessageSize);
             }
         }
@@ -482,10 +482,9 @@ namespace Network
                 if (this.m_ConnectThread != null && this.m_NTimeOutSecond != 0 && (int)(Time.realtimeSinceStartup - this.m_FConnectBeginTime) >= this.m_NTimeOutSecond)
                 {
                     bool bTimedOut = false;
-                    object objLock;
                     // The connect thread may finish concurrently. Checking and invalidating under
                     // its lock decides success or failure atomically.
-                    lock (objLock = this.m_ConnectThread.objLock)
+                    lock (this.m_ConnectThread.objLock)
                     {
                         if (!this.m_ConnectThread.IsConnectSuccess)
                         {
