@@ -64,7 +64,7 @@ namespace Network.StructMsg
                     {
                         case eUSERATTRIB._USERATTRIB_MAXMANA:
                             {
-                                if (gm.heroDataPool.HeroUserId != (long)msg.idUser)
+                                if (gm.heroDataPool.HeroUserId != msg.idUser)
                                     break;
                                 Singleton<GameManager>.Instance.heroDataPool.SetMaxMana((int)msg.aUserAttrib[i].dwData);
                             }
@@ -83,7 +83,7 @@ namespace Network.StructMsg
                             break;
                         case eUSERATTRIB._USERATTRIB_NOBILITYRANK:
                             {
-                                if (gm.heroDataPool.HeroUserId != (long)msg.idUser)
+                                if (gm.heroDataPool.HeroUserId != msg.idUser)
                                     break;
 
                                 Singleton<GameManager>.Instance.heroDataPool.m_nChawRank = msg.aUserAttrib[i].dwData;
