@@ -57,7 +57,7 @@ namespace Network.StructMsg
 		{
 			// Message id 1117 must match the id the receiver uses to route EUDPACKAGE replies, or
 			// HandleStructMsg is never called.
-			MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate<CppMsg.CppMsgEudPackage>(1117, HandleStructMsg);
+			MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate<CppMsg.CppMsgEudPackage>((int)CppInterface.CppMsgId._CppMsg_GameServer_EUDPACKAGE, HandleStructMsg);
 		}
 
 		/// <summary>

@@ -9,8 +9,7 @@ namespace Network.StructMsg
 	public class MsgFamily
 	{
 		/// <summary>
-		/// Numbering jumps from 13 to 15, so QueryName is 15 and NameSet is 16. Requests and
-		/// handler use those raw numbers.
+		/// Numbering jumps from 13 to 15, so QueryName is 15 and NameSet is 16.
 		/// </summary>
 		private enum action
 		{
@@ -52,7 +51,7 @@ namespace Network.StructMsg
 
 		public static void RegisterHandler()
 		{
-			MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate<CppMsg.CppMsgFamily>(2051, HandleStructMsg);
+			MySingleton<CppInterface.CppMsgReceiver>.Instance.msgHandlerMgr.RegisterDelegate<CppMsg.CppMsgFamily>((int)CppInterface.CppMsgId._CppMsg_GameServer_SEPT, HandleStructMsg);
 		}
 
 		/// <summary>
@@ -75,7 +74,7 @@ namespace Network.StructMsg
 		public static void QueryFamilyInfoName(uint idPlayer, uint idFamily)
 		{
 			CppMsg.CppMsgFamily cppMsgFamily = new CppMsg.CppMsgFamily();
-			cppMsgFamily.usAction = 15u;
+			cppMsgFamily.usAction = (uint)action.actionFamilyQueryName;
 			cppMsgFamily.dwData = idFamily;
 			cppMsgFamily.idTarget = idPlayer;
 			MySingleton<CppInterface.CppMsgSender>.Instance.Send(cppMsgFamily, CppInterface.CppMsgId._CppMsg_GameServer_SEPT);
@@ -86,7 +85,7 @@ namespace Network.StructMsg
 			GameManager instance = Singleton<GameManager>.Instance;
 			switch (msg.usAction)
 			{
-			case 16u:
+			case (uint)action.actionFamilyNameSet:
 			{
 				string text = "";
 				// A reply with no buffer clears the name to empty instead of leaving the old one.

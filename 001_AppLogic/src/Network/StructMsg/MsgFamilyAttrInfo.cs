@@ -24,7 +24,7 @@ namespace Network.StructMsg
 		private static void HandleStructMsg(CppMsg.CppMsgFamilyAttrInfo msg)
 		{
 			GameManager instance = Singleton<GameManager>.Instance;
-			if (msg.usAction == 1)
+			if (msg.usAction == (uint)action.actionSetFamilyInfo)
 			{
 				// Only the first szName entry is used. An empty list sets the name to empty.
 				instance.heroDataPool.m_strFamilyName = (msg.szName.Count > 0 ? StringEncodingConvert.GetUniStr(msg.szName[0]) : "");

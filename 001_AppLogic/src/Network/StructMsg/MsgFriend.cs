@@ -80,23 +80,23 @@ namespace Network.StructMsg
 				// Actions 12/13 share one call because the online flag in the message decides the
 				// state. For enemies, 16/17 pass the state explicitly. Break, delete, refuse and
 				// remark actions fall through and are ignored.
-				if (msg.ucAction == 15)
+				if (msg.ucAction == (int)actionType._FRIEND_GETINFO)
 				{
 					instance.friendData.AddData(msg);
 				}
-				else if (msg.ucAction == 12 || msg.ucAction == 13)
+				else if (msg.ucAction == (int)actionType._FRIEND_ONLINE || msg.ucAction == (int)actionType._FRIEND_OFFLINE)
 				{
 					instance.friendData.UpdateOnlineFlag(msg);
 				}
-				else if (msg.ucAction == 19)
+				else if (msg.ucAction == (int)actionType._ENEMY_ADD)
 				{
 					instance.enemyData.AddData(msg);
 				}
-				else if (msg.ucAction == 16)
+				else if (msg.ucAction == (int)actionType._ENEMY_ONLINE)
 				{
 					instance.enemyData.UpdateOnlineFlag(msg, true);
 				}
-				else if (msg.ucAction == 17)
+				else if (msg.ucAction == (int)actionType._ENEMY_OFFLINE)
 				{
 					instance.enemyData.UpdateOnlineFlag(msg, false);
 				}

@@ -185,17 +185,17 @@ namespace Network.StructMsg
                 
             }
             else if (msg.unTxtAttribute == PrivateChannel
-                || msg.unTxtAttribute == 2009u
-                || msg.unTxtAttribute == 2004u
-                || msg.unTxtAttribute == 2005u
-                || msg.unTxtAttribute == 2110u
+                || msg.unTxtAttribute == (uint)ServerChatChannelType.Friend
+                || msg.unTxtAttribute == (uint)ServerChatChannelType.Syndicate
+                || msg.unTxtAttribute == (uint)ServerChatChannelType.System
+                || msg.unTxtAttribute == (uint)ServerChatChannelType.LeaveWord
                 )
             {
                 ChatHistoryItem item = new ChatHistoryItem();
 
                 item.AccountPlayerName = Singleton<GameManager>.Instance.heroDataPool.HeroName;
 
-                if (msg.unTxtAttribute == 2110u)
+                if (msg.unTxtAttribute == (uint)ServerChatChannelType.LeaveWord)
                 {
                     // For offline messages, gmContent carries the leave-word time; characters 4 to
                     // 11 are read as month, day, hour and minute, so the text must be at least 12
