@@ -225,17 +225,17 @@ namespace Network.StructMsg
 					{
 						break;
 					}
-					Item item4 = FlashInfo(0, msg);
+					Item item = FlashInfo(0, msg);
 					if (msg.ucType == 70)
 					{
-						HeroData heroDataPool2 = Singleton<GameManager>.Instance.heroDataPool;
-						ItemContainer itemContainer2 = heroDataPool2.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
-						itemContainer2.AddItem(item4);
+						HeroData heroDataPool = Singleton<GameManager>.Instance.heroDataPool;
+						ItemContainer itemContainer = heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
+						itemContainer.AddItem(item);
 						// The egg put in leaves the egg bag.
-						heroDataPool2.GetItemContainer(ItemContainer.Type.PACKAGE_EGG).DelItemById(item4.m_id);
-						GameMonsterPackageMain.NoticeInfo arg2 = default(GameMonsterPackageMain.NoticeInfo);
-						arg2.nType = GameMonsterPackageMain.FlushType.Flush_WndBrood;
-						MessageHelper.Broadcast(MessageName.MonsterPackage, arg2);
+						heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_EGG).DelItemById(item.m_id);
+						GameMonsterPackageMain.NoticeInfo arg = default(GameMonsterPackageMain.NoticeInfo);
+						arg.nType = GameMonsterPackageMain.FlushType.Flush_WndBrood;
+						MessageHelper.Broadcast(MessageName.MonsterPackage, arg);
 					}
 				}
 				break;
@@ -250,9 +250,9 @@ namespace Network.StructMsg
 				if (msg.ucType == 50 || msg.ucType == 110 || msg.ucType == 138)
 				{
 					RemoveEudItemFromStorage(msg);
-					GameMonsterPackageMain.NoticeInfo arg3 = default(GameMonsterPackageMain.NoticeInfo);
-					arg3.nType = GameMonsterPackageMain.FlushType.Flush_PetPackage;
-					MessageHelper.Broadcast(MessageName.MonsterPackage, arg3);
+					GameMonsterPackageMain.NoticeInfo arg = default(GameMonsterPackageMain.NoticeInfo);
+					arg.nType = GameMonsterPackageMain.FlushType.Flush_PetPackage;
+					MessageHelper.Broadcast(MessageName.MonsterPackage, arg);
 				}
 				else
 				{
@@ -262,12 +262,12 @@ namespace Network.StructMsg
 					{
 						break;
 					}
-					HeroData heroDataPool3 = Singleton<GameManager>.Instance.heroDataPool;
-					ItemContainer itemContainer3 = heroDataPool3.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
-					itemContainer3.DelItemById(msg.idItem);
-					GameMonsterPackageMain.NoticeInfo arg4 = default(GameMonsterPackageMain.NoticeInfo);
-					arg4.nType = GameMonsterPackageMain.FlushType.Flush_WndBrood;
-					MessageHelper.Broadcast(MessageName.MonsterPackage, arg4);
+					HeroData heroDataPool = Singleton<GameManager>.Instance.heroDataPool;
+					ItemContainer itemContainer = heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE);
+					itemContainer.DelItemById(msg.idItem);
+					GameMonsterPackageMain.NoticeInfo arg = default(GameMonsterPackageMain.NoticeInfo);
+					arg.nType = GameMonsterPackageMain.FlushType.Flush_WndBrood;
+					MessageHelper.Broadcast(MessageName.MonsterPackage, arg);
 				}
 				break;
 			case 7:
