@@ -26,7 +26,7 @@ namespace GameLogic.Market
         /// Ascending order for uint values; a plain subtraction could overflow, so values are
         /// compared instead.
         /// </summary>
-        private static Comparison<UInt32> eq = (left, right) =>
+        private static Comparison<UInt32> ascendingOrder = (left, right) =>
         {
             int ret = 1;
 
@@ -161,7 +161,7 @@ namespace GameLogic.Market
                 return;
             }
 
-            favoriteList.Sort(eq);
+            favoriteList.Sort(ascendingOrder);
         }
 
         public void AddToFavoriteList(uint value)
@@ -280,11 +280,11 @@ namespace GameLogic.Market
 
                 // Each entry is parsed as ushort; empty, non-numeric, zero or over 65535 entries
                 // parse to 0 and are skipped. "3,,70" gives [3, 70].
-                string[] salaryArray = strRsult.Split(new char[] { ',' });
-                for (int i = 0; i < salaryArray.Length; ++i)
+                string[] idTexts = strRsult.Split(new char[] { ',' });
+                for (int i = 0; i < idTexts.Length; ++i)
                 {
                     ID = 0;
-                    ushort.TryParse(salaryArray[i], out ID);
+                    ushort.TryParse(idTexts[i], out ID);
                     if (ID > 0)
                     {
                         if (favoriteList == null)
@@ -293,7 +293,7 @@ namespace GameLogic.Market
                         }
                         // Loaded ids are neither range-checked nor sorted here, so the file's
                         // order is kept.
-                        favoriteList.Add((uint)ID);
+                        favoriteList.Add(ID);
                     }
                 }
             }

@@ -24,7 +24,7 @@ namespace GameLogic.Market
         /// <summary>
         /// Ascending comparison without subtraction, so large uint values cannot overflow.
         /// </summary>
-        private static Comparison<UInt32> eq = (left, right) => 
+        private static Comparison<UInt32> ascendingOrder = (left, right) => 
         {
             int ret = 1;
 
@@ -75,7 +75,7 @@ namespace GameLogic.Market
                 return;
             }
 
-            favoriteList.Sort(eq);
+            favoriteList.Sort(ascendingOrder);
         }
 
         public void AddToFavoriteList(uint value)
@@ -194,18 +194,18 @@ namespace GameLogic.Market
 
                 // Entries that do not parse as a positive ushort become 0 and are skipped, e.g.
                 // "5,x,12" loads [5, 12].
-                string[] salaryArray = strRsult.Split(new char[]{','});
-                for (int i = 0; i < salaryArray.Length; ++i) 
+                string[] idTexts = strRsult.Split(new char[]{','});
+                for (int i = 0; i < idTexts.Length; ++i) 
                 {
                     ID = 0;
-                    ushort.TryParse(salaryArray[i],out ID);
+                    ushort.TryParse(idTexts[i],out ID);
                     if(ID>0)
                     {
                         if (favoriteList == null)
                         {
                             favoriteList = new List<uint>();
                         }
-                        favoriteList.Add((uint)ID);
+                        favoriteList.Add(ID);
                     }
                 }
             }
