@@ -264,7 +264,7 @@ namespace GameLogic.Market
             }  
         }
 
-        private void AdjustAnchorsForFavoritePanelShow(bool flag)
+        private void AdjustAnchorsForFavoritePanelShow(bool bShow)
         {
             if (null == favoritePanelRT)
             {
@@ -273,8 +273,8 @@ namespace GameLogic.Market
             // When favourites are shown, the booth area starts at scrollviewAnchorY and the
             // favourite strip ends there. The two split the screen vertically, for example 10%
             // favourites and 90% booth.
-            nodePanel.anchorMin = flag ? new Vector2(0, scrollviewAnchorY) : Vector2.zero;
-            favoritePanelRT.anchorMax = flag ? new Vector2(favoritePanelRT.anchorMax.x, scrollviewAnchorY) : Vector2.one;
+            nodePanel.anchorMin = bShow ? new Vector2(0, scrollviewAnchorY) : Vector2.zero;
+            favoritePanelRT.anchorMax = bShow ? new Vector2(favoritePanelRT.anchorMax.x, scrollviewAnchorY) : Vector2.one;
             nodePanel.anchoredPosition = Vector2.zero;
             nodePanel.sizeDelta = Vector2.zero;
             favoritePanelRT.anchoredPosition = new Vector2(favoritePanelRT.anchoredPosition.x, 0.0f);
@@ -473,7 +473,7 @@ namespace GameLogic.Market
         private void MarketBoothItemUpdateHandler(CppMsg.CppMsgItemInfoEx msg)
         {
             Item item = new Item();
-            if (!item.Create(msg.id, (uint)msg.dwType))
+            if (!item.Create(msg.id, msg.dwType))
             {
                 return;
             }
@@ -644,14 +644,14 @@ namespace GameLogic.Market
                             m_NQueryState = 1;
                             m_unTarget = 0;
                             PrevBooth();
-                            Booth b = Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth;
+                            Booth oldNextBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth;
                             // Rotates the booth slots: current becomes next, previous becomes
                             // current, and the old next object is cleared and reused as previous.
                             // PrevBooth has just been sent with state 1, but the reply handler
                             // writes into currentBooth.
                             Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.currentBooth;
                             Singleton<GameManager>.Instance.heroDataPool.boothData.currentBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth;
-                            Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth = b;
+                            Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth = oldNextBooth;
                             Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth.Clear();
                         }
                         else if(nBoothScrollViewAnimateFactor == -1)
@@ -661,10 +661,10 @@ namespace GameLogic.Market
                             NextBooth();
                             // Mirror rotation for a swipe to the left. The old previous object is
                             // cleared and reused as the next slot.
-                            Booth b = Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth;
+                            Booth oldPrevBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth;
                             Singleton<GameManager>.Instance.heroDataPool.boothData.prevBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.currentBooth;
                             Singleton<GameManager>.Instance.heroDataPool.boothData.currentBooth = Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth;
-                            Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth = b;
+                            Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth = oldPrevBooth;
                             Singleton<GameManager>.Instance.heroDataPool.boothData.nextBooth.Clear();
                         }
                     }

@@ -84,8 +84,7 @@ namespace GameLogic.Market
             {
                 // Tests Input.mousePosition even for touch input; a null camera means screen-space
                 // overlay.
-                bool isIn = RectTransformUtility.RectangleContainsScreenPoint(ownerPopMenuRT, Input.mousePosition);
-                if(!isIn)
+                if(!RectTransformUtility.RectangleContainsScreenPoint(ownerPopMenuRT, Input.mousePosition))
                 {
                     HideOwnerMenu();
                 }
@@ -383,13 +382,13 @@ namespace GameLogic.Market
         /// The first icon/text pair shows "not favourite" and the second shows "favourite"; exactly
         /// one pair is visible.
         /// </summary>
-        private void SetFavoriteStatus(bool flag)
+        private void SetFavoriteStatus(bool bFavorite)
         {
-            favoriteImage.gameObject.SetActive(!flag);
-            favoriteText.gameObject.SetActive(!flag);
+            favoriteImage.gameObject.SetActive(!bFavorite);
+            favoriteText.gameObject.SetActive(!bFavorite);
 
-            favoriteImage2.gameObject.SetActive(flag);
-            favoriteText2.gameObject.SetActive(flag);
+            favoriteImage2.gameObject.SetActive(bFavorite);
+            favoriteText2.gameObject.SetActive(bFavorite);
         }
 
         List<MarketPlayerSellItemCellView> cellList = new List<MarketPlayerSellItemCellView>();
