@@ -81,8 +81,8 @@ namespace GameLogic.LogicObj
             // requirement counts as no requirement in CheckSubState.
             for (int i = 0; i < (int)eEudemonConditionIndex.EC_INDEX_MAXNUM; ++i)
             {
-                m_ListPetRebuildCondition.Add((long)0);
-                m_ListGodPetRebuildCondition.Add((long)0);
+                m_ListPetRebuildCondition.Add(0);
+                m_ListGodPetRebuildCondition.Add(0);
             }
 
             m_MonsterMergeData = new MonsterMergeData();
@@ -163,12 +163,12 @@ namespace GameLogic.LogicObj
                 // needs 50 and 300 needs 40. A god merge overrides this with EUD_KEEP_LEV_CHILD.
                 int nBaseMaxLevel = (int)EudemonData.eLev.EUD_KEEP_LEV_CHILD;
                 {
-                    int monsterLife = pItem.GetMonsterQualityLev();
-                    if (monsterLife >= 1000)
+                    int monsterQuality = pItem.GetMonsterQualityLev();
+                    if (monsterQuality >= 1000)
                     {
                         nBaseMaxLevel = 70;
                     }
-                    else if (monsterLife >= 500)
+                    else if (monsterQuality >= 500)
                     {
                         nBaseMaxLevel = 50;
                     }
@@ -203,12 +203,12 @@ namespace GameLogic.LogicObj
                         // but only 2000 soul. A god merge always needs 6000. GetBloodNeed repeats
                         // these numbers, so change both together.
                         int nNeedAttSoulValue = 6000;
-                        int monsterLife = pItem.GetMonsterQualityLev();
-                        if (monsterLife <= 510)
+                        int monsterQuality = pItem.GetMonsterQualityLev();
+                        if (monsterQuality <= 510)
                         {
                             nNeedAttSoulValue = 2000;
                         }
-                        else if (monsterLife <= 1010)
+                        else if (monsterQuality <= 1010)
                         {
                             nNeedAttSoulValue = 3000;
                         }
