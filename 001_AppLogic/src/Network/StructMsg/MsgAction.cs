@@ -225,8 +225,8 @@ namespace Network.StructMsg
         {
             Singleton<GameManager>.Instance.heroDataPool.PlayerDummy.m_id = idChater;
             CppMsgMsgAction protomsg = new CppMsgMsgAction();
-            protomsg.idNpc = (uint)0;
-            protomsg.idUser = (uint)1;
+            protomsg.idNpc = 0;
+            protomsg.idUser = 1;
             protomsg.idTarget = idChater;
             protomsg.usAction = (ushort)actionType.actionQueryPlayerInfo;
             MySingleton<CppInterface.CppMsgSender>.Instance.Send(protomsg, CppInterface.CppMsgId._CppMsg_GameServer_ACTION);

@@ -39,7 +39,7 @@ namespace Network.StructMsg
                 nEudProfferSort = (byte)protomsg.nEudProfferSort,
                 nStatus = protomsg.nStatus,
                 nTotalProfferSort = (byte)protomsg.nTotalProfferSort,
-                sPk = (short)protomsg.sPk,
+                sPk = protomsg.sPk,
                 szMate = StringEncodingConvert.GetUniStr(protomsg.szMate),
                 szName = StringEncodingConvert.GetUniStr(protomsg.szName),
                 ucLevel = (byte)protomsg.ucLevel,

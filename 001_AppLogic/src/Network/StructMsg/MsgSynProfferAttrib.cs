@@ -30,17 +30,17 @@ namespace Network.StructMsg
             {
                 var prof = msg.setProfferAttribs[i];
                 if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeprofferbattle)
-                    gm.heroAttribute.nProfferBattle = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferBattle = prof.nAttributeData;
                 else if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeprofferbattle + 1)
-                    gm.heroAttribute.nProfferMoney = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferMoney = prof.nAttributeData;
                 else if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeprofferbattle + 2)
-                    gm.heroAttribute.nProfferEuduation = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferEuduation = prof.nAttributeData;
                 else if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeprofferbattle + 3)
-                    gm.heroAttribute.nProfferEudemon = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferEudemon = prof.nAttributeData;
                 else if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeemoneyprofferbattle)
-                    gm.heroAttribute.nProfferEmoney = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferEmoney = prof.nAttributeData;
                 else if (prof.usAttributeType == (uint)Msgsynprofferattrib.Eatyprofferattrib.nattributetypeemoneyprofferbattle + 1)
-                    gm.heroAttribute.nProfferBuild = (int)prof.nAttributeData;
+                    gm.heroAttribute.nProfferBuild = prof.nAttributeData;
             }
 
             MessageHelper.Broadcast<UInt32>(MessageName.SynProfferAttribReceived, msg.idUser);

@@ -53,7 +53,7 @@ namespace Network.StructMsg
                 idOriginalSyn = msg.idOriginalSyn,
                 nDesignation = msg.nDesignation,
                 u64SacredTitleMask =  msg.u64SacredTitleMask,
-                idAltarEudCnnMonsterType =(uint)msg.idAltarEudCnnMonsterType,
+                idAltarEudCnnMonsterType =msg.idAltarEudCnnMonsterType,
                 usAltarUnlockMask = (ushort)msg.usAltarUnlockMask,
                 ucAltarLev = (byte)msg.ucAltarLev
             };
