@@ -100,13 +100,13 @@ namespace AppLogic
             GameObject topPanelPrefab = ResManager.LoadAsset<GameObject>(strTopPanelPrefab);
             if (topPanelPrefab != null)
             {
-                GameObject topPanel = GameObject.Instantiate(topPanelPrefab) as GameObject;
+                GameObject topPanel = GameObject.Instantiate(topPanelPrefab);
                 topPanel.transform.SetParent(transform);
             }
             GameObject commonDlgPrefab = ResManager.LoadAsset<GameObject>(strCommonDlgPrefab);
             if (commonDlgPrefab != null)
             {
-                GameObject commonDlg = GameObject.Instantiate(commonDlgPrefab) as GameObject;
+                GameObject commonDlg = GameObject.Instantiate(commonDlgPrefab);
                 commonDlg.transform.SetParent(transform);
             }
 
@@ -281,7 +281,7 @@ namespace AppLogic
                 return null;
             }
 
-            GameObject go = GameObject.Instantiate(prefab) as GameObject;
+            GameObject go = GameObject.Instantiate(prefab);
             go.SetActive(false);
             go.transform.SetParent(parent);
             return go.GetComponent<GUIBaseWindow>();

@@ -233,7 +233,7 @@ namespace AppLogic.Novel
                         LogModule.Warn("Load novel cover img error, path:{0}, reason:{1}", path, www.error);
                         yield break;
                     }
-                    Texture2D tex = www.texture as Texture2D;
+                    Texture2D tex = www.texture;
                     img.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
                     www.Dispose();
                 }

@@ -31,7 +31,7 @@ namespace AppLogic.MainScene.Common
                 return null;
             }
 
-            GameObject go = GameObject.Instantiate(prefab) as GameObject;
+            GameObject go = GameObject.Instantiate(prefab);
             go.transform.SetParent(rtfParent);
             return go.GetComponent<GuiMainBottomPanel>();
         }

@@ -677,13 +677,13 @@ namespace AppLogic.MainScene.ConnectionLog
                     XMLTag gltlTemp = rootTemp.inside(gameLastLogTimeTag);
                     if (gltlTemp != null)
                     {
-                        uGameLastLogTimeDic[passportName] = (uint.TryParse(gltlTemp.content, out gLltTemp) == true) ? gLltTemp : (uint)0;
+                        uGameLastLogTimeDic[passportName] = (uint.TryParse(gltlTemp.content, out gLltTemp) == true) ? gLltTemp : 0;
                     }
                     uint wltTemp = 0;
                     XMLTag wltlTemp = rootTemp.inside(webLastLogTimeTag);
                     if (wltlTemp != null)
                     {
-                        uWebLastLogTimeDic[passportName] = (uint.TryParse(wltlTemp.content, out wltTemp) == true) ? wltTemp : (uint)0;
+                        uWebLastLogTimeDic[passportName] = (uint.TryParse(wltlTemp.content, out wltTemp) == true) ? wltTemp : 0;
                     }
                 }
 

@@ -699,7 +699,7 @@ namespace AppLogic.MainScene.Info
 
                 // One panel instance is created and reused. Later calls only reactivate it and
                 // call Initalize again.
-                var go = GameObject.Instantiate(novelPanelPrefab) as GameObject;
+                var go = GameObject.Instantiate(novelPanelPrefab);
                 var rectTransform = go.GetComponent<RectTransform>();
                 rectTransform.SetParent(panelNode.transform);
                 rectTransform.localScale = Vector3.one;
