@@ -162,8 +162,7 @@ namespace AppLogic.Novel
 
         public int GetNumberOfCells(EnhancedScroller scroller)
         {
-            int nCount = novelTitleInfoLineGroup == null ? 0 : novelTitleInfoLineGroup.Count;
-            return nCount;
+            return novelTitleInfoLineGroup == null ? 0 : novelTitleInfoLineGroup.Count;
         }
 
         public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)

@@ -236,8 +236,7 @@ namespace AppLogic.MainScene.Novel
                     // With zero anchored position and zero size delta, the panel fills its parent
                     // exactly when the prefab's anchors are stretched.
                     rt.sizeDelta = new Vector2(0, 0);
-                    GuiNovelSettingDlg dlg = objInst.GetComponent<GuiNovelSettingDlg>();
-                    return dlg;
+                    return objInst.GetComponent<GuiNovelSettingDlg>();
                 }
             }
             return null;
