@@ -82,25 +82,25 @@ namespace AppLogic.MainScene.ConnectionLog
         /// <returns></returns>
         public bool GetIsReceivingMessageByName(string passportName)
         {
-            bool bFLag1 = false;
-            bool bFLag2 = false;
+            bool bReceivingGame = false;
+            bool bReceivingWeb = false;
 
-            bIsReceivingMessageGameChannelDic.TryGetValue(passportName, out bFLag1);
-            bIsReceivingMessageWebChannelDic.TryGetValue(passportName, out bFLag2);
+            bIsReceivingMessageGameChannelDic.TryGetValue(passportName, out bReceivingGame);
+            bIsReceivingMessageWebChannelDic.TryGetValue(passportName, out bReceivingWeb);
 
-            if (bFLag1 == false)
+            if (bReceivingGame == false)
             {
-                return bFLag2;
+                return bReceivingWeb;
             }
             else
             {
                 return true;
             }
         }
-        public void SetIsReceivingMessageByName(string passportName, bool flag)
+        public void SetIsReceivingMessageByName(string passportName, bool bReceiving)
         {
-            bIsReceivingMessageGameChannelDic[passportName] = flag;
-            bIsReceivingMessageWebChannelDic[passportName] = flag;
+            bIsReceivingMessageGameChannelDic[passportName] = bReceiving;
+            bIsReceivingMessageWebChannelDic[passportName] = bReceiving;
         }
 
         /// <summary>
@@ -673,17 +673,17 @@ namespace AppLogic.MainScene.ConnectionLog
                         LoginRecordDic[passportName] = logList;
                     }
 
-                    uint gLltTemp = 0;
+                    uint gameLastLogTime = 0;
                     XMLTag gltlTemp = rootTemp.inside(gameLastLogTimeTag);
                     if (gltlTemp != null)
                     {
-                        uGameLastLogTimeDic[passportName] = (uint.TryParse(gltlTemp.content, out gLltTemp) == true) ? gLltTemp : 0;
+                        uGameLastLogTimeDic[passportName] = (uint.TryParse(gltlTemp.content, out gameLastLogTime) == true) ? gameLastLogTime : 0;
                     }
-                    uint wltTemp = 0;
+                    uint webLastLogTime = 0;
                     XMLTag wltlTemp = rootTemp.inside(webLastLogTimeTag);
                     if (wltlTemp != null)
                     {
-                        uWebLastLogTimeDic[passportName] = (uint.TryParse(wltlTemp.content, out wltTemp) == true) ? wltTemp : 0;
+                        uWebLastLogTimeDic[passportName] = (uint.TryParse(wltlTemp.content, out webLastLogTime) == true) ? webLastLogTime : 0;
                     }
                 }
 
