@@ -282,7 +282,7 @@ namespace AppLogic.MainScene.ConnectionLog
             LogList.Insert(0, log);
             switch (log.logChannel)
             {
-                case 0://游戏内
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME://游戏内
                     {
                         if (log.loginTimestamp > uGameLastLogTime)
                         {
@@ -290,7 +290,7 @@ namespace AppLogic.MainScene.ConnectionLog
                         }
                     }
                     break;
-                case 1://账号安全
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB://账号安全
                     {
                         if (log.loginTimestamp > uWebLastLogTime)
                         {
@@ -345,12 +345,12 @@ namespace AppLogic.MainScene.ConnectionLog
             uint lastLogTime = 0;
             switch (logChannel)
             {
-                case 0:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME:
                     {
                         lastLogTime = uGameLastLogTime;
                     }
                     break;
-                case 1:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB:
                     {
                         lastLogTime = uWebLastLogTime;
                     }
@@ -367,7 +367,7 @@ namespace AppLogic.MainScene.ConnectionLog
         {
             switch (logChannel)
             {
-                case 0:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME:
                     {
                         uint lastLogTimeStamp = 0;
                         if(uGameLastLogTimeDic.TryGetValue(passportName, out lastLogTimeStamp))
@@ -383,7 +383,7 @@ namespace AppLogic.MainScene.ConnectionLog
                         }
                     }
                     break;
-                case 1:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB:
                     {
                         uint lastLogTimeStamp = 0;
                         if (uWebLastLogTimeDic.TryGetValue(passportName, out lastLogTimeStamp))
@@ -410,12 +410,12 @@ namespace AppLogic.MainScene.ConnectionLog
             uint lastLogTime = 0;
             switch (channel)
             {
-                case 0:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME:
                     {
                         uGameLastLogTimeDic.TryGetValue(passportName, out lastLogTime);
                     }
                     break;
-                case 1:
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB:
                     {
                         uWebLastLogTimeDic.TryGetValue(passportName, out lastLogTime);
                     }
@@ -474,10 +474,10 @@ namespace AppLogic.MainScene.ConnectionLog
                     XMLTag logchannelTagT = new XMLTag(logchannelTag, log.logChannel.ToString());
                     singleLog.insert(logchannelTagT);
                 }
-                uint tempLastLogTimeGame = GetLastLogTimeByPassportName(passportName, 0);
+                uint tempLastLogTimeGame = GetLastLogTimeByPassportName(passportName, (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME);
                 XMLTag gltlTag = new XMLTag(gameLastLogTimeTag, tempLastLogTimeGame.ToString());
                 root.insert(gltlTag);
-                uint tempLastLogTimeWeb = GetLastLogTimeByPassportName(passportName, 1);
+                uint tempLastLogTimeWeb = GetLastLogTimeByPassportName(passportName, (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB);
                 XMLTag wltlTag = new XMLTag(webLastLogTimeTag, tempLastLogTimeWeb.ToString());
                 root.insert(wltlTag);
 
@@ -526,8 +526,8 @@ namespace AppLogic.MainScene.ConnectionLog
             // the wait even if the other channel was also queried.
             switch (msg.logChannel)
             {
-                case 0://游戏内消息
-                case 1://账号安全消息
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_GAME://游戏内消息
+                case (int)MsgLoginRecord.LogChannel.LOG_CHANNEL_WEB://账号安全消息
                     {
                         bIsReceivingMessageGameChannelDic[msg.passportName] = false;//正在接收游戏内log的消息
                         bIsReceivingMessageWebChannelDic[msg.passportName] = false;//正在接收账号安全log的消息
