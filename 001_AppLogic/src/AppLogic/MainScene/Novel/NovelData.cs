@@ -177,16 +177,16 @@ namespace AppLogic.MainScene.Novel
             byte[] jsonBytes = encoding.GetBytes(jsonDataString);
             WWW www = new WWW(strUrl, jsonBytes, headers);
 
-            float preTime = 0;
-            float precent = 0;
+            float stallTime = 0;
+            float bestProgress = 0;
             bool done = false;
-            // preTime adds up the seconds during which the progress has not moved. The request is
+            // stallTime adds up the seconds during which the progress has not moved. The request is
             // dropped only when there is an error and the progress has been still for at least 10
             // seconds. An error alone keeps polling until then.
             while (!www.isDone)
             {
                 yield return new WaitForEndOfFrame();
-                if (string.IsNullOrEmpty(www.error) || preTime < 10)
+                if (string.IsNullOrEmpty(www.error) || stallTime < 10)
                 {
                     LogModule.LogDebug((NovelPostType)uid + " msg received : " + www.progress * 100 + "%");
                 }
@@ -196,17 +196,17 @@ namespace AppLogic.MainScene.Novel
                     www.Dispose();
                     break;
                 }
-                if (Math.Abs(precent - www.progress) < 0.001F)
+                if (Math.Abs(bestProgress - www.progress) < 0.001F)
                 {
-                    preTime += Time.deltaTime;
+                    stallTime += Time.deltaTime;
                 }
                 else
                 {
-                    preTime = 0;
+                    stallTime = 0;
                 }
-                if (precent < www.progress)
+                if (bestProgress < www.progress)
                 {
-                    precent = www.progress;
+                    bestProgress = www.progress;
                 }
             }
             // After the break isDone is false, and a request that ended with an error is not

@@ -235,16 +235,16 @@ namespace AppLogic.MainScene.Novel
         {
             // Issue web request
             WWW www = new WWW(NovelImgUrl + nt.strImgURL);
-            // destroyTime counts the seconds the progress has stalled; destroyProgress is the
+            // stallTime counts the seconds the progress has stalled; bestProgress is the
             // highest progress seen so far.
-            float destroyTime = 0, destroyProgress = 0;
+            float stallTime = 0, bestProgress = 0;
             // Wait for downloads to complete
             while (!www.isDone)
             {
                 yield return new WaitForEndOfFrame();
                 // An error is only acted on once progress has stalled for 10 seconds; before that
                 // the download keeps waiting.
-                if (string.IsNullOrEmpty(www.error) || destroyTime < 10)
+                if (string.IsNullOrEmpty(www.error) || stallTime < 10)
                 {
                     LogModule.LogDebug("Cover image data received : " + www.progress * 100 + "%");
                 }
@@ -257,17 +257,17 @@ namespace AppLogic.MainScene.Novel
 
                 // Progress within 0.001 of the best seen counts as stalled and adds this frame's
                 // time; any change resets the stall timer.
-                if (Math.Abs(destroyProgress - www.progress) < 0.001f)
+                if (Math.Abs(bestProgress - www.progress) < 0.001f)
                 {
-                    destroyTime += UnityEngine.Time.deltaTime;
+                    stallTime += UnityEngine.Time.deltaTime;
                 }
                 else
                 {
-                    destroyTime = 0;
+                    stallTime = 0;
                 }
-                if (destroyProgress < www.progress)
+                if (bestProgress < www.progress)
                 {
-                    destroyProgress = www.progress;
+                    bestProgress = www.progress;
                 }
             }
 
