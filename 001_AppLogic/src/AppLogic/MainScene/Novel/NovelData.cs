@@ -254,20 +254,20 @@ namespace AppLogic.MainScene.Novel
                     break;
                 case (uint)NovelPostType.CheckUpdatesInTitles:
                     {
-                        bool bCuttent = false;
+                        bool bHasChanges = false;
                         uint uId = 0;
                         ushort usType = 0;
                         if (hst != null && hst.Contains(NovelHelper.TitleHashKey))
                         {
                             NovelTitle nt = hst[NovelHelper.TitleHashKey] as NovelTitle;
-                            bCuttent = AnalyzeChangesInTitles(jdatas, nt);
+                            bHasChanges = AnalyzeChangesInTitles(jdatas, nt);
 
                             uId = nt.uNID;
                             usType = nt.usType;
                         }
                         // Only failure is broadcast here. On success AnalyzeChangesInTitles has
                         // already broadcast NovelCheckUpdatesInTitlesReceived.
-                        if (!bCuttent)
+                        if (!bHasChanges)
                         {
                             MessageHelper.Broadcast(MessageName.NovelContentReceived, false, uId, usType);
                         }
@@ -275,7 +275,7 @@ namespace AppLogic.MainScene.Novel
                     break;
                 case (uint)NovelPostType.UpdateNovelContext:
                     {
-                        bool bCuttent = false;
+                        bool bApplied = false;
                         uint uId = 0;
                         ushort usType = 0;
                         if (hst != null && hst.ContainsKey(NovelHelper.TitleHashKey))
@@ -289,9 +289,9 @@ namespace AppLogic.MainScene.Novel
                             uint.TryParse(hst[episodeTag].ToString(), out uEpisode);
                             uint.TryParse(hst[chapterTag].ToString(), out uChapter);
 
-                            bCuttent = ApplyNovelChapterDataChange(jdatas, nt, uEpisode, uChapter);
+                            bApplied = ApplyNovelChapterDataChange(jdatas, nt, uEpisode, uChapter);
                         }
-                        MessageHelper.Broadcast(MessageName.NovelTextRecive, bSuccess && bCuttent, uId, usType);
+                        MessageHelper.Broadcast(MessageName.NovelTextRecive, bSuccess && bApplied, uId, usType);
                     }
                     break;
             }
