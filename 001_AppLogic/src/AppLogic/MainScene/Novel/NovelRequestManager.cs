@@ -156,7 +156,7 @@ namespace AppLogic.MainScene.Novel
             // The backup table travels with the request, so the response handler knows which
             // title, episode or chapter it answers.
             Hashtable backup = new Hashtable();
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
 
             StartCoroutine(data.PostRequest(
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
@@ -185,7 +185,7 @@ namespace AppLogic.MainScene.Novel
             Hashtable backup = new Hashtable();
             backup["nid"] = info.uNID;
             backup["type"] = info.usType;
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
             StartCoroutine(data.PostRequest(
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                 "1-1-3-" + info.uNID,
@@ -213,7 +213,7 @@ namespace AppLogic.MainScene.Novel
             keyset.Add("chapter", uChapter.ToString());
             keyset.Add("type", info.usType.ToString());
             Hashtable backup = new Hashtable();
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
             backup["episode"] = uEpisode;
             backup["chapter"] = uChapter;
             StartCoroutine(data.PostRequest(
