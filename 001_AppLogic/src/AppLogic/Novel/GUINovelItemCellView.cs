@@ -94,13 +94,13 @@ namespace AppLogic.Novel
             // type
             switch (info.usType)
             {
-                case 1:
+                case (int)NovelData.NovelType.Novel:
                     {
                         type1.gameObject.SetActive(true);
                         type2.gameObject.SetActive(false);
                         break;
                     }
-                case 2:
+                case (int)NovelData.NovelType.Info:
                     {
                         type2.gameObject.SetActive(true);
                         type1.gameObject.SetActive(false);

@@ -30,7 +30,7 @@ namespace AppLogic.Novel
                 // Character budget for the title; a new chapter gives up 3 of the 17 characters to
                 // make room for the new tag.
                 int iWordCount = 17;
-                if(m_ChapterInfo.usNew == 1)
+                if(m_ChapterInfo.usNew == (int)AppLogic.MainScene.Novel.NovelData.ChapterStatus.IsNew)
                 {
                     strNewTip = ND.GET_STR(ECommonStringType.NovelNew);
                     iWordCount -= 3;
