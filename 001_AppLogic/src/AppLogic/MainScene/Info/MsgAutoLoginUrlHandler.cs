@@ -10,11 +10,11 @@ namespace AppLogic.MainScene.Info
         {
             // 查询token
             Singleton<AppManager>.Instance.appNetwork.msgHandlerMgr.RegisterDelegate<NetMsg.MsgQueryAuthTokenS2C>(152,
-                HandlevQueryAuthTokenMsg);
+                HandleQueryAuthTokenMsg);
         }
 
         // 处理查询token的返回消息
-        private static void HandlevQueryAuthTokenMsg(NetMsg.MsgQueryAuthTokenS2C msg)
+        private static void HandleQueryAuthTokenMsg(NetMsg.MsgQueryAuthTokenS2C msg)
         {
             // 当前消息弹出框打开状态 是否存在
             GUIBaseWindow guiMainDlg = AppMainScene.GetDlg(AppMainScene.EnumSubDlg.InfoDlg);
