@@ -231,8 +231,8 @@ namespace AppLogic.MainScene.Passport
         {
             // Returns 0 when the code is valid, or otherwise the string id of the error message to
             // show.
-            int Error = VeriCodeCheck();
-            if (Error == 0)
+            int nErrorStrId = VeriCodeCheck();
+            if (nErrorStrId == 0)
             {
                 MyGUI.CommonDlg.GuiCommonDlg.Instance.dlgWait.ShowMsg(Singleton<GameContents>.Get().strDefConfig.GetStrById(10082), Singleton<GameContents>.Get().strDefConfig.GetStrById(10012));
 
@@ -240,7 +240,7 @@ namespace AppLogic.MainScene.Passport
             }
             else
             {
-                MyGUI.CommonDlg.GuiCommonDlg.Instance.dlgOk.ShowMsg(Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)Error));
+                MyGUI.CommonDlg.GuiCommonDlg.Instance.dlgOk.ShowMsg(Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)nErrorStrId));
             }
         }
 
