@@ -222,10 +222,10 @@ namespace AppLogic.MainScene.Novel
         /// <returns></returns>
         public static GuiNovelSettingDlg AddDlg(Transform tfParent)
         {
-            GameObject obj = ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelSettingDlg.prefab");
-            if (obj != null)
+            GameObject prefab = ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelSettingDlg.prefab");
+            if (prefab != null)
             {
-                GameObject objInst = GameObject.Instantiate(obj);
+                GameObject objInst = GameObject.Instantiate(prefab);
                 if (objInst != null)
                 {
                     RectTransform rt = objInst.GetComponent< RectTransform>();
