@@ -93,11 +93,11 @@ namespace AppLogic.MainScene.Novel
                 m_Instance = FindObjectOfType(typeof(NovelDownLoadMgr)) as NovelDownLoadMgr;
                 if (null == m_Instance)
                 {
-                    GameObject objReport = new GameObject("NovelDownLoadMgr");
+                    GameObject go = new GameObject("NovelDownLoadMgr");
                     // Kept across scene loads so that the coroutine and the message listeners
                     // survive scene changes.
-                    DontDestroyOnLoad(objReport);
-                    m_Instance = objReport.AddComponent<NovelDownLoadMgr>();
+                    DontDestroyOnLoad(go);
+                    m_Instance = go.AddComponent<NovelDownLoadMgr>();
                 }
             }
             return m_Instance;
