@@ -60,8 +60,8 @@ namespace AppLogic.MainScene.Novel
             if (FileUtils.IsFileExist(strLocalPath))
             {
                 //读取数据
-                FileStream fos = new FileStream(strLocalPath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                StreamReader reader = new StreamReader(fos);
+                FileStream fs = new FileStream(strLocalPath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                StreamReader reader = new StreamReader(fs);
                 StringBuilder strBuilder = new StringBuilder();
                 int nTmp = reader.Read();
                 while (-1 != nTmp)
@@ -70,7 +70,7 @@ namespace AppLogic.MainScene.Novel
                     nTmp = reader.Read();
                 }
                 reader.Close();
-                fos.Close();
+                fs.Close();
 
                 //解析数据
                 string strTmp = strBuilder.ToString();
