@@ -94,13 +94,13 @@ namespace AppLogic.Novel
             // type
             switch (info.usType)
             {
-                case 1:
+                case (int)NovelData.NovelType.Novel:
                     {
                         type1.gameObject.SetActive(true);
                         type2.gameObject.SetActive(false);
                         break;
                     }
-                case 2:
+                case (int)NovelData.NovelType.Info:
                     {
                         type2.gameObject.SetActive(true);
                         type1.gameObject.SetActive(false);
@@ -233,7 +233,7 @@ namespace AppLogic.Novel
                         LogModule.Warn("Load novel cover img error, path:{0}, reason:{1}", path, www.error);
                         yield break;
                     }
-                    Texture2D tex = www.texture as Texture2D;
+                    Texture2D tex = www.texture;
                     img.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
                     www.Dispose();
                 }

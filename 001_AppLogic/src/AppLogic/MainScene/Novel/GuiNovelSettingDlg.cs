@@ -222,10 +222,10 @@ namespace AppLogic.MainScene.Novel
         /// <returns></returns>
         public static GuiNovelSettingDlg AddDlg(Transform tfParent)
         {
-            GameObject obj = ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelSettingDlg.prefab");
-            if (obj != null)
+            GameObject prefab = ResManager.LoadAsset<GameObject>("Prefab/GUI/Novel/NovelSettingDlg.prefab");
+            if (prefab != null)
             {
-                GameObject objInst = GameObject.Instantiate(obj);
+                GameObject objInst = GameObject.Instantiate(prefab);
                 if (objInst != null)
                 {
                     RectTransform rt = objInst.GetComponent< RectTransform>();
@@ -236,8 +236,7 @@ namespace AppLogic.MainScene.Novel
                     // With zero anchored position and zero size delta, the panel fills its parent
                     // exactly when the prefab's anchors are stretched.
                     rt.sizeDelta = new Vector2(0, 0);
-                    GuiNovelSettingDlg dlg = objInst.GetComponent<GuiNovelSettingDlg>();
-                    return dlg;
+                    return objInst.GetComponent<GuiNovelSettingDlg>();
                 }
             }
             return null;

@@ -177,16 +177,16 @@ namespace AppLogic.MainScene.Novel
             byte[] jsonBytes = encoding.GetBytes(jsonDataString);
             WWW www = new WWW(strUrl, jsonBytes, headers);
 
-            float preTime = 0;
-            float precent = 0;
+            float stallTime = 0;
+            float bestProgress = 0;
             bool done = false;
-            // preTime adds up the seconds during which the progress has not moved. The request is
+            // stallTime adds up the seconds during which the progress has not moved. The request is
             // dropped only when there is an error and the progress has been still for at least 10
             // seconds. An error alone keeps polling until then.
             while (!www.isDone)
             {
                 yield return new WaitForEndOfFrame();
-                if (string.IsNullOrEmpty(www.error) || preTime < 10)
+                if (string.IsNullOrEmpty(www.error) || stallTime < 10)
                 {
                     LogModule.LogDebug((NovelPostType)uid + " msg received : " + www.progress * 100 + "%");
                 }
@@ -196,17 +196,17 @@ namespace AppLogic.MainScene.Novel
                     www.Dispose();
                     break;
                 }
-                if (Math.Abs(precent - www.progress) < 0.001F)
+                if (Math.Abs(bestProgress - www.progress) < 0.001F)
                 {
-                    preTime += Time.deltaTime;
+                    stallTime += Time.deltaTime;
                 }
                 else
                 {
-                    preTime = 0;
+                    stallTime = 0;
                 }
-                if (precent < www.progress)
+                if (bestProgress < www.progress)
                 {
-                    precent = www.progress;
+                    bestProgress = www.progress;
                 }
             }
             // After the break isDone is false, and a request that ended with an error is not
@@ -254,20 +254,20 @@ namespace AppLogic.MainScene.Novel
                     break;
                 case (uint)NovelPostType.CheckUpdatesInTitles:
                     {
-                        bool bCuttent = false;
+                        bool bHasChanges = false;
                         uint uId = 0;
                         ushort usType = 0;
                         if (hst != null && hst.Contains(NovelHelper.TitleHashKey))
                         {
                             NovelTitle nt = hst[NovelHelper.TitleHashKey] as NovelTitle;
-                            bCuttent = AnalyzeChangesInTitles(jdatas, nt);
+                            bHasChanges = AnalyzeChangesInTitles(jdatas, nt);
 
                             uId = nt.uNID;
                             usType = nt.usType;
                         }
                         // Only failure is broadcast here. On success AnalyzeChangesInTitles has
                         // already broadcast NovelCheckUpdatesInTitlesReceived.
-                        if (!bCuttent)
+                        if (!bHasChanges)
                         {
                             MessageHelper.Broadcast(MessageName.NovelContentReceived, false, uId, usType);
                         }
@@ -275,7 +275,7 @@ namespace AppLogic.MainScene.Novel
                     break;
                 case (uint)NovelPostType.UpdateNovelContext:
                     {
-                        bool bCuttent = false;
+                        bool bApplied = false;
                         uint uId = 0;
                         ushort usType = 0;
                         if (hst != null && hst.ContainsKey(NovelHelper.TitleHashKey))
@@ -289,9 +289,9 @@ namespace AppLogic.MainScene.Novel
                             uint.TryParse(hst[episodeTag].ToString(), out uEpisode);
                             uint.TryParse(hst[chapterTag].ToString(), out uChapter);
 
-                            bCuttent = ApplyNovelChapterDataChange(jdatas, nt, uEpisode, uChapter);
+                            bApplied = ApplyNovelChapterDataChange(jdatas, nt, uEpisode, uChapter);
                         }
-                        MessageHelper.Broadcast(MessageName.NovelTextRecive, bSuccess && bCuttent, uId, usType);
+                        MessageHelper.Broadcast(MessageName.NovelTextRecive, bSuccess && bApplied, uId, usType);
                     }
                     break;
             }

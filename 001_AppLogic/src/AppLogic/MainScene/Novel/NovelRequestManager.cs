@@ -156,7 +156,7 @@ namespace AppLogic.MainScene.Novel
             // The backup table travels with the request, so the response handler knows which
             // title, episode or chapter it answers.
             Hashtable backup = new Hashtable();
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
 
             StartCoroutine(data.PostRequest(
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
@@ -185,7 +185,7 @@ namespace AppLogic.MainScene.Novel
             Hashtable backup = new Hashtable();
             backup["nid"] = info.uNID;
             backup["type"] = info.usType;
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
             StartCoroutine(data.PostRequest(
                 string.Format(NovelHostUrl, strAccount, strTimeStamp, strMD5),
                 "1-1-3-" + info.uNID,
@@ -213,7 +213,7 @@ namespace AppLogic.MainScene.Novel
             keyset.Add("chapter", uChapter.ToString());
             keyset.Add("type", info.usType.ToString());
             Hashtable backup = new Hashtable();
-            backup["noveltitle"] = info;
+            backup[NovelHelper.TitleHashKey] = info;
             backup["episode"] = uEpisode;
             backup["chapter"] = uChapter;
             StartCoroutine(data.PostRequest(
@@ -235,16 +235,16 @@ namespace AppLogic.MainScene.Novel
         {
             // Issue web request
             WWW www = new WWW(NovelImgUrl + nt.strImgURL);
-            // destroyTime counts the seconds the progress has stalled; destroyProgress is the
+            // stallTime counts the seconds the progress has stalled; bestProgress is the
             // highest progress seen so far.
-            float destroyTime = 0, destroyProgress = 0;
+            float stallTime = 0, bestProgress = 0;
             // Wait for downloads to complete
             while (!www.isDone)
             {
                 yield return new WaitForEndOfFrame();
                 // An error is only acted on once progress has stalled for 10 seconds; before that
                 // the download keeps waiting.
-                if (string.IsNullOrEmpty(www.error) || destroyTime < 10)
+                if (string.IsNullOrEmpty(www.error) || stallTime < 10)
                 {
                     LogModule.LogDebug("Cover image data received : " + www.progress * 100 + "%");
                 }
@@ -257,17 +257,17 @@ namespace AppLogic.MainScene.Novel
 
                 // Progress within 0.001 of the best seen counts as stalled and adds this frame's
                 // time; any change resets the stall timer.
-                if (Math.Abs(destroyProgress - www.progress) < 0.001f)
+                if (Math.Abs(bestProgress - www.progress) < 0.001f)
                 {
-                    destroyTime += UnityEngine.Time.deltaTime;
+                    stallTime += UnityEngine.Time.deltaTime;
                 }
                 else
                 {
-                    destroyTime = 0;
+                    stallTime = 0;
                 }
-                if (destroyProgress < www.progress)
+                if (bestProgress < www.progress)
                 {
-                    destroyProgress = www.progress;
+                    bestProgress = www.progress;
                 }
             }
 
