@@ -114,13 +114,13 @@ public class AppConnectionLogDlg : GUIBaseWindow
     protected override void OnUpdate()
     {
         base.OnUpdate();
-        bool flag;
+        bool pointerOnMenu;
         if((Input.GetMouseButtonDown(0) ||(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended))
             && (passportInfoRT.gameObject.activeInHierarchy || passportListRT.gameObject.activeInHierarchy))
         {
-            flag = RectTransformUtility.RectangleContainsScreenPoint(passportInfoRT, Input.mousePosition) ||
+            pointerOnMenu = RectTransformUtility.RectangleContainsScreenPoint(passportInfoRT, Input.mousePosition) ||
             RectTransformUtility.RectangleContainsScreenPoint(passportListRT, Input.mousePosition);
-            if (!flag)
+            if (!pointerOnMenu)
                 CloseMenuInner();
         }
     }
@@ -132,9 +132,9 @@ public class AppConnectionLogDlg : GUIBaseWindow
     #endregion
     #region 功能性方法
     //是否显示channellist
-    private void ChangePanelsHeight(bool flag) 
+    private void ChangePanelsHeight(bool listClosed) 
     {
-        if (!flag)
+        if (!listClosed)
         {
             float sum = userPanel.rect.height * (Singleton<PassportInfoMgr>.Instance.GetBingPassportCount() - 1);
             contentPanel.anchoredPosition = new Vector2(contentPanel.anchoredPosition.x, contentPanelOriginalHeight - sum);
@@ -255,7 +255,7 @@ public class AppConnectionLogDlg : GUIBaseWindow
         }
     }
     #endregion
-    private void AddLogItem(LoginRecordLog msg, bool flag)
+    private void AddLogItem(LoginRecordLog msg, bool online)
     {
         try
         {
@@ -263,14 +263,14 @@ public class AppConnectionLogDlg : GUIBaseWindow
             {
                 _logItemPrefab = ResManager.LoadAsset<GameObject>("Prefab/GUI/AppMainScene/AppConnectionLog/AppConnectionLogItem.prefab").GetComponent<AppConnectionLogItem>();
             }
-            GameObject pItem = GameObject.Instantiate(_logItemPrefab.gameObject) as GameObject;
+            GameObject pItem = GameObject.Instantiate(_logItemPrefab.gameObject);
             pItem.transform.SetParent(contentNode);
             ///fix issue with ui scale if 0 in layout
             pItem.transform.localScale = Vector3.one;
             AppConnectionLogItem item = pItem.GetComponent<AppConnectionLogItem>();
             if (item != null)
             {
-                item.SetData(msg.serverName, msg.ip, msg.loginTimestamp.ToString(), msg.loginDevice, msg.location, flag, msg.passportName, msg.deviceModel, msg.logChannel);
+                item.SetData(msg.serverName, msg.ip, msg.loginTimestamp.ToString(), msg.loginDevice, msg.location, online, msg.passportName, msg.deviceModel, msg.logChannel);
 
                 item.onClick = ShowInfo;
                 logPool.Add(item);
@@ -294,7 +294,7 @@ public class AppConnectionLogDlg : GUIBaseWindow
         {
             _spliter = ResManager.LoadAsset<GameObject>("Prefab/GUI/AppMainScene/AppConnectionLog/SpliterText.prefab").GetComponent<AppConnectionLogSpliter>();
         }
-        GameObject pItem = GameObject.Instantiate(_spliter.gameObject) as GameObject;
+        GameObject pItem = GameObject.Instantiate(_spliter.gameObject);
         pItem.transform.SetParent(contentNode);
         ///fix issue with ui scale if 0 in layout
         pItem.transform.localScale = Vector3.one;
@@ -310,7 +310,7 @@ public class AppConnectionLogDlg : GUIBaseWindow
         {
             _spliter = ResManager.LoadAsset<GameObject>("Prefab/GUI/AppMainScene/AppConnectionLog/SpliterText.prefab").GetComponent<AppConnectionLogSpliter>();
         }
-        GameObject pItem = GameObject.Instantiate(_spliter.gameObject) as GameObject;
+        GameObject pItem = GameObject.Instantiate(_spliter.gameObject);
         pItem.transform.SetParent(contentNode);
         ///fix issue with ui scale if 0 in layout
         pItem.transform.localScale = Vector3.one;

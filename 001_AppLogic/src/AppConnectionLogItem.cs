@@ -46,7 +46,7 @@ public class AppConnectionLogItem : MonoBehaviour {
 	
 	}
 
-    public void SetData(string name, string ip, string timeStamp, int device, string location, bool flag, string passport, string deviceModel, int channel)
+    public void SetData(string name, string ip, string timeStamp, int device, string location, bool online, string passport, string deviceModel, int channel)
     {
         switch(channel)
         {
@@ -63,7 +63,7 @@ public class AppConnectionLogItem : MonoBehaviour {
         TimeStampLong = System.Convert.ToInt64(timeStamp);
         Device = device;
 
-        Online = flag;
+        Online = online;
         PassportName = passport;
 
         Channel = channel;
@@ -82,13 +82,13 @@ public class AppConnectionLogItem : MonoBehaviour {
         {
             case 0://pc
             case 2://Web
-                if (flag)
+                if (online)
                     pcOnline.gameObject.SetActive(true);
                 else
                     pcOffline.gameObject.SetActive(true);
                 break;
             case 1://移动端
-                if (flag)
+                if (online)
                     mobileOnline.gameObject.SetActive(true);
                 else
                     mobileOffline.gameObject.SetActive(true);

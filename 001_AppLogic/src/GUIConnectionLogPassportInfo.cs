@@ -17,7 +17,7 @@ using AppLogic.MainScene.Passport;
 /// </summary>
 public class GUIConnectionLogPassportInfo :MonoBehaviour
 {
-    public delegate void OnClickDele(bool flag);
+    public delegate void OnClickDele(bool listClosed);
 
     public OnClickDele onClicked;
 
