@@ -53,8 +53,8 @@ public class EmotionResource : MonoBehaviour
 
         // A missing FrameAmount converts to 0 and gives an empty list. Text that is not a number
         // throws.
-        var nums = Convert.ToInt32(iniParser.GetSetting(blockName, "FrameAmount"));
-        for (int i = 0; i < nums; i++)
+        var frameCount = Convert.ToInt32(iniParser.GetSetting(blockName, "FrameAmount"));
+        for (int i = 0; i < frameCount; i++)
         {
            var key = "Frame" + i;
            var value = iniParser.GetSetting(blockName, key);

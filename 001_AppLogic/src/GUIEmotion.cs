@@ -11,14 +11,13 @@ public class GUIEmotion : UnityEngine.MonoBehaviour
 
     private void Start()
     {
-        UnityEngine.Vector2 zero = UnityEngine.Vector2.zero;
         for (int i = 0; i < 100; i++)
         {
             System.Collections.Generic.List<UnityEngine.Sprite> emotionAni = EmotionResource.GetInstance().GetEmotionAni(i);
             if (emotionAni != null && emotionAni.Count > 0)
             {
-                UnityEngine.GameObject component = ResManager.LoadAsset<UnityEngine.GameObject>("Prefab/GUI/Chat/ChatEmotionItem.prefab");
-                UnityEngine.GameObject itemObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(component);
+                UnityEngine.GameObject itemPrefab = ResManager.LoadAsset<UnityEngine.GameObject>("Prefab/GUI/Chat/ChatEmotionItem.prefab");
+                UnityEngine.GameObject itemObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(itemPrefab);
                 if (itemObject == null)
                 {
                     // A failed instantiation ends the loop, so no higher index gets an entry.
@@ -31,13 +30,13 @@ public class GUIEmotion : UnityEngine.MonoBehaviour
                 // reset to one.
                 itemObject.transform.localScale = UnityEngine.Vector3.one;
                 itemObject.GetComponentInChildren<ImageAni>().spriteList = emotionAni;
-                ChatEmotionItem component2 = itemObject.GetComponent<ChatEmotionItem>();
-                if (component2 != null)
+                ChatEmotionItem emotionItem = itemObject.GetComponent<ChatEmotionItem>();
+                if (emotionItem != null)
                 {
                     // Zero-padded to two digits: index 7 gives "#07". Indices stay below 100, so a
                     // code never needs a third digit.
-                    component2.emotionName = string.Format("#{0:00}", i);
-                    component2.guiEmotion = this;
+                    emotionItem.emotionName = string.Format("#{0:00}", i);
+                    emotionItem.guiEmotion = this;
                 }
             }
         }
