@@ -48,7 +48,7 @@ namespace MyGUI.CommonDlg
             GameObject prefab = ResManager.LoadAsset<GameObject>("Prefab/GUI/AppMainScene/Common/PassportLoginDlg.prefab");
             if (prefab != null)
             {
-                GameObject instance = (GameObject)(Object.Instantiate(prefab));
+                GameObject instance = Object.Instantiate(prefab);
                 if (instance != null)
                 {
                     RectTransform rectSelf = instance.GetComponent<RectTransform>();
@@ -60,8 +60,7 @@ namespace MyGUI.CommonDlg
                     rectSelf.gameObject.SetActive(true);
                     // A zero sizeDelta makes the rect exactly match its anchor area.
                     rectSelf.sizeDelta = new Vector2(0.0f, 0.0f);
-                    GuiPassportLoginDlg dlg = instance.GetComponent<GuiPassportLoginDlg>();
-                    return dlg;
+                    return instance.GetComponent<GuiPassportLoginDlg>();
                 }
             }
             // Returns null when the prefab cannot be loaded or instantiated.
@@ -167,7 +166,7 @@ namespace MyGUI.CommonDlg
             {
                 // OnInitLoginFail is the wait lock's callback, so the lock's timeout follows the
                 // same prompts as a failed init.
-                ctrlWaitLockContent.ShowMsg(Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10071),
+                ctrlWaitLockContent.ShowMsg(Singleton<GameContents>.Instance.strDefConfig.GetStrById(10071),
                         "", new GuiCommonDlg.CommonDlgCallBack(OnInitLoginFail), 20.0f, 1.0f);
             }
             if (btnNext != null)
@@ -233,22 +232,22 @@ namespace MyGUI.CommonDlg
             if (Application.internetReachability == (NetworkReachability.NotReachable))
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10252),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10252),
                     new GuiCommonDlg.CommonDlgCallBack(OnInitLoginFailWhenNetworkClose),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10253),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10253),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
                 gameObject.SetActive(false);
             }
             else//超时
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10255),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10255),
                     new GuiCommonDlg.CommonDlgCallBack(OnInitLoginFailWhenNetworkOpen),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10256),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10256),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
                 gameObject.SetActive(false);
             }
@@ -262,11 +261,11 @@ namespace MyGUI.CommonDlg
                 // the user comes back to a retry or cancel choice.
                 CppInterface.CppInfoGetter.OpenSystemSetDlg();
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10255),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10255),
                     new GuiCommonDlg.CommonDlgCallBack(OnInitLoginFailWhenNetworkOpen),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10256),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10256),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
             }
             else//cancel
@@ -307,7 +306,7 @@ namespace MyGUI.CommonDlg
             // Without a successful init, login is not attempted and a short tip is shown instead.
             if (m_BInitLoginSuccess == false)
             {
-                string strError = string.Format(Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10064), "");
+                string strError = string.Format(Singleton<GameContents>.Instance.strDefConfig.GetStrById(10064), "");
                 GuiCommonDlg.Instance.dlgTip.ShowMsg(strError, 6.0f);
                 return;
             }
@@ -397,7 +396,7 @@ namespace MyGUI.CommonDlg
                     OnPassport99LoginFail(GuiCommonDlg.EnumCommonDlgResult.Ok);
                     return;
                 }
-                string strMsg = string.Format(Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10065),
+                string strMsg = string.Format(Singleton<GameContents>.Instance.strDefConfig.GetStrById(10065),
                         Singleton<PassPort99Login>.Instance.ResultMsg);
                 // Any open prompt is closed first so that the inline error and the new code image
                 // are visible.
@@ -412,21 +411,21 @@ namespace MyGUI.CommonDlg
             if (Application.internetReachability == (NetworkReachability.NotReachable))
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10257),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10257),
                     new GuiCommonDlg.CommonDlgCallBack(OnPassport99LoginFailWhenNetworkClose),
                 "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10253),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10253),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
             }
             else//超时
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10258),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10258),
                     new GuiCommonDlg.CommonDlgCallBack(OnPassport99LoginFailWhenNetworkOpen),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10256),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10256),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
             }
         }
@@ -438,11 +437,11 @@ namespace MyGUI.CommonDlg
                 // There is no Cancel branch here, so Cancel leaves the login dialog open as it is.
                 CppInterface.CppInfoGetter.OpenSystemSetDlg();
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10258),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10258),
                     new GuiCommonDlg.CommonDlgCallBack(OnPassport99LoginFailWhenNetworkOpen),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10256),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10256),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                     );
             }
 
@@ -601,8 +600,8 @@ namespace MyGUI.CommonDlg
                     GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(Singleton<PassPort99Login>.Instance.ResultMsg,
                         new GuiCommonDlg.CommonDlgCallBack(OnReflashCheckCodeFailWhenNetworkOpen),
                         "",
-                        Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10264),
-                        Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10265));
+                        Singleton<GameContents>.Instance.strDefConfig.GetStrById(10264),
+                        Singleton<GameContents>.Instance.strDefConfig.GetStrById(10265));
                 }
             }
         }
@@ -612,21 +611,21 @@ namespace MyGUI.CommonDlg
             if (Application.internetReachability == (NetworkReachability.NotReachable))
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10266),
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10266),
                    new GuiCommonDlg.CommonDlgCallBack(OnReflashCheckCodeFailWhenNetworkClose),
                    "",
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10253),
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10254)
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10253),
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10254)
                    );
             }
             else//超时
             {
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10263),
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10263),
                    new GuiCommonDlg.CommonDlgCallBack(OnReflashCheckCodeFailWhenNetworkOpen),
                    "",
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10264),
-                   Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10265)
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10264),
+                   Singleton<GameContents>.Instance.strDefConfig.GetStrById(10265)
                    );
             }
         }
@@ -637,11 +636,11 @@ namespace MyGUI.CommonDlg
             {
                 CppInterface.CppInfoGetter.OpenSystemSetDlg();
                 GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10263),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10263),
                     new GuiCommonDlg.CommonDlgCallBack(OnReflashCheckCodeFailWhenNetworkOpen),
                     "",
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10264),
-                    Singleton<GameContents>.Instance.strDefConfig.GetStrById((uint)10265)
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10264),
+                    Singleton<GameContents>.Instance.strDefConfig.GetStrById(10265)
                     );
             }
 
