@@ -44,8 +44,7 @@ namespace MyGUI.CommonDlg
             }
             else
             {
-                string strText = versionRemoteWWW.text;
-                TxtDocument.text = strText;
+                TxtDocument.text = versionRemoteWWW.text;
                 versionRemoteWWW.Dispose();
 
 
@@ -65,9 +64,7 @@ namespace MyGUI.CommonDlg
         {
             string strpath = Base.PahtUtils.TemporaryCachePath();
             string strExt = ".exe";
-            string strpath1 = strpath + "/" + Application.bundleIdentifier + PackageManager.Instance.m_BinVersionNumberRemote + strExt;
-
-            return strpath1;
+            return strpath + "/" + Application.bundleIdentifier + PackageManager.Instance.m_BinVersionNumberRemote + strExt;
         }
 
         public void BtnUpdate()

@@ -78,12 +78,12 @@ namespace MyGUI.CommonDlg
         {
             if (rectBg != null && txtMsg != null && rtfText != null)
             {
-                float fWidth = (float)txtMsg.preferredWidth;
+                float fWidth = txtMsg.preferredWidth;
                 // Width is capped at the text box width. For example, preferredWidth 500 with a
                 // 400 box and offset 60 gives a background 520 wide.
                 if(fWidth > rtfText.sizeDelta.x)
                     fWidth = rtfText.sizeDelta.x;
-                rectBg.sizeDelta = new Vector2(fWidth + fHorizontalOffSet * 2f, (float)(txtMsg.preferredHeight + fVericalOffSet * 2f));
+                rectBg.sizeDelta = new Vector2(fWidth + fHorizontalOffSet * 2f, txtMsg.preferredHeight + fVericalOffSet * 2f);
             }
         }
     }
@@ -116,8 +116,8 @@ public class AppleDeviceModelIdentifier : MonoBehaviour
     {
         if (s_Instance == null)
         {
-            GameObject obj = new GameObject("AppleDeviceModelIdentifier");
-            s_Instance = obj.AddComponent<AppleDeviceModelIdentifier>();
+            GameObject go = new GameObject("AppleDeviceModelIdentifier");
+            s_Instance = go.AddComponent<AppleDeviceModelIdentifier>();
         }
 
         return s_Instance;

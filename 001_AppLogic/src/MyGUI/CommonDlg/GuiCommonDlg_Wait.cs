@@ -166,15 +166,15 @@ namespace MyGUI.CommonDlg
         {
             if (rectPanel != null && txtMsg != null && rtfText != null)
             {
-                float fWidth = (float)txtMsg.preferredWidth;
+                float fWidth = txtMsg.preferredWidth;
                 if (fWidth > rtfText.sizeDelta.x)
                     fWidth = rtfText.sizeDelta.x;
 
                 // The text box keeps its width but takes the text's preferred height. The panel is
                 // that height plus 2 × fVericalOffSet, plus the flower height while the flower is
                 // shown.
-                rtfText.sizeDelta = new Vector2(rtfText.sizeDelta.x, (float)txtMsg.preferredHeight);
-                float fHeight = (float)txtMsg.preferredHeight + fVericalOffSet * 2f;
+                rtfText.sizeDelta = new Vector2(rtfText.sizeDelta.x, txtMsg.preferredHeight);
+                float fHeight = txtMsg.preferredHeight + fVericalOffSet * 2f;
                 if (rectFlower.gameObject.activeInHierarchy)
                 {
                     fHeight += rectFlower.sizeDelta.y;
