@@ -63,7 +63,7 @@ namespace MyGUI.GUICtrl
 
                     if (transGo == null)
                     {
-                        GameObject newItemGO = GameObject.Instantiate(m_subItemPrefeb.gameObject) as GameObject;
+                        GameObject newItemGO = GameObject.Instantiate(m_subItemPrefeb.gameObject);
                         if (newItemGO != null)
                         {
                             RectTransform newItemRtf = newItemGO.GetComponent<RectTransform>();

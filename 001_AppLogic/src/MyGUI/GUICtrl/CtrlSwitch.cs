@@ -15,7 +15,7 @@ namespace MyGUI.GUICtrl
         public Transform tfWaitAni;
 
         private Vector2 m_PosToggleOff;
-        private Vector2 m_PostToggleOn;
+        private Vector2 m_PosToggleOn;
 
         private EnumSwitchState m_EnumSwitchState;
 
@@ -50,7 +50,7 @@ namespace MyGUI.GUICtrl
                     tfWaitAni.gameObject.SetActive(false);
 
                     iTween.MoveTo(rtToggle.gameObject, iTween.Hash(
-                        "x", m_PostToggleOn.x,
+                        "x", m_PosToggleOn.x,
                         "islocal", true,
                         "time", 0.5f,
                         "easetype", iTween.EaseType.easeOutSine
@@ -78,14 +78,14 @@ namespace MyGUI.GUICtrl
             // background. For example, bg x 0 and width 100 with a 30 wide knob gives -50 + 15 =
             // -35.
             float x = rtOffBg.anchoredPosition.x - rtOffBg.sizeDelta.x / 2;
-            float delt = x + rtToggle.sizeDelta.x / 2;
-            m_PosToggleOff = new Vector2(delt, rtToggle.anchoredPosition.y);
+            float knobX = x + rtToggle.sizeDelta.x / 2;
+            m_PosToggleOff = new Vector2(knobX, rtToggle.anchoredPosition.y);
 
             // On position: the knob's right edge lines up with the right edge of the on
             // background.
             x = rtOnBg.anchoredPosition.x + rtOnBg.sizeDelta.x / 2;
-            delt = x - rtToggle.sizeDelta.x / 2;
-            m_PostToggleOn = new Vector2(delt, rtToggle.anchoredPosition.y);
+            knobX = x - rtToggle.sizeDelta.x / 2;
+            m_PosToggleOn = new Vector2(knobX, rtToggle.anchoredPosition.y);
 
             // Starting in Off also tweens the knob to the off position.
             SwitchState = EnumSwitchState.Off;

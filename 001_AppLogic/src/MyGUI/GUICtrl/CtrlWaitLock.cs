@@ -110,10 +110,10 @@ namespace MyGUI.GUICtrl
             {
                 // Real seconds since the last Update. The begin time is reset every frame, so this
                 // is a per-frame delta and not the total wait.
-                var fTemp = Time.realtimeSinceStartup - m_FWaitBeginTime;
+                var fElapsedTime = Time.realtimeSinceStartup - m_FWaitBeginTime;
                 if (m_BHideTemp)
                 {
-                    m_FEscapeTime += fTemp;
+                    m_FEscapeTime += fElapsedTime;
                     // For example, at 30 fps the panel appears after about 15 frames.
                     if (m_FEscapeTime >= 0.5f)
                     {
@@ -124,7 +124,7 @@ namespace MyGUI.GUICtrl
                     }
                 }
                 m_FWaitBeginTime = Time.realtimeSinceStartup;
-                m_FWaitMsgRemindTime -= fTemp;
+                m_FWaitMsgRemindTime -= fElapsedTime;
                 if (m_FWaitMsgRemindTime <= 0)
                 {
                     m_BIsShowingWaitMsg = false;
@@ -149,9 +149,9 @@ namespace MyGUI.GUICtrl
             }
             else if (m_BIsShowingTimeOutTip)
             {
-                var fTemp = Time.realtimeSinceStartup - m_FWaitBeginTime;
+                var fElapsedTime = Time.realtimeSinceStartup - m_FWaitBeginTime;
                 m_FWaitBeginTime = Time.realtimeSinceStartup;
-                m_FTipMsgRemaindTime -= fTemp;
+                m_FTipMsgRemaindTime -= fElapsedTime;
                 if (m_FTipMsgRemaindTime <= 0)
                 {
                     Close();
@@ -168,13 +168,13 @@ namespace MyGUI.GUICtrl
                 if (Math.Abs(m_FTxtInitWidth) < 0.00001f)
                 { m_FTxtInitWidth = rtfText.sizeDelta.x; }
 
-                float fTemp = m_FTxtInitWidth;
+                float fTextWidth = m_FTxtInitWidth;
                 // When the flower is hidden, its width is given to the text. For example, 300 + 60
                 // gives 360.
                 if (!rectFlower.gameObject.activeInHierarchy)
-                { fTemp += rectFlower.sizeDelta.x; }
+                { fTextWidth += rectFlower.sizeDelta.x; }
 
-                rtfText.sizeDelta = new Vector2(fTemp, txtMsg.preferredHeight);
+                rtfText.sizeDelta = new Vector2(fTextWidth, txtMsg.preferredHeight);
                 // The panel height is the text height plus the vertical margin on both sides. For
                 // example, 40 + 2*32 gives 104.
                 rectPanel.sizeDelta = new Vector2(rectPanel.sizeDelta.x, rtfText.sizeDelta.y + fVericalOffSet * 2);
