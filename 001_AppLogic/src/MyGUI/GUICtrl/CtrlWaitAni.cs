@@ -22,15 +22,15 @@ namespace MyGUI.GUICtrl
 
         void Update()
         {
-            float fTemp = Time.time - m_FLastChangeTime;
-            if (fTemp > fTimeInterval)
+            float fElapsedTime = Time.time - m_FLastChangeTime;
+            if (fElapsedTime > fTimeInterval)
             {
                 // Catches up on skipped steps and carries the remainder. For example, 0.035 s at a
                 // 0.01 interval gives 3 steps of -5, which is -15 degrees, with 0.005 s kept.
-                int nTimes = (int)(fTemp / fTimeInterval);
+                int nTimes = (int)(fElapsedTime / fTimeInterval);
                 rtFlower.Rotate(m_vectRotate * nTimes);
 
-                m_FLastChangeTime = Time.time - (fTemp - fTimeInterval * nTimes);
+                m_FLastChangeTime = Time.time - (fElapsedTime - fTimeInterval * nTimes);
             }
         }
 		
