@@ -40,7 +40,7 @@ namespace SPacket.SocketInstance
         {
             if (this.m_Socket == null || this.m_Socket.Socket == null)
             {
-                return 4294967295u;
+                return uint.MaxValue;
             }
             uint length = this.Length();
             Array.Copy(this.m_Buffer, this.HeadIndex, this.m_Buffer, 0, length);
@@ -53,7 +53,7 @@ namespace SPacket.SocketInstance
             }
             if (this.m_Buffer.Length == length)
             {
-                return 4294967295u;
+                return uint.MaxValue;
             }
             try
             {
@@ -63,7 +63,7 @@ namespace SPacket.SocketInstance
             }
             catch (SocketException)
             {
-                return 4294967295u;
+                return uint.MaxValue;
             }
         }
         public bool Peek(byte[] arrBuf, uint nLen)

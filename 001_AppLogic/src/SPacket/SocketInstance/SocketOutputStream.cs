@@ -43,7 +43,7 @@ namespace SPacket.SocketInstance
             int sent = this.m_Socket.Socket.Send(this.m_Buffer, 0, this.m_nLength, SocketFlags.None, out error);
             if (error != SocketError.Success && error != SocketError.WouldBlock)
             {
-                return 4294967295u;
+                return uint.MaxValue;
             }
             Array.Copy(this.m_Buffer, sent, this.m_Buffer, 0, this.m_nLength - sent);
             this.m_nLength -= sent;
