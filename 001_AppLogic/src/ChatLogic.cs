@@ -24,7 +24,7 @@ public class ChatLogic : Singleton<ChatLogic>
 
     // The receiver and text of the last private line sent.
     public string LastTalkTarget;
-    public string LasttTalkMsg;
+    public string LastTalkMsg;
 
     // The sender of the last private line received from another player, to answer to.
     public string LastRecvTalker;
@@ -51,7 +51,7 @@ public class ChatLogic : Singleton<ChatLogic>
     /// True for a character that chat text may hold; false for emoji and other characters outside
     /// the basic plane.
     /// </summary>
-    public static bool isEmojiCharacter(char codePoint)
+    public static bool IsChatTextCharacter(char codePoint)
     {
         return codePoint == 0x9 || codePoint == 0xA || codePoint == 0xD
             || (codePoint >= 0x20 && codePoint <= 0xD7FF) || (codePoint >= 0xE000 && codePoint <= 0xFFFD);

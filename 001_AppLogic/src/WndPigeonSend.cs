@@ -555,9 +555,9 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 
 	private char OnValidateInput(string text, int charIndex, char addedChar)
 	{
-        // This returns (char)0 to reject the character. Characters that isEmojiCharacter reports
+        // This returns (char)0 to reject the character. Characters that IsChatTextCharacter reports
         // false for are dropped.
-        if (ChatLogic.isEmojiCharacter(addedChar) == false) return (char)0;
+        if (ChatLogic.IsChatTextCharacter(addedChar) == false) return (char)0;
         byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(text);
         int undbInput = bytes.Length;
         // The check uses the text before the new character, so one character may push it past 80

@@ -50,11 +50,11 @@ public class ChatFriendsTests
             Assert.Equal(MsgTalk.SendMsgError.TalkToOneself, MsgTalk.SendMsg(2001, "Hero", "Hero", "hi"));
             Assert.Equal(MsgTalk.SendMsgError.MsgLenError, MsgTalk.SendMsg(2001, "Hero", "龙骑士", new string('龙', 51)));
             Assert.Equal(MsgTalk.SendMsgError.invalidCharError, MsgTalk.SendMsg(2001, "Hero", "龙骑士", "[x]"));
-            Assert.NotEqual("[x]", ChatLogic.Instance.LasttTalkMsg);
+            Assert.NotEqual("[x]", ChatLogic.Instance.LastTalkMsg);
 
             Assert.Equal(MsgTalk.SendMsgError.Sucess, MsgTalk.SendMsg(2001, "Hero", "龙骑士", "sent?"));
             Assert.Equal("龙骑士", ChatLogic.Instance.LastTalkTarget);
-            Assert.Equal("sent?", ChatLogic.Instance.LasttTalkMsg);
+            Assert.Equal("sent?", ChatLogic.Instance.LastTalkMsg);
         }
     }
 

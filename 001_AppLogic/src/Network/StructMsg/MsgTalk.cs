@@ -90,12 +90,12 @@ namespace Network.StructMsg
             }
 
             MySingleton<CppMsgSender>.Instance.Send(struct_msg, CppMsgId._CppMsg_GameServer_TALK);
-            // LastTalkTarget and LasttTalkMsg are updated only after a private message has
+            // LastTalkTarget and LastTalkMsg are updated only after a private message has
             // actually been sent.
             if (channel == PrivateChannel)
             {
                 ChatLogic.Instance.LastTalkTarget = recName;
-                ChatLogic.Instance.LasttTalkMsg = content;
+                ChatLogic.Instance.LastTalkMsg = content;
             }
 
             return SendMsgError.Sucess;
