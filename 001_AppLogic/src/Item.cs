@@ -656,7 +656,7 @@ public class Item
         return m_ItemInfo != null ? m_ItemInfo.szName : "";
     }
 
-    public int GetQualityColoValuer(int nQuality)
+    public int GetQualityColorValue(int nQuality)
     {
         return nQuality >= (int)EQUIP_QUALITY.EQ_QUALITY_PRIME ? 0x00FF00 << (nQuality - 1) : 0xFFFFFF;
     }

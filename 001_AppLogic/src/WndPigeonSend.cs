@@ -349,7 +349,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
                 if (bIsNotIndent == false && pItem.IsEquipment())
 				{
 					pszInfo = pItem.GetQualityName(true, false, false);
-					nColor = pItem.GetQualityColoValuer(pItem.GetQuality());
+					nColor = pItem.GetQualityColorValue(pItem.GetQuality());
 
 					// 神佑
 					if (pItem.GetGodAddition() > 0)
