@@ -47,7 +47,7 @@ public class AppManager : Singleton<AppManager>
         safetyNoticeData = new SafetyNoticeData();
         integralData = new IntegralData();
 
-        // The app's message handlers register here as each comes into the build.
+        // The app's message handlers register here.
         MsgLoginRecord.RegisterHandler();
         SafetyNoticeData.RegisterHandler();
         MsgIntegral.RegisterHandler();
