@@ -29,8 +29,8 @@ public class EmotionResource : MonoBehaviour
     {
         if (s_Instance == null)
         {
-            GameObject g_Object = new GameObject("EmotionResource");
-            s_Instance = g_Object.AddComponent<EmotionResource>();
+            GameObject go = new GameObject("EmotionResource");
+            s_Instance = go.AddComponent<EmotionResource>();
         }
         return s_Instance;
     }
