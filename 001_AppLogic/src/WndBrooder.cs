@@ -477,14 +477,14 @@ public class WndBrooder : GUIBaseWindow
             HeroData hd = Singleton<GameManager>.Instance.heroDataPool;
             // This checks against the unlocked size, not the container capacity, so locked slots
             // do not count as space.
-            if (hd.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE).GetItemAmount() >= (long)hd.GetEudBroodPackSize())
+            if (hd.GetItemContainer(ItemContainer.Type.PACKAGE_EUDBROODPACKAGE).GetItemAmount() >= hd.GetEudBroodPackSize())
             {
                 ND.ADD_MSG(30403);
                 return;
             }
 
             Network.StructMsg.MsgEudPackage.CheckInEudItem(
-                70
+                (uint)Network.StructMsg.MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE
                 , (uint)hd.HeroUserId, m_Item.m_id);
         }
     }
@@ -512,7 +512,7 @@ public class WndBrooder : GUIBaseWindow
                 return;
             }
             Network.StructMsg.MsgEudPackage.CheckOutEudItem(
-                70
+                (uint)Network.StructMsg.MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE
                 , (uint)hd.HeroUserId, m_Item.m_id);
         }
     }
@@ -543,7 +543,7 @@ public class WndBrooder : GUIBaseWindow
         {
             Item item = eud_container.GetItemByIndex(idx);
             Network.StructMsg.MsgEudPackage.CheckInEudItem(
-                70
+                (uint)Network.StructMsg.MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE
                 , (uint)hd.HeroUserId, item.m_id);
         }
     }
@@ -592,7 +592,7 @@ public class WndBrooder : GUIBaseWindow
         empty_number = Mathf.Min(empty_number, list.Count);
         for (int k = 0; k < empty_number; ++k)
         {
-            Network.StructMsg.MsgEudPackage.CheckOutEudItem(70, (uint)gm.heroDataPool.HeroUserId, list[k].m_id);
+            Network.StructMsg.MsgEudPackage.CheckOutEudItem((uint)Network.StructMsg.MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE, (uint)gm.heroDataPool.HeroUserId, list[k].m_id);
         }
     }
 
@@ -614,7 +614,7 @@ public class WndBrooder : GUIBaseWindow
         }
 
         Network.StructMsg.MsgEudPackage.CheckOutEudItem(
-            70
+            (uint)Network.StructMsg.MsgEudPackage.type.MSGPACKAGE_TYPE_EUD_BROOD_PACKAGE
             , (uint)hd.HeroUserId, m_Item.m_id);
     }
 }
