@@ -64,7 +64,7 @@ public class SocialContactGroupButton : SocialGroupButtonBase
 
     public void RefreshOnlineNumState()
     {
-        online = (int) listController.GetOnlineNum();
+        online = listController.GetOnlineNum();
     }
 
     /// <summary>

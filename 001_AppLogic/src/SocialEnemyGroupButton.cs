@@ -43,7 +43,7 @@ public class SocialEnemyGroupButton : SocialGroupButtonBase
 
     public void RefreshOnlineNumState()
     {
-        online = (int) listController.GetOnlineNum();
+        online = listController.GetOnlineNum();
     }
 
     public void ButtonClicked()
