@@ -151,7 +151,7 @@ public class SafetyNoticeData
         return m_Rows[index];
     }
 
-    public SafetyNotice GetSafetyNoticebByIndex(int timeStamp)
+    public SafetyNotice GetSafetyNoticeByTimeStamp(int timeStamp)
     {
         SafetyNotice notice;
         m_Notices.TryGetValue(timeStamp, out notice);
@@ -161,9 +161,9 @@ public class SafetyNoticeData
     /// <summary>
     /// Marks the notice of that time stamp read.
     /// </summary>
-    public void ModifyStateByIndex(int timeStamp)
+    public void ModifyStateByTimeStamp(int timeStamp)
     {
-        SafetyNotice notice = GetSafetyNoticebByIndex(timeStamp);
+        SafetyNotice notice = GetSafetyNoticeByTimeStamp(timeStamp);
         if (notice != null)
         {
             notice.State = 1;

@@ -60,7 +60,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
 			{
                 // The notice is marked read by its timestamp, not by its row index, and Flush then
                 // redraws this row in its read form.
-                AppManager.Instance.safetyNoticeData.ModifyStateByIndex(aTimeDate.timeStamp);
+                AppManager.Instance.safetyNoticeData.ModifyStateByTimeStamp(aTimeDate.timeStamp);
                 Flush ();
                 // This refreshes the notice indicator on the top panel, since the unread count has
                 // just gone down.
@@ -98,7 +98,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
         if (aTimeDate.state == 0)
         {
             FlushState(false);
-			SafetyNotice item = AppManager.Instance.safetyNoticeData.GetSafetyNoticebByIndex(aTimeDate.timeStamp);
+			SafetyNotice item = AppManager.Instance.safetyNoticeData.GetSafetyNoticeByTimeStamp(aTimeDate.timeStamp);
 			if(item != null)
 			{
 				if(item.State == 0)
