@@ -81,8 +81,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
     void ScrollCellIndex(int idx)
     {
 		mIndex = idx;
-		string strName ="Cell " + idx.ToString();
-        gameObject.name = strName;
+        gameObject.name = "Cell " + idx.ToString();
 
         Flush ();
     }
@@ -124,8 +123,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
 					mImgSafety_UnRead.gameObject.SetActive(true);
 					mImgGeneral.gameObject.SetActive(false);
 					mImgGeneral_UnRead.gameObject.SetActive(false);
-					SafetyNoticeType nt = (SafetyNoticeType)item.NotifyType;
-					switch(nt)
+					switch((SafetyNoticeType)item.NotifyType)
 					{
 					case SafetyNoticeType.NotifyType_Offline:
 						// Each title id is read by mbRead: the first id is used when the notice is
