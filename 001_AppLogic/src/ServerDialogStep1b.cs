@@ -58,8 +58,7 @@ public class ServerDialogStep1b : GUIBaseWindow
                     // of versions keep whatever data they had.
                     if (i < buttonList.Length)
                     {
-                        ChooseVersionButton serverInfo = buttonList[i];
-                        serverInfo.SetData(versionData);
+                        buttonList[i].SetData(versionData);
                     }
                 }
             }
