@@ -50,10 +50,7 @@ public class MyItemPackage : MonoBehaviour {
     {
 
         GameManager gm = Singleton<GameManager>.Instance;
-        ItemContainer container = null;
-		container = gm.heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_BAG);
-        
-        return container;
+		return gm.heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_BAG);
     }
 
 	public Item GetCurrentItem()
@@ -131,19 +128,15 @@ public class MyItemPackage : MonoBehaviour {
 	/// </summary>
 	public void SelectCallBack(int nSelectIndex, WndItemGrid seletWndItemGrid, WndItemGrid.eItemEvenType eType)
 	{
-		Transform transform = m_Group.transform;
-
         if (selectChildGrid != null)
         {
             selectChildGrid.SetSelect(false);
         }
 
-		WndItemGrid regionForm = (WndItemGrid)seletWndItemGrid;
+		WndItemGrid regionForm = seletWndItemGrid;
 
 		if(regionForm != null)
 		{
-			GameManager gm = Singleton<GameManager>.Instance;
-
             ItemContainer container = GetItemContainer();
 
             if (container == null)

@@ -40,11 +40,8 @@ public class MyPetPackage : MonoBehaviour
     {
 
         GameManager gm = Singleton<GameManager>.Instance;
-        ItemContainer container = null;
         // Same layout as the bag panel, but over the pet container.
-        container = gm.heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_PET);
-
-        return container;
+        return gm.heroDataPool.GetItemContainer(ItemContainer.Type.PACKAGE_PET);
     }
 
     public Item GetCurrentItem()
@@ -114,8 +111,6 @@ public class MyPetPackage : MonoBehaviour
     /// </summary>
     public void SelectCallBack(int nSelectIndex, PetItemGrid seletWndItemGrid, PetItemGrid.ePetItemEvenType eType)
     {
-        Transform transform = m_Group.transform;
-
         if (selectChildGrid != null)
         {
             selectChildGrid.SetSelectState(false);
@@ -125,8 +120,6 @@ public class MyPetPackage : MonoBehaviour
 
         if (regionForm != null)
         {
-            GameManager gm = Singleton<GameManager>.Instance;
-
             ItemContainer container = GetItemContainer();
 
             if (container == null)
