@@ -237,7 +237,7 @@ public class MyItemPackage : MonoBehaviour {
 			return;
 		}
 
-		if(nType == 0)
+		if(nType == (int)ItemContainer.Type.PACKAGE_BAG)
 		{
 			Flush();
 		}
