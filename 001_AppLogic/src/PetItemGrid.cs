@@ -303,9 +303,7 @@ public class PetItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     public bool CheckState()
     {
-        bool bMask = false;
-
-        return bMask;
+        return false;
     }
 
 
@@ -432,10 +430,10 @@ public class PetItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     /// <summary>
     /// The selected and empty backgrounds are always set opposite to each other.
     /// </summary>
-    public void SetSelectState(bool flag)
+    public void SetSelectState(bool bSelect)
     {
-        m_ImgSeletBg.gameObject.SetActive(flag);
-        m_ImgItemNoneBg.gameObject.SetActive(!flag);
+        m_ImgSeletBg.gameObject.SetActive(bSelect);
+        m_ImgItemNoneBg.gameObject.SetActive(!bSelect);
     }
 
     /// <summary>
