@@ -23,8 +23,8 @@ public class WndEquipQuality : MonoBehaviour
 
 		// An unidentified item shows no quality label. A null item also leaves all three labels
 		// hidden, because they are cleared first.
-		bool bIsNotIndent = pItem != null && pItem.TestStatus(eItemStatus._ITEM_STATUS_NOT_IDENT);
-		if (pItem != null && bIsNotIndent == false)
+		bool bNotIdent = pItem != null && pItem.TestStatus(eItemStatus._ITEM_STATUS_NOT_IDENT);
+		if (pItem != null && bNotIdent == false)
 		{
 			switch(pItem.GetQuality())
 			{
@@ -345,8 +345,8 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 				int nColor = 0x0FFFFFF;
 				string pszInfo = "";
 
-                bool bIsNotIndent = pItem.TestStatus(eItemStatus._ITEM_STATUS_NOT_IDENT);
-                if (bIsNotIndent == false && pItem.IsEquipment())
+                bool bNotIdent = pItem.TestStatus(eItemStatus._ITEM_STATUS_NOT_IDENT);
+                if (bNotIdent == false && pItem.IsEquipment())
 				{
 					pszInfo = pItem.GetQualityName(true, false, false);
 					nColor = pItem.GetQualityColoValuer(pItem.GetQuality());
@@ -395,14 +395,14 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 			{
 				int nColor = 0x0FFFFFF;
 				string pszInfo = "";
-				string szEmpty = "";
+				string szFirst = "";
 				if(pPet.DynamicRank == 1)
 				{
 					nColor = 0xFFC71A;
-					szEmpty = ND.GET_STR(30521);
+					szFirst = ND.GET_STR(30521);
 				}
 				
-				pszInfo = string.Format("{0}({1}{2})", pPet.GetMonsterName(), pPet.GetMonsterQualityLevName(), szEmpty);
+				pszInfo = string.Format("{0}({1}{2})", pPet.GetMonsterName(), pPet.GetMonsterQualityLevName(), szFirst);
 				
 				bValid = AddInfoText(pszInfo);
 				if(bValid)
@@ -464,24 +464,24 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 
 		// Convert.ToInt32 throws on non-numeric text. Only values 0 to 98 go on to the booth
 		// lookup.
-		int nMonster_id = System.Convert.ToInt32(text);
-		if(nMonster_id < 0 || nMonster_id > 98)
+		int nBooth = System.Convert.ToInt32(text);
+		if(nBooth < 0 || nBooth > 98)
 		{
             ND.AddMsg3(30523);
 			return;
 		}
 		
-		MyGameData.BoothNavigateInfo info = Singleton<GameManager>.Instance.myGameData.GetBoothNavigateInfoByIndex(nMonster_id);
+		MyGameData.BoothNavigateInfo info = Singleton<GameManager>.Instance.myGameData.GetBoothNavigateInfoByIndex(nBooth);
 		// If no booth exists at that index, nothing is inserted and input focus simply returns.
 		if(info != null)
 		{
 			int nColor = 0x0FFFFFF;
-			string pszInfo = string.Format(ND.GET_STR(30524), nMonster_id);
+			string pszInfo = string.Format(ND.GET_STR(30524), nBooth);
 
 			bool bValid = AddInfoText(pszInfo);
 			if(bValid)
 			{
-				pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_BOOTH_INFO, nMonster_id, pszInfo, nColor, true);
+				pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_BOOTH_INFO, nBooth, pszInfo, nColor, true);
 			}
 		}
 		
@@ -652,13 +652,13 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
         // currency is enough.
         if (dwVipLevel < 4u)
         {
-            int nTokenTimes = hero.pigeonSend.GetVipFreePigeonTimes();//免费的
-            if (nTokenTimes <= 0)
+            int nFreeTimes = hero.pigeonSend.GetVipFreePigeonTimes();//免费的
+            if (nFreeTimes <= 0)
             {
-                int nbTimes = hero.pigeonSend.GetPigeonTimesByToken();//用绑定金的
+                int nTokenTimes = hero.pigeonSend.GetPigeonTimesByToken();//用绑定金的
                 uint dwbindMoney = hero.m_EMoney;;
                 uint dwnbindMoney = hero.m_TokenMoney;;
-                if (nbTimes <= 0 && dwbindMoney < 5u)
+                if (nTokenTimes <= 0 && dwbindMoney < 5u)
                 {
                     ND.AddMsg3(30527);
                     return;
@@ -672,10 +672,10 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
         }
         else
         {
-            int nTokenTimes = hero.pigeonSend.GetVipFreePigeonTimes();
+            int nFreeTimes = hero.pigeonSend.GetVipFreePigeonTimes();
             uint dwbindMoney = hero.m_EMoney; ;
             uint dwnbindMoney = hero.m_TokenMoney; ;
-            if (nTokenTimes <= 0 && dwbindMoney < 5u && dwnbindMoney < 5u)
+            if (nFreeTimes <= 0 && dwbindMoney < 5u && dwnbindMoney < 5u)
             {
                 ND.AddMsg3(30527);
                 return;
