@@ -106,7 +106,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 	}
 
 	#region txtCopy
-	string strTest = "";
+	string m_strCopy = "";
 	public Text m_TxtCopy;
 	public void Update()
 	{
@@ -115,76 +115,76 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 			CloseTogs();
 		}
 		// Runs only when the rendered text differs from the cached copy. m_TxtCopy mirrors what
-		// the field shows, with the one link sign recoloured. strTest is reassigned below to that
+		// the field shows, with the one link sign recoloured. m_strCopy is reassigned below to that
 		// rebuilt plain text, so the check compares against what was last mirrored.
-		if (strTest != inputField.textComponent.text)
+		if (m_strCopy != inputField.textComponent.text)
 		{
 			string txt = "";
 			string strText = inputField.text;
-			strTest = inputField.textComponent.text;
+			m_strCopy = inputField.textComponent.text;
 			SIGN_INFO info = pigeonSend.GetPigeonSignInfo();
 			if (info != null) 
 			{
 				int index = strText.IndexOf(info.strSign);
 				if (index != -1) 
 				{
-					string txt1 = strText.Substring(0, index);
-					string txt2 = strText.Substring(index + info.strSign.Length);
-					// iL1 is the visible text length and iL2 the length after the sign. When the
+					string strBefore = strText.Substring(0, index);
+					string strAfter = strText.Substring(index + info.strSign.Length);
+					// nShownLen is the visible text length and nAfterLen the length after the sign. When the
 					// field scrolls, the start of the text is cut off. The visible length tells
 					// how much of the sign and the text before it still shows.
-					int iL1 = strTest.Length;
-					int iL2 = txt2.Length;
-					if (iL2 >= iL1)
+					int nShownLen = m_strCopy.Length;
+					int nAfterLen = strAfter.Length;
+					if (nAfterLen >= nShownLen)
 					{
-						m_TxtCopy.text = strTest;
+						m_TxtCopy.text = m_strCopy;
 					}
 					else
 					{
-						// iRes is how many visible characters fall before txt2. If it is no more
+						// nShownBefore is how many visible characters fall before strAfter. If it is no more
 						// than the sign length, only the tail of the sign shows. For example, a
-						// sign of 6 characters with iRes 4 shows the sign from index 2 on.
-						int iRes = iL1 - iL2;
-						int iLen = info.strSign.Length;
-						if(iRes <= iLen)
+						// sign of 6 characters with nShownBefore 4 shows the sign from index 2 on.
+						int nShownBefore = nShownLen - nAfterLen;
+						int nSignLen = info.strSign.Length;
+						if(nShownBefore <= nSignLen)
 						{
-							txt = info.strSign.Substring(iLen-iRes);
-							strTest = txt;
+							txt = info.strSign.Substring(nSignLen-nShownBefore);
+							m_strCopy = txt;
 
 							txt = string.Format("<color=#0099FFFF>{0}</color>", txt);
-							txt += txt2;
-							strTest += txt2;
+							txt += strAfter;
+							m_strCopy += strAfter;
 						}
 						else
 						{
-							// The sign shows whole here, so iRes - iLen characters of txt1 are
-							// visible. For example, txt1 of length 10 with iRes 8 and iLen 6 keeps
-							// txt1 from index 8. The range check leaves txt empty when the
+							// The sign shows whole here, so nShownBefore - nSignLen characters of strBefore are
+							// visible. For example, strBefore of length 10 with nShownBefore 8 and nSignLen 6 keeps
+							// strBefore from index 8. The range check leaves txt empty when the
 							// difference is out of bounds.
-							int iDiff = txt1.Length - (iRes-iLen);
-							if (iDiff >= 0 && iDiff <= txt1.Length)
+							int iDiff = strBefore.Length - (nShownBefore-nSignLen);
+							if (iDiff >= 0 && iDiff <= strBefore.Length)
 							{
-								txt = txt1.Substring(iDiff);
+								txt = strBefore.Substring(iDiff);
 							}
-							strTest = txt;
+							m_strCopy = txt;
 
 							strText = string.Format("<color=#0099FFFF>{0}</color>", info.strSign);
 							txt += strText;
-							strTest += info.strSign;
-							txt += txt2;
-							strTest += txt2;
+							m_strCopy += info.strSign;
+							txt += strAfter;
+							m_strCopy += strAfter;
 						}
 						m_TxtCopy.text = txt;
 					}
 				}
 				else
 				{
-					m_TxtCopy.text = strTest;
+					m_TxtCopy.text = m_strCopy;
 				}
 			}
 			else
 			{
-				m_TxtCopy.text = strTest;
+				m_TxtCopy.text = m_strCopy;
 			}
 		}
 	}
@@ -439,11 +439,11 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 	{
         // The limit is measured in GB2312 bytes, not characters. A Chinese character counts as 2
         // and ASCII as 1, so 40 Chinese characters already fill 80 bytes.
-        byte[] bInput = Encoding.GetEncoding("GB2312").GetBytes(text);
-        byte[] bInputFiled = Encoding.GetEncoding("GB2312").GetBytes(inputField.text);
-        int undbInput = bInput.Length;
-        int undbInputFiled = bInputFiled.Length;
-        if (undbInput + undbInputFiled <= 80)
+        byte[] textBytes = Encoding.GetEncoding("GB2312").GetBytes(text);
+        byte[] fieldBytes = Encoding.GetEncoding("GB2312").GetBytes(inputField.text);
+        int nTextLen = textBytes.Length;
+        int nFieldLen = fieldBytes.Length;
+        if (nTextLen + nFieldLen <= 80)
         {
             inputField.text += text;
             inputField.ActivateInputField();
@@ -559,10 +559,10 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
         // false for are dropped.
         if (ChatLogic.isEmojiCharacter(addedChar) == false) return (char)0;
         byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(text);
-        int undbInput = bytes.Length;
+        int nLen = bytes.Length;
         // The check uses the text before the new character, so one character may push it past 80
         // bytes. BtnSend checks the length again.
-        if (undbInput < 80)
+        if (nLen < 80)
         {
             return addedChar;
         }
@@ -601,12 +601,12 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
         }
 
         byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(strText);
-        byte[] bytes_p = Encoding.GetEncoding("GB2312").GetBytes(pszInfo);
-        int undbytes = bytes.Length;
-        int undbytes_p = bytes_p.Length;
+        byte[] infoBytes = Encoding.GetEncoding("GB2312").GetBytes(pszInfo);
+        int nLen = bytes.Length;
+        int nInfoLen = infoBytes.Length;
         // Text and link text are joined only if their combined byte length fits. On success the
         // link counter goes up. The caller records the sign info only when this returns true.
-        if (undbytes + undbytes_p <= 80)
+        if (nLen + nInfoLen <= 80)
         {
             m_nInfoAmount++;
             inputField.text = strText + pszInfo;
@@ -631,8 +631,8 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 			if (index != -1) 
 			{
 				//检测标签
-				string txt1 = strMsg.Substring(index + pInfo.strSign.Length);
-				index = txt1.IndexOf(pInfo.strSign);
+				string strAfter = strMsg.Substring(index + pInfo.strSign.Length);
+				index = strAfter.IndexOf(pInfo.strSign);
 				if (index != -1)
 				{
                     ND.AddMsg3(30526);
@@ -713,19 +713,19 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 			int index = strText.IndexOf(pInfo.strSign);
 			if(index != -1)
 			{
-				string txt1 = strText.Substring(0, index);
-				string txt2 = strText.Substring(index + pInfo.strSign.Length);
+				string strBefore = strText.Substring(0, index);
+				string strAfter = strText.Substring(index + pInfo.strSign.Length);
 				
-				strNew = txt1;
-				strMsg = txt1; 
+				strNew = strBefore;
+				strMsg = strBefore; 
 				
 				int color = pigeonSend.GetPigeonLinkColorType(pInfo.dwColor);
-				string txt3 = string.Format("$[{0} {1} {2} {3}]$", (int)pInfo.nType, pInfo.dwData, color, pInfo.strSign);
-				strNew += txt3;
+				string strLink = string.Format("$[{0} {1} {2} {3}]$", (int)pInfo.nType, pInfo.dwData, color, pInfo.strSign);
+				strNew += strLink;
 
 				strMsg += string.Format("<color=#0099FFFF>{0}</color>", pInfo.strSign);
-				strNew += txt2;
-				strMsg += txt2;
+				strNew += strAfter;
+				strMsg += strAfter;
 			}
 			else
 			{
