@@ -334,7 +334,6 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 
 	void SelectAction()
 	{
-		bool bValid;
 		if(myItemPackage.gameObject.activeInHierarchy)
 		{
 			Item pItem = myItemPackage.GetCurrentItem();
@@ -354,15 +353,13 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 					// 神佑
 					if (pItem.GetGodAddition() > 0)
 					{
-						string szGodAdd = pItem.GetGodAdditionStr();
-						pszInfo += szGodAdd;
+						pszInfo += pItem.GetGodAdditionStr();
 					}
 
 					// ------装备 +7-------
 					if(pItem.GetAddition() > 0)
 					{
-						string szAddAtrr = string.Format("(+{0})", pItem.GetAddition());
-						pszInfo += szAddAtrr;
+						pszInfo += string.Format("(+{0})", pItem.GetAddition());
 					}
 				}
 				else
@@ -377,8 +374,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 					pszInfo += ND.GET_STR(30520);
 				}
 
-				bValid = AddInfoText(pszInfo);
-				if (bValid)
+				if (AddInfoText(pszInfo))
 				{
 					pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_ITEM_INFO, (int)pItem.m_id, pszInfo, nColor, true);
 				}
@@ -404,8 +400,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 				
 				pszInfo = string.Format("{0}({1}{2})", pPet.GetMonsterName(), pPet.GetMonsterQualityLevName(), szFirst);
 				
-				bValid = AddInfoText(pszInfo);
-				if(bValid)
+				if(AddInfoText(pszInfo))
 				{
 					pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_MONSTER_INFO, (int)pPet.m_id, pszInfo, nColor, true);
 				}
@@ -423,8 +418,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 				int nColor = 0xFF0000;
 				string pszInfo = pEnemy.szName;
 
-				bValid = AddInfoText(pszInfo);
-				if(bValid)
+				if(AddInfoText(pszInfo))
 				{
 					pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_ENEMY_INFO, (int)pEnemy.id, pEnemy.szName, nColor, true);
 				}
@@ -478,8 +472,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 			int nColor = 0x0FFFFFF;
 			string pszInfo = string.Format(ND.GET_STR(30524), nBooth);
 
-			bool bValid = AddInfoText(pszInfo);
-			if(bValid)
+			if(AddInfoText(pszInfo))
 			{
 				pigeonSend.AddPigeonSignInfo(PIGEON_MSG_INFO_TYPE.PIGEON_BOOTH_INFO, nBooth, pszInfo, nColor, true);
 			}
@@ -720,7 +713,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 				strMsg = strBefore; 
 				
 				int color = pigeonSend.GetPigeonLinkColorType(pInfo.dwColor);
-				string strLink = string.Format("$[{0} {1} {2} {3}]$", (int)pInfo.nType, pInfo.dwData, color, pInfo.strSign);
+				string strLink = string.Format("$[{0} {1} {2} {3}]$", pInfo.nType, pInfo.dwData, color, pInfo.strSign);
 				strNew += strLink;
 
 				strMsg += string.Format("<color=#0099FFFF>{0}</color>", pInfo.strSign);
@@ -765,8 +758,7 @@ public class WndPigeonSend : MonoBehaviour, IPointerClickHandler
 
 		// The sender id prefix is part of the sent text. It is stored in m_oldText because the
 		// dialog callback sends it later, without rebuilding it.
-		string strMsgInfo = string.Format("<[{0}]> {1}", hero.HeroUserId, strNew);
-		m_oldText = strMsgInfo;
+		m_oldText = string.Format("<[{0}]> {1}", hero.HeroUserId, strNew);
         GuiCommonDlg.Instance.dlgOkCancel.ShowMsg(strWarning, OnSendPiegon, ND.GET_STR(10077), ND.GET_STR(30066), ND.GET_STR(30067));
 	}
 
