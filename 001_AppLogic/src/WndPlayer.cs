@@ -414,7 +414,6 @@ public class WndPlayer : GUIBaseWindow {
     {
         if (m_eType == eType.SELF_PLAYER)
         {
-            HeroData data = GameManager.Instance.heroDataPool;
             m_TxtSysName.text = GameManager.Instance.heroDataPool.m_strSysName;
 
             int iTitle;
