@@ -31,8 +31,8 @@ public class SynMemberTitleResource : MonoBehaviour
         if (s_Instance == null)
         {
             // The GameObject created here is named "EmotionResource".
-            GameObject g_Object = new GameObject("EmotionResource");
-            s_Instance = g_Object.AddComponent<SynMemberTitleResource>();
+            GameObject go = new GameObject("EmotionResource");
+            s_Instance = go.AddComponent<SynMemberTitleResource>();
         }
         return s_Instance;
     }
