@@ -60,7 +60,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
 			{
                 // The notice is marked read by its timestamp, not by its row index, and Flush then
                 // redraws this row in its read form.
-                AppManager.Instance.safetyNoticeData.ModifyStateByIndex(aTimeDate.timeStamp);
+                AppManager.Instance.safetyNoticeData.ModifyStateByTimeStamp(aTimeDate.timeStamp);
                 Flush ();
                 // This refreshes the notice indicator on the top panel, since the unread count has
                 // just gone down.
@@ -81,8 +81,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
     void ScrollCellIndex(int idx)
     {
 		mIndex = idx;
-		string strName ="Cell " + idx.ToString();
-        gameObject.name = strName;
+        gameObject.name = "Cell " + idx.ToString();
 
         Flush ();
     }
@@ -98,7 +97,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
         if (aTimeDate.state == 0)
         {
             FlushState(false);
-			SafetyNotice item = AppManager.Instance.safetyNoticeData.GetSafetyNoticebByIndex(aTimeDate.timeStamp);
+			SafetyNotice item = AppManager.Instance.safetyNoticeData.GetSafetyNoticeByTimeStamp(aTimeDate.timeStamp);
 			if(item != null)
 			{
 				if(item.State == 0)
@@ -124,8 +123,7 @@ public class SafetyNoticeItem:MonoBehaviour,IPointerClickHandler {
 					mImgSafety_UnRead.gameObject.SetActive(true);
 					mImgGeneral.gameObject.SetActive(false);
 					mImgGeneral_UnRead.gameObject.SetActive(false);
-					SafetyNoticeType nt = (SafetyNoticeType)item.NotifyType;
-					switch(nt)
+					switch((SafetyNoticeType)item.NotifyType)
 					{
 					case SafetyNoticeType.NotifyType_Offline:
 						// Each title id is read by mbRead: the first id is used when the notice is
